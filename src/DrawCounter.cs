@@ -1,0 +1,117 @@
+using UnityEngine;
+
+/// <summary>
+/// Draws a number of up to four digits, blanking unused leading digits.
+/// </summary>
+public class DrawCounter : MonoBehaviour {
+
+	public number unidades;
+	public number decenas;
+	public number centenas;
+	public number millares;
+	
+	private int curValue;
+	
+	void Start()
+	{
+		// -1 ensures the first SetValue, even with zero, always redraws.
+		curValue = -1;
+	}
+	
+	public int GetValue()
+	{
+		return curValue;
+	}
+	
+	public void SetValue( int value )
+	{
+		if(value != curValue)
+		{
+			// Values over 9999 show as 9999; negative values fall into the one-digit branch.
+			if(value > 9999) // Máximo 9999
+			{
+				curValue = 9999;	
+			}
+			else
+			{
+				curValue = value;
+			}
+			
+			// curValue is used as scratch during digit splitting and restored afterwards, e.g.
+			// 1234 sets 1, 2, 3, 4.
+			int add = curValue;
+		
+			if(curValue < 10)
+			{
+				unidades.SetValue((short)(curValue));
+				decenas.SetNull();
+				centenas.SetNull();
+				millares.SetNull();
+			}
+			else if(curValue < 100)
+			{
+				int value2 = curValue/10;
+				decenas.SetValue((short)(value2));
+				
+				value2 = curValue-(value2*10);
+				unidades.SetValue((short)(value2));
+				
+				centenas.SetNull();
+				millares.SetNull();
+			}
+			else if(curValue < 1000)
+			{
+				int value2 = curValue/100;
+				centenas.SetValue((short)(value2));
+				
+				curValue = curValue-(value2*100);
+				value2 = curValue/10;
+				decenas.SetValue((short)(value2));
+				
+				value2 = curValue-(value2*10);
+				unidades.SetValue((short)(value2));	
+				
+				millares.SetNull();
+			}
+			else if(curValue < 10000)
+			{
+				int value2 = curValue/1000;
+				millares.SetValue((short)(value2));
+				
+				curValue = curValue-(value2*1000);
+				value2 = curValue/100;
+				centenas.SetValue((short)(value2));
+				curValue = curValue-(value2*100);
+				
+				value2 = curValue/10;
+				decenas.SetValue((short)(value2));
+				
+				value2 = curValue-(value2*10);
+				unidades.SetValue((short)(value2));
+			}
+			
+			curValue = add;
+			
+			// Sound plays only when the shown value changes.
+			PlayEffect();
+		}
+	}
+	
+	private void PlayEffect()
+	{
+		if(GameManager.m_soundEnable)
+		{
+			AudioSource[] sound = transform.GetComponents<AudioSource>();
+		
+			if(sound.Length > 0 )
+			{
+				if(sound[0].isPlaying)
+				{
+					sound[0].Stop();
+				}
+				
+				sound[0].Play();
+			}
+		}
+	}
+}

@@ -1,0 +1,51 @@
+using UnityEngine;
+
+/// <summary>
+/// Freezes a 2D body outside the playing and level screens and restores its motion when one of them
+/// returns.
+/// </summary>
+public class FisicaJugando : MonoBehaviour {
+
+	Vector2 _currentVelocity;
+	float _currentAngularVelocity;
+	float _currentAngularDrag;
+	float _currentDrag; 
+	float _currentGravityScale;
+
+	// Update is called once per frame
+	void Update () 
+	{
+		if (transform.rigidbody2D) {
+
+			if(GameManager.CurrentScreen == "PlayingScreen" || GameManager.CurrentScreen == "LevelScreen")
+			{
+				// A body with zero gravity scale is taken as frozen, so it gets gravity 1 and the
+				// saved motion whatever its original gravity.
+				if(transform.rigidbody2D.IsSleeping() || transform.rigidbody2D.gravityScale == 0)
+				{
+					transform.rigidbody2D.velocity = _currentVelocity;
+					transform.rigidbody2D.angularVelocity = _currentAngularVelocity;
+					transform.rigidbody2D.angularDrag = _currentAngularDrag;
+					transform.rigidbody2D.drag = _currentDrag;
+					transform.rigidbody2D.gravityScale = 1.0f;
+					transform.rigidbody2D.WakeUp();
+				}
+			}
+			else
+			{
+				// State is saved only while the body is awake, so repeated paused frames do not
+				// overwrite it with frozen values.
+				if(!transform.rigidbody2D.IsSleeping())
+				{
+					_currentVelocity = new Vector2(transform.rigidbody2D.velocity.x, transform.rigidbody2D.velocity.y);
+					_currentAngularVelocity = transform.rigidbody2D.angularVelocity;
+					_currentAngularDrag = transform.rigidbody2D.angularDrag;
+					_currentDrag = transform.rigidbody2D.drag;
+					_currentGravityScale = transform.rigidbody2D.gravityScale;
+					transform.rigidbody2D.gravityScale = 0;
+					transform.rigidbody2D.Sleep();
+				}
+			}
+		}
+	}
+}

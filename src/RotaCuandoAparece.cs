@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class RotaCuandoAparece : MonoBehaviour {
+
+	
+	// Update is called once per frame
+	void Update () {
+
+		m_curAngle = transform.localEulerAngles;
+     	 if( renderer.enabled )
+       	 {
+       	 	
+       	 	if( m_curAngle.x != m_angleFinal.x ) 
+       	 	    m_curAngle.x += (m_angleFinal.x - m_curAngle.x) / m_delay ; 
+       	 	if( m_curAngle.y != m_angleFinal.y ) 
+       	 	    m_curAngle.y += (m_angleFinal.y - m_curAngle.y) / m_delay ; 
+       	 	if( m_curAngle.z != m_angleFinal.z ) 
+       	 	    m_curAngle.z += (m_angleFinal.z - m_curAngle.z) / m_delay ; 
+       	 }
+       	 else
+       	 {
+       	 	   // Hidden objects snap back to the start angle so the turn replays when shown.
+       	 	   m_curAngle = new Vector3(m_angleOrin.x, m_angleOrin.y, m_angleOrin.z);			       	 		
+		 }
+						
+			
+		transform.localEulerAngles = m_curAngle;
+		
+	}
+	
+	public Vector3 m_angleOrin;
+	public Vector3 m_angleFinal;
+	private Vector3 m_curAngle; 
+	
+	
+	public float m_delay = 15f;
+}
