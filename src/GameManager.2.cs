@@ -1,7 +1,6 @@
 using UnityEngine;
 using Soomla;
 using Soomla.Store;
-using Parse;
 using Facebook.MiniJSON;
 using System.Linq;
 
@@ -514,6 +513,11 @@ public partial class GameManager : MonoBehaviour {
 			PlayerPrefs.SetString("LastButtonPressed",string.Empty);
 		}
 		
+		// The clock is checked like the heroes below: enough diamonds (PrecioReloj) and not yet at
+		// its top level 5; otherwise the press is dropped.
+		if(PlayerPrefs.GetString("LastButtonPressed") == "Comprar_Reloj_Btn" && (m_contadorDiamonts < PrecioReloj() || m_NivelRelojPersonaje[CurrentSecondScreenIdx - 1] >= 5)){
+			PlayerPrefs.SetString("LastButtonPressed",string.Empty);
+		}
 		if(PlayerPrefs.GetString("LastButtonPressed") == "Comprar_Reloj_Btn"){
 			m_PresionaBotonYes = false;
 			m_PresionaBotonNo = false;

@@ -46,6 +46,7 @@ public partial class GameManager : MonoBehaviour
 			// the check above false until the record changes.
 			m_CurScorePublic = m_CurrentRecord;
 		}
+		CrearMagiaPlayer();
 		if (LaserClone == null)
 		{
 			if ((bool)_player && !_player.HayGolpe())
@@ -362,13 +363,13 @@ public partial class GameManager : MonoBehaviour
 						{
 							int index = UnityEngine.Random.Range(0, m_PesosItemsRandLevel_Down.Count);
 							tipoItem = (int)m_PesosItemsRandLevel_Down[index];
-							CreateColums(tipoItem, isRaching: false, UnityEngine.Random.Range(6, 9));
+							CreateColums(tipoItem, false, UnityEngine.Random.Range(6, 9));
 						}
 						else
 						{
 							int index2 = UnityEngine.Random.Range(0, m_PesosItemsRandLevel_Up.Count);
 							tipoItem = (int)m_PesosItemsRandLevel_Up[index2];
-							CreateColums(tipoItem, isRaching: false, UnityEngine.Random.Range(9, 13));
+							CreateColums(tipoItem, false, UnityEngine.Random.Range(9, 13));
 						}
 					}
 				}
@@ -395,7 +396,7 @@ public partial class GameManager : MonoBehaviour
 				{
 					m_NivelCargado = m_NivelActual;
 				}
-				Save(saveInCloud: true);
+				Save(true);
 			}
 			else if (!m_HayEnemigo && !m_RachaEstrellaActiva)
 			{
@@ -448,13 +449,13 @@ public partial class GameManager : MonoBehaviour
 					break;
 				}
 				case LevelEvents.SetNoche:
-					_player.SetNoche(isOn: true, isJump: false);
+					_player.SetNoche(true, false);
 					m_TimepoUltimaColumna = m_TiempoSiguienteColumna;
 					m_CurMasterPos++;
 					m_bNivelDeNoche = true;
 					break;
 				case LevelEvents.SetDia:
-					_player.SetNoche(isOn: false, isJump: false);
+					_player.SetNoche(false, false);
 					m_TimepoUltimaColumna = m_TiempoSiguienteColumna;
 					m_CurMasterPos++;
 					m_bNivelDeNoche = false;
@@ -515,7 +516,7 @@ public partial class GameManager : MonoBehaviour
 				case LevelEvents.Piedra_Flotante_peq_laser_1:
 				case LevelEvents.Piedra_Flotante_peq_laser_1_2:
 				case LevelEvents.SuperEstrella:
-					CreateColums(evento, isRaching: false, m_AlturaActual);
+					CreateColums(evento, false, m_AlturaActual);
 					m_CurMasterPos++;
 					break;
 				case LevelEvents.BossFinal:
@@ -536,7 +537,7 @@ public partial class GameManager : MonoBehaviour
 						// parameter is still consumed either way.
 						if (m_IntentosNivelActual > 1)
 						{
-							CreateColums(evento, isRaching: false, alturaFlecha);
+							CreateColums(evento, false, alturaFlecha);
 						}
 						m_CurMasterPos++;
 						break;
@@ -546,19 +547,19 @@ public partial class GameManager : MonoBehaviour
 					m_CurMasterPos++;
 					break;
 				case LevelEvents.Mina_1:
-					CreateColums(evento, isRaching: false, 8f);
+					CreateColums(evento, false, 8f);
 					m_CurMasterPos++;
 					break;
 				case LevelEvents.Mina_2:
-					CreateColums(evento, isRaching: false, 10f);
+					CreateColums(evento, false, 10f);
 					m_CurMasterPos++;
 					break;
 				case LevelEvents.Mina_3:
-					CreateColums(evento, isRaching: false, 12f);
+					CreateColums(evento, false, 12f);
 					m_CurMasterPos++;
 					break;
 				case LevelEvents.Mina_4:
-					CreateColums(evento, isRaching: false, 14f);
+					CreateColums(evento, false, 14f);
 					m_CurMasterPos++;
 					break;
 				case LevelEvents.MasillaOvni_1:
@@ -570,7 +571,7 @@ public partial class GameManager : MonoBehaviour
 					m_CurMasterPos++;
 					{
 						float altura = m_Niveles[m_NivelActual - 1][m_CurMasterPos];
-						CreateColums(evento, isRaching: false, altura);
+						CreateColums(evento, false, altura);
 						m_CurMasterPos++;
 						break;
 					}
@@ -626,7 +627,7 @@ public partial class GameManager : MonoBehaviour
 						m_RachaColumnas = UnityEngine.Random.Range(0, 2);
 						// The second dimension of m_rachaAltura must be larger than the biggest
 						// cantidad, because indexing starts at cantidad.
-						CreateColums(0, isRaching: true, m_rachaAltura[m_RachaColumnas, m_cantidadColumnasEnRacha]);
+						CreateColums(0, true, m_rachaAltura[m_RachaColumnas, m_cantidadColumnasEnRacha]);
 					}
 					else
 					{
@@ -640,7 +641,7 @@ public partial class GameManager : MonoBehaviour
 						}
 						else
 						{
-							CreateColums(0, isRaching: true, m_rachaAltura[m_RachaColumnas, m_cantidadColumnasEnRacha]);
+							CreateColums(0, true, m_rachaAltura[m_RachaColumnas, m_cantidadColumnasEnRacha]);
 						}
 					}
 					break;

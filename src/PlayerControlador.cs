@@ -68,6 +68,7 @@ public class PlayerControlador : MonoBehaviour {
 	
 	
 	public void HayEnemigoJefe( bool value ) {
+		m_HayEnemigoJefe = value;
 	}
 	
 	public void SetContadorVidas( Contador_vidas Contador ) {
@@ -883,8 +884,10 @@ public class PlayerControlador : MonoBehaviour {
 	
 	//Kame hameha
 	public void LanzaKame() {
+		m_LanzandoKame = true;
 	}
 	public void StopKame() {
+		m_LanzandoKame = false;
 	}
 	
 	/// <summary>

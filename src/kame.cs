@@ -100,11 +100,17 @@ public class kame : MonoBehaviour
 	//Z value positive is up
 	bool TestRaycash(float distancia)
 	{
+		return TestRaycash(transform.position, distancia, this);
+	}
+
+	// Also GameManager's laser test; explosions only when a kame is given.
+	public static bool TestRaycash(Vector3 origen, float distancia, kame efecto)
+	{
 		//Vamos a usar el raycash los objetos en su interior si lo usamos
-		Vector2 RealPos2D = new Vector2(transform.position.x + distancia,transform.position.y);
+		Vector2 RealPos2D = new Vector2(origen.x + distancia,origen.y);
 		// The ray runs along +x from the beam's position, distancia units long (10 per frame
 		// here).
-		Vector2 RayPos2D = new Vector2(transform.position.x,transform.position.y);
+		Vector2 RayPos2D = new Vector2(origen.x,origen.y);
 
 		RaycastHit2D[] hits;
 		Vector2  Direccion = (RealPos2D - RayPos2D).normalized;
@@ -142,8 +148,8 @@ public class kame : MonoBehaviour
 					if (tmp && tmp.GetVida() > 0)
 					{
 						//Creamos la partícula de golpeo en el enemigo
-						if (!tmp.EstaTocado())
-							CreateExplosion(W.point);
+						if (!tmp.EstaTocado() && efecto)
+							efecto.CreateExplosion(W.point);
 
 						bool DerrotaEnemigo = tmp.HitSimple(5f);			//Hacemos daño
 
@@ -165,8 +171,8 @@ public class kame : MonoBehaviour
 					if (tmp && tmp.GetVida() > 0)
 					{
 						//Creamos la partícula de golpeo en el enemigo
-						if (!tmp.EstaTocado())
-							CreateExplosion(W.point);
+						if (!tmp.EstaTocado() && efecto)
+							efecto.CreateExplosion(W.point);
 
 						tmp.HitSimple(5f);			//Hacemos daño
 					}
@@ -183,7 +189,7 @@ public class kame : MonoBehaviour
 						if (TmpObjeto)
 						{
 							TmpObjeto.DestroyMovible();
-							CreateExplosion(W.point);
+							if (efecto) efecto.CreateExplosion(W.point);
 						}
 						
 					}

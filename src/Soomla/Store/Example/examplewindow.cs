@@ -1,5 +1,4 @@
 using UnityEngine;
-using Parse;
 using System.Collections.Generic;
 using Soomla.Store;
 
