@@ -19,9 +19,16 @@ public static class Game
 	/// </summary>
 	public static GameManager Fresh(int frames = 5)
 	{
+		string old = Dir;
 		Dir = Path.Combine(Path.GetTempPath(), "gametests", Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(Dir);
-		return Relaunch(frames);
+		GameManager gm = Relaunch(frames);
+		// The last test's folder goes once nothing of its scene is left to write there.
+		if (old != null)
+		{
+			try { Directory.Delete(old, true); } catch (Exception) { }
+		}
+		return gm;
 	}
 
 	/// <summary>A new launch on the current save folder (what is saved there is loaded).</summary>
