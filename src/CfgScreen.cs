@@ -47,6 +47,8 @@ public class CfgScreen : MonoBehaviour {
 		if (m_SoundBtn.IsOn() != GameManager.m_soundEnable)
 		{
 			GameManager.m_soundEnable = m_SoundBtn.IsOn();
+			// GameManager may have saved this press before the switch was read here: save again.
+			PlayerPrefs.SetString("LastButtonPressed", "SaveNow_btn");
 		}
 		
 		switch(m_LanguageBtn.GetSwitch())
@@ -84,6 +86,7 @@ public class CfgScreen : MonoBehaviour {
 		if (m_GraphicsBtn.IsOn() != GameManager.m_graphicsEnable)
 		{
 			GameManager.m_graphicsEnable = m_GraphicsBtn.IsOn();
+			PlayerPrefs.SetString("LastButtonPressed", "SaveNow_btn");
 			
 			// Switching graphics shows the black screen and clears m_resolucionCambiada.
 			m_timeNegro = 0.1f;
@@ -95,6 +98,7 @@ public class CfgScreen : MonoBehaviour {
 		if (m_MusicBtn.IsOn() != GameManager.m_musicEnable)
 		{
 			GameManager.m_musicEnable = m_MusicBtn.IsOn();
+			PlayerPrefs.SetString("LastButtonPressed", "SaveNow_btn");
 		}
 	}
 

@@ -207,6 +207,7 @@ public class FriendsScreen : MonoBehaviour {
 			if(!m_listFriendInvited.Contains(idFriend1)){
 				FacebookDelegate callback1 = LogCallback;
 				FB.Feed(fbIdSlot1,"https://play.google.com/store/apps/details?id=com.example.app",nameLabelMesh1.text,"Super Floppy Pig "+str_invitacion[GetLanguageIdx()],str_gran_juego_y_gratis[GetLanguageIdx()],"http://game-images.example/icono.png","","","","",null,callback1);
+				m_listFriendInvited.Add(idFriend1);
 			}
 		}
 		if(PlayerPrefs.GetString("LastButtonPressed") == "InvitaAmigo_2"){
@@ -217,6 +218,7 @@ public class FriendsScreen : MonoBehaviour {
 			if(!m_listFriendInvited.Contains(idFriend2)){
 				FacebookDelegate callback2 = LogCallback;
 				FB.Feed(fbIdSlot2,"https://play.google.com/store/apps/details?id=com.example.app",GameManager.m_userName,"Super Floppy Pig "+str_invitacion[GetLanguageIdx()],str_gran_juego_y_gratis[GetLanguageIdx()],"http://game-images.example/icono.png","","","","",null,callback2);
+				m_listFriendInvited.Add(idFriend2);
 			}
 		}
 		if(PlayerPrefs.GetString("LastButtonPressed") == "InvitaAmigo_3"){
@@ -227,6 +229,7 @@ public class FriendsScreen : MonoBehaviour {
 			if(!m_listFriendInvited.Contains(idFriend3)){
 				FacebookDelegate callback3 = LogCallback;
 				FB.Feed(fbIdSlot3,"https://play.google.com/store/apps/details?id=com.example.app",GameManager.m_userName,"Super Floppy Pig "+str_invitacion[GetLanguageIdx()],str_gran_juego_y_gratis[GetLanguageIdx()],"http://game-images.example/icono.png","","","","",null,callback3);
+				m_listFriendInvited.Add(idFriend3);
 			}
 		}
 		if(PlayerPrefs.GetString("LastButtonPressed") == "InvitaAmigo_4"){
@@ -235,6 +238,7 @@ public class FriendsScreen : MonoBehaviour {
 			if(!m_listFriendInvited.Contains(fbIdSlot4)){
 				FacebookDelegate callback4 = LogCallback;
 				FB.Feed(fbIdSlot4,"https://play.google.com/store/apps/details?id=com.example.app",GameManager.m_userName,"Super Floppy Pig "+str_invitacion[GetLanguageIdx()],str_gran_juego_y_gratis[GetLanguageIdx()],"http://game-images.example/icono.png","","","","",null,callback4);
+				m_listFriendInvited.Add(fbIdSlot4);
 			}
 		}
 		

@@ -121,12 +121,12 @@ public class kame : MonoBehaviour
 		float distanceMinor = 1000f;			//La distancia máxima es mas que suficiente...
 		GameObject NowActive =null;
 
-		// Returns on the first hit tagged Obstaculo or Enemigo, so at most one object is affected
-		// per call.
+		// Returns on the first hit tagged Obstaculo, Enemigo or Masilla, so at most one object is
+		// affected per call.
 		foreach (RaycastHit2D W in hits)
 		{
 			//Si es obstaculo o enemigo 
-			if ((W.transform.gameObject.tag == "Obstaculo") || (W.transform.gameObject.tag == "Enemigo"))
+			if ((W.transform.gameObject.tag == "Obstaculo") || (W.transform.gameObject.tag == "Enemigo") || (W.transform.gameObject.tag == "Masilla"))
 			{
 				//Mira que su distancia a nosotros es menor que la mas peque que tengamos creada
 				//lo guardamos como buen valor

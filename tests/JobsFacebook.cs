@@ -79,7 +79,8 @@ public class JobsFacebook : IDisposable
 		Assert.Equal(new[] { "Luis", "Marta (4)", "Pablo", "Sara" }, Names());
 		Assert.Equal("1/2", Player.Text("Pagina"));
 
-		Player.Type("tap InvitaAmigo_1", "wait 5");
+		// A friend once invited is not invited again.
+		Player.Type("tap InvitaAmigo_1", "wait 5", "tap InvitaAmigo_1", "wait 5");
 		Assert.Equal(1, Count(m_Console.ToString(), "FB.Feed to '2'"));
 		Assert.Equal("{}", FriendsScreen.m_UltimaRespuestaFB);
 

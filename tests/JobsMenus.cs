@@ -2,11 +2,9 @@
 // start's scene and loop with the lines a user types at the start (Program.Command), checking what
 // the screen then shows or what is saved.
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 /// <summary>What a player does at the start: typed commands, and flying through a level.</summary>
 static class Player
@@ -23,7 +21,7 @@ static class Player
 	/// of the next column (or a height of 10 when none is coming), else waits a frame; until done
 	/// holds or frames have passed. True if done held.
 	/// </summary>
-	public static bool Fly(int frames, Func<bool> done)
+	public static bool Fly(int frames, Func<bool> done, Func<float> aim = null)
 	{
 		GameManager gm = Scene.Manager;
 		float lastY = 0;
@@ -38,7 +36,8 @@ static class Player
 			float y = hero.transform.position.y;
 			bool falling = y <= lastY;
 			lastY = y;
-			Type(y < Target(gm, hero.transform.position.x) - 0.4f && falling ? "jump" : "wait 1");
+			float target = aim != null ? aim() : Target(gm, hero.transform.position.x);
+			Type(y < target - 0.4f && falling ? "jump" : "wait 1");
 		}
 		return done();
 	}
@@ -60,6 +59,36 @@ static class Player
 		return target;
 	}
 
+	static readonly int[] CarouselPage = { 0, 1, 4, 2, 3, 5 };
+	static readonly string[] SelectNames = { "FloppyPlayer", "BatpigPlayer", "SaiyanpigPlayer", "FhorPlayer", "ForchPlayer", "SuperpigPlayer" };
+
+	/// <summary>
+	/// A launch whose save has reached level and unlocked hero (both take far too long to earn in
+	/// a test: levels one by one, a hero for 15-100 diamonds at one diamond per 50 stars); then, as a
+	/// player: the hero chosen on the carousel, the level on the level select, Start and the first
+	/// jump. With pos, the level script goes on from that position, where it spawns what the test
+	/// is about (flying there through the level's first part takes minutes).
+	/// </summary>
+	public static GameManager PlayLevel(int level, int hero = 0, int pos = 0)
+	{
+		GameManager gm = Game.Fresh();
+		gm.m_UltimoNivelAlcanzado = level;
+		if (hero > 0)
+			GameManager.m_PersonajeBloqueado[hero] = 0;
+		Type("tap Select_Btn");
+		for (int i = 0; i < CarouselPage[hero]; i++)
+			Type("tap Next_Player_Btn");
+		Type("tap " + SelectNames[hero]);
+		Assert.Equal(hero, GameManager.m_curPlayer);
+		// Level Down from level 1 wraps round to the last level reached.
+		Type("tap SelectLevel_Btn", "tap Level_Down_Btn", "tap Start_Btn");
+		Assert.Equal("ReadyScreen", Game.Screen);
+		Assert.Equal(level, gm.m_NivelActual);
+		Type("jump");
+		gm.m_CurMasterPos = pos;
+		return gm;
+	}
+
 	/// <summary>The text of the TextMesh named name on screen (the first active one).</summary>
 	public static string Text(string name)
 	{
@@ -69,19 +98,295 @@ static class Player
 
 public class JobsMenus
 {
-	readonly ITestOutputHelper m_Out;
+	// ------------------------------------------------------------------ 11 help
 
-	public JobsMenus(ITestOutputHelper output)
+	[Fact]
+	public void Job11_HelpPagesAndArrows()
 	{
-		m_Out = output;
+		Game.Fresh();
+		Player.Type("tap Help_Btn");
+		Assert.Equal("HelpScreen1", Game.Screen);
+		Assert.False(Game.Shown("Ayuda_Down_Btn_2"));
+		Player.Type("tap Ayuda_Up_Btn_1");
+		Assert.Equal("HelpScreen3", Game.Screen);
+		Player.Type("tap Ayuda_Up_Btn_3");
+		Assert.Equal("HelpScreen2", Game.Screen);
+		// Up on the last page opens the studio's web page and stays.
+		Player.Type("tap Ayuda_Up_Btn_2");
+		Assert.Equal("HelpScreen2", Game.Screen);
+		Player.Type("tap Ayuda_Down_Btn_2");
+		Assert.Equal("HelpScreen3", Game.Screen);
+		Player.Type("tap Ayuda_Down_Btn_3");
+		Assert.Equal("HelpScreen1", Game.Screen);
+		Player.Type("tap MainMenu_Btn");
+		Assert.Equal("MainScreen", Game.Screen);
+	}
+
+	// ------------------------------------------------------------------ 12 achievements
+
+	static string[] Lines()
+	{
+		return Engine.FindAll("LineaLogro(Clone)").Select(l => l.transform.FindChild("LogroTexto").GetComponent<TextMesh>().text).ToArray();
 	}
 
 	[Fact]
-	public void Explore()
+	public void Job12_Achievements_SevenAPage_PrizeForDiamonds()
+	{
+		// A run past 10 columns ("Pass 10 columns in one run", 1 diamond), ended by a fall.
+		Game.Fresh();
+		Player.Type("tap Start_Btn", "jump");
+		Assert.True(Player.Fly(4000, () => GameManager.m_contadorColum >= 10), Game.Status);
+		Assert.True(Game.RunUntil(() => Game.Screen == "RestartScreen", 600), Game.Status);
+		Player.Type("wait 60", "tap MainMenu_Btn", "tap Logros_Btn", "wait 5");
+		Assert.Equal("LogrosScreen", Game.Screen);
+		int diamonds = (int)GameManager.m_contadorDiamonts;
+
+		Assert.Equal(7, Lines().Length);
+		Assert.Equal("Pass 10 columns in one run", Lines()[0]);
+		Assert.True(Engine.FindAll("LineaLogro(Clone)").First().transform.FindChild("Logro_checked").renderer.enabled);
+		Assert.Single(Engine.FindAll("GetPrize_Btn"), Scene.IsTappable);
+		Assert.False(Game.Shown("Logros_Down_Btn"));
+		Player.Type("tap Logros_Up_Btn", "wait 1");
+		Assert.Equal(5, Lines().Length);
+		Assert.Equal("Defeat 10 enemies", Lines()[0]);
+		Assert.False(Game.Shown("Logros_Up_Btn"));
+		Player.Type("tap Logros_Down_Btn", "wait 1");
+		Assert.Equal(7, Lines().Length);
+		Assert.Equal("Pass 10 columns in one run", Lines()[0]);
+
+		Player.Type("tap GetPrize_Btn", "wait 2");
+		Assert.Equal("ScreenDiamonds", Game.Screen);
+		Assert.Equal(1, Scene.Find("TotalDiamantes").GetComponent<DrawCounter>().GetValue());
+		Assert.Equal(diamonds + 1, (int)GameManager.m_contadorDiamonts);
+		Player.Type("tap Salir_diamant_btn", "wait 5");
+		Assert.Equal("LogrosScreen", Game.Screen);
+		Assert.False(Game.Shown("GetPrize_Btn"));
+
+		// Saved: the diamond, and the prize as claimed.
+		Game.Relaunch();
+		Assert.Equal(diamonds + 1, (int)GameManager.m_contadorDiamonts);
+		Player.Type("tap Logros_Btn", "wait 5");
+		Assert.Equal(7, Lines().Length);
+		Assert.False(Game.Shown("GetPrize_Btn"));
+	}
+
+	// ------------------------------------------------------------------ 13 store
+
+	[Fact]
+	public void Job13_Store_PacksWithPrice_BuyingUnpaid_ForchInFreeEdition()
+	{
+		Game.Fresh();
+		Player.Type("tap Buy_Diamonts_btn", "wait 1");
+		Assert.Equal("BuyDiamontsScreen", Game.Screen);
+		Assert.Equal("50 Diamonds", Player.Text("Titulo"));
+		// No market details: the price the market would give is empty.
+		Assert.Equal("Buy 50 Diamonds  - Price: ", Player.Text("Descripcion"));
+		Player.Type("tap Next_Buy_Btn", "wait 1");
+		Assert.Equal("100 Diamonds", Player.Text("Titulo"));
+		Player.Type("tap Next_Buy_Btn", "tap Next_Buy_Btn", "wait 1");
+		Assert.Equal("150 Diamonds", Player.Text("Titulo"));
+		Player.Type("tap Prev_Buy_Btn", "wait 1");
+		Assert.Equal("Buy 100 Diamonds  - Price: ", Player.Text("Descripcion"));
+
+		// The market answers unpaid: no diamonds.
+		Player.Type("tap buy_diamonts_now_btn", "wait 5");
+		Assert.Equal("BuyDiamontsScreen", Game.Screen);
+		Assert.Equal(0, (int)GameManager.m_contadorDiamonts);
+		Assert.Equal(0, Soomla.Store.StoreInfo.Currencies[0].GetBalance());
+		Player.Type("tap Salir_diamant_btn");
+		Assert.Equal("MainScreen", Game.Screen);
+
+		// The free edition sells Forch from the market at its fallback price; unpaid, it stays locked.
+		Player.Type("tap Select_Btn", "tap Next_Player_Btn", "tap Next_Player_Btn", "tap Next_Player_Btn");
+		Assert.Equal("BuyForchSreen", GameManager.CurrentSecondScreen);
+		Assert.Equal("0.50", Player.Text("PrecioForch"));
+		Player.Type("tap Unlock_Forch_Btn", "wait 5", "tap ForchPlayer");
+		Assert.Equal(-1, GameManager.m_PersonajeBloqueado[4]);
+		Assert.Equal(0, GameManager.m_curPlayer);
+		Assert.Equal("Select_PlayerScreen", Game.Screen);
+	}
+
+	// ------------------------------------------------------------------ 14 Facebook: JobsFacebook.cs
+
+	// ------------------------------------------------------------------ 15 ads
+
+	[Fact]
+	public void Job15_AdsFollowConnectivity_AdsButtonForcesThem()
+	{
+		// The engine stand-in reads GAME_ONLINE each time the game asks for reachability.
+		string online = Environment.GetEnvironmentVariable("GAME_ONLINE");
+		try
+		{
+			Environment.SetEnvironmentVariable("GAME_ONLINE", "1");
+			Game.Fresh();
+			Assert.True(AdvertisementHandler.Enabled && AdvertisementHandler.Shown);
+			Environment.SetEnvironmentVariable("GAME_ONLINE", null);
+			Player.Type("wait 2");
+			Assert.False(AdvertisementHandler.Enabled || AdvertisementHandler.Shown);
+			Environment.SetEnvironmentVariable("GAME_ONLINE", "1");
+			Player.Type("wait 2");
+			Assert.True(AdvertisementHandler.Enabled && AdvertisementHandler.Shown);
+
+			// The dev screen's ads button hides them, then shows them, whatever the connection.
+			Player.Type("tap info_Btn", "tap Dev_Btn", "tap Ads_up_btn", "wait 2");
+			Assert.False(AdvertisementHandler.Shown);
+			Player.Type("tap Ads_up_btn", "wait 2");
+			Assert.True(AdvertisementHandler.Shown);
+			Environment.SetEnvironmentVariable("GAME_ONLINE", null);
+			Player.Type("wait 2");
+			Assert.True(AdvertisementHandler.Enabled && AdvertisementHandler.Shown);
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("GAME_ONLINE", online);
+		}
+	}
+
+	// ------------------------------------------------------------------ 16 hard reset
+
+	[Fact]
+	public void Job16_HardReset()
 	{
 		Game.Fresh();
 		Player.Type("tap Start_Btn", "jump");
-		Player.Fly(6000, () => Game.Screen == "RestartScreen" || GameManager.m_contadorDiamonts > 0);
-		m_Out.WriteLine(Game.Status + " frame " + Engine.Frame);
+		Assert.True(Player.Fly(2000, () => GameManager.m_contadorColum >= 3), Game.Status);
+		Assert.True(Game.RunUntil(() => Game.Screen == "RestartScreen", 600), Game.Status);
+		Player.Type("wait 60", "tap MainMenu_Btn");
+		Assert.True(GameManager.m_CurrentRecord >= 3, Game.Status);
+
+		Player.Type("tap info_Btn", "tap Dev_Btn", "tap Reset_Btn", "wait 2");
+		Assert.Contains("record 0 ", Game.Status);
+		Game.Relaunch();
+		Assert.Contains("record 0 ", Game.Status);
+	}
+
+	// ------------------------------------------------------------------ 17 hero powers
+
+	static Enemigo Enemy()
+	{
+		GameObject e = Scene.Find("Enemigo_1(Clone)");
+		return e ? e.GetComponent<Enemigo>() : null;
+	}
+
+	// Each power on the level whose script spawns what it meets: the enemy of level 3, the
+	// floating stones of level 8, the missiles of level 11, the night of level 17.
+	[Theory]
+	[InlineData("laser", 5, 3, 60)]
+	[InlineData("ninja stars and kame", 2, 3, 60)]
+	[InlineData("breaks rocks", 3, 8, 9)]
+	[InlineData("knocks missiles back", 3, 11, 8)]
+	[InlineData("night vision", 1, 17, 0)]
+	public void Job17_HeroPowers(string power, int hero, int level, int pos)
+	{
+		Player.PlayLevel(level, hero, pos);
+		bool shot = false;
+		Func<bool> done = power switch
+		{
+			// The enemy takes damage the hero never touches it to give.
+			"laser" => () => (shot |= Scene.Find("LaserPlayer(Clone)") != null) && Enemy() && Enemy().GetVida() < 100,
+			"ninja stars and kame" => () => (shot |= Scene.Find("EstrellaNinja(Clone)") != null) && Scene.Find("Kame(Clone)") && Enemy() && Enemy().GetVida() < 100,
+			// A stone breaks on the hammer, where it would end the run of another hero.
+			"breaks rocks" => () => GameManager.m_BloquesRotosUltimaVez > 0,
+			// A missile goes back the way it came.
+			"knocks missiles back" => () => Engine.FindAll("Misil_1(Clone)").Any(m => m.GetComponent<Movible>().m_SpeedX < 0),
+			_ => () => Scene.Find("icono").renderer.enabled && GameManager.m_bNivelDeNoche,
+		};
+		Assert.True(Player.Fly(1500, done), power + ": " + Game.Status);
+		Assert.Equal("PlayingScreen", Game.Screen);
+	}
+
+	// ------------------------------------------------------------------ 18 enemies and bosses
+
+	[Theory]
+	[InlineData("shots and mines", 17, 66)]
+	[InlineData("shield", 19, 74)]
+	[InlineData("turret", 12, 9)]
+	[InlineData("final boss", 20, 260)]
+	public void Job18_EnemiesAndBosses(string what, int level, int pos)
+	{
+		Player.PlayLevel(level, 0, pos);
+		Func<float> aim = null;
+		bool walked = false, laser = false, spikes = false;
+		Func<bool> done;
+		switch (what)
+		{
+			case "shots and mines":
+				// A shot flies at the hero's side; a mine drops from the enemy.
+				done = () => Engine.FindAll("Disparo(Clone)").Any(d => d.transform.position.x < -2)
+					&& Engine.FindAll("Mina(Clone)").Any(m => m.transform.position.y < 9);
+				break;
+			case "shield":
+				// Ten shots and more circle the enemy.
+				done = () => Enemy() && Engine.FindAll("Disparo(Clone)").Count(d => Vector3.Distance(d.transform.position, Enemy().transform.position) < 2f) >= 10;
+				break;
+			case "turret":
+				// The cannon turns to the hero and fires at it.
+				done = () => Engine.FindAll("Canon").Any(c => c.transform.eulerAngles.z > 45)
+					&& Engine.FindAll("Disparo(Clone)").Any(d => d.transform.position.x < -2);
+				break;
+			default:
+				// The hero falls on the boss's body again and again. It walks in, fires its laser
+				// and spikes, and at 300 of 400 life loses its legs and flies.
+				aim = () => Scene.Find("cuerpo") ? Scene.Find("cuerpo").transform.position.y + 2.1f : 10.7f;
+				done = () =>
+				{
+					GameObject boss = Scene.Find("BossFinal(Clone)");
+					walked |= boss && Mathf.Abs(boss.transform.position.x + 2) < 0.01f;
+					laser |= Engine.FindAll("KameBoss").Any(k => k.renderer.enabled);
+					spikes |= Scene.Find("Pinchos(Clone)") != null;
+					return walked && laser && spikes && boss && !Scene.Find("piernas") && boss.GetComponent<Movible>().enabled;
+				};
+				break;
+		}
+		Assert.True(Player.Fly(1500, done, aim), what + ": " + Game.Status);
+	}
+
+	// ------------------------------------------------------------------ 19 night and star streaks
+
+	[Fact]
+	public void Job19_StarStreak_ThenNight()
+	{
+		// The last level's star streak and its night come late in its script: from there.
+		GameManager gm = Player.PlayLevel(20, 0, 211);
+		Assert.True(Player.Fly(600, () => GameManager.m_RachaEstrellaActiva), Game.Status);
+		// Stars stream in; no column comes while they do.
+		int columns = gm.ColumsCloned.Count;
+		Assert.True(Player.Fly(600, () => PlayerControlador.m_puntosTotales >= 10 && Scene.Find("EstrellaMovible(Clone)")), Game.Status);
+		Assert.Equal(columns, gm.ColumsCloned.Count);
+		Assert.True(Player.Fly(1500, () => !GameManager.m_RachaEstrellaActiva), Game.Status);
+
+		// Then night: the sky goes dark and the hero carries its dark halo.
+		Assert.True(Player.Fly(1500, () => GameManager.m_bNivelDeNoche), Game.Status);
+		Assert.True(Player.Fly(120, () => gm.m_fondo.renderer.material.color.a <= 0 && gm._player.transform.FindChild("degradado_Negro").gameObject.activeSelf), Game.Status);
+		Assert.Equal("PlayingScreen", Game.Screen);
+	}
+
+	// ------------------------------------------------------------------ 20 credits, info, dev, exit
+
+	[Fact]
+	public void Job20_InfoDevCredits_Exit()
+	{
+		Game.Fresh();
+		Player.Type("tap info_Btn");
+		Assert.Equal("InfoScreen", Game.Screen);
+		Assert.Equal("Ver:  1.49_0", Player.Text("Version"));
+		Player.Type("tap Dev_Btn");
+		Assert.Equal("DevScreen", Game.Screen);
+		Assert.True(Game.Shown("Reset_Btn") && Game.Shown("Ads_up_btn") && Game.Shown("SaveNow_btn"));
+		Player.Type("tap MainMenu_Btn");
+		Assert.Equal("MainScreen", Game.Screen);
+
+		// The middle button during a run rolls the credits, the hero drifting right; again, back.
+		Player.Type("tap Start_Btn", "jump", "wait 200");
+		Assert.Equal("PlayingScreen", Game.Screen);
+		float x = Scene.Manager._player.transform.position.x;
+		Player.Type("mouse 2", "wait 60");
+		Assert.Equal("CreditsScreen", Game.Screen);
+		Assert.True(Scene.Manager._player.transform.position.x > x);
+		Player.Type("mouse 2");
+		Assert.Equal("PlayingScreen", Game.Screen);
+
+		Player.Type("exit");
+		Assert.True(Engine.Quitting);
 	}
 }

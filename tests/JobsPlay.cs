@@ -1,22 +1,15 @@
 // Jobs 1-10 of DESIGN.md, each played through the start's scene and loop with the lines a user
 // types at the start (Program.Command), checking what the screen then shows or what is saved.
+// Progress a player would have earned long before comes from the save a prior launch left.
 using System;
 using System.IO;
-using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
+using Soomla.Store;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 public class JobsPlay
 {
-	readonly ITestOutputHelper m_Out;
-
-	public JobsPlay(ITestOutputHelper output)
-	{
-		m_Out = output;
-	}
-
 	// ------------------------------------------------------------------ helpers
 
 	/// <summary>Types the lines at the start, one command each.</summary>
@@ -26,53 +19,11 @@ public class JobsPlay
 			Assert.True(Program.Command(line), "not a command: " + line);
 	}
 
-	/// <summary>
-	/// A player who watches the screen: jumps whenever the hero falls below the middle of the gap
-	/// of the next column (or of a height of 10 when none is coming), else waits a frame.
-	/// Plays until done holds or frames have passed.
-	/// </summary>
-	static void Fly(GameManager gm, int frames, Func<bool> done = null)
-	{
-		float lastY = 0;
-		for (int i = 0; i < frames && (done == null || !done()); i++)
-		{
-			PlayerControlador hero = gm._player;
-			if (hero == null || GameManager.CurrentScreen != "PlayingScreen" && GameManager.CurrentScreen != "LevelScreen")
-			{
-				Type("wait 1");
-				continue;
-			}
-			float y = hero.transform.position.y;
-			bool falling = y <= lastY;
-			lastY = y;
-			Type(y < Target(gm, hero.transform.position.x) - 0.4f && falling ? "jump" : "wait 1");
-		}
-	}
+	static string Status => Scene.Status();
 
-	// The middle of the gap of the nearest column not yet passed.
-	static float Target(GameManager gm, float heroX)
+	/// <summary>Edits the save file of the current folder as earlier play would have left it.</summary>
+	static void EditSave(Action<GameManager.PlayerData> edit)
 	{
-		float best = float.MaxValue, target = 10.7f;
-		foreach (GameObject c in gm.ColumsCloned)
-		{
-			if (!c)
-				continue;
-			Transform inc = c.transform.FindChild("IncColum");
-			if (inc == null || inc.position.x < heroX - 0.8f || inc.position.x > best)
-				continue;
-			best = inc.position.x;
-			target = inc.position.y - 0.3f;
-		}
-		return target;
-	}
-
-	/// <summary>
-	/// A launch on a save a prior launch left: a fresh launch writes its save, edit changes it as
-	/// play would have, then the game launches again on it.
-	/// </summary>
-	static GameManager Saved(Action<GameManager.PlayerData> edit)
-	{
-		Game.Fresh();
 		string file = Path.Combine(Game.Dir, "pig.dat");
 #pragma warning disable SYSLIB0011
 		BinaryFormatter bf = new BinaryFormatter();
@@ -83,28 +34,432 @@ public class JobsPlay
 		using (FileStream s = File.Create(file))
 			bf.Serialize(s, data);
 #pragma warning restore SYSLIB0011
+	}
+
+	/// <summary>A launch on the save a prior launch left, with edit's progress.</summary>
+	static GameManager Saved(Action<GameManager.PlayerData> edit)
+	{
+		Game.Fresh();
+		EditSave(edit);
 		return Game.Relaunch();
+	}
+
+	/// <summary>The text of the TextMesh named name under the screen (panel) named screen.</summary>
+	static string Text(string screen, string name)
+	{
+		return FindUnder(Scene.Find("Screens").transform.FindChild(screen), name).GetComponent<TextMesh>().text;
+	}
+
+	static Transform FindUnder(Transform t, string name)
+	{
+		if (t.name == name)
+			return t;
+		foreach (Transform child in t)
+		{
+			Transform found = FindUnder(child, name);
+			if (found != null)
+				return found;
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// A player who watches the screen: jumps whenever the hero falls below the middle of the gap
+	/// of the next column (or of a height of 10 when none is coming), else waits a frame. Plays
+	/// until done holds (true) or frames have passed (false).
+	/// </summary>
+	static bool Fly(GameManager gm, int frames, Func<bool> done)
+	{
+		float lastY = 0;
+		for (int i = 0; i < frames; i++)
+		{
+			if (done())
+				return true;
+			PlayerControlador hero = gm._player;
+			if (hero == null || GameManager.CurrentScreen != "PlayingScreen")
+			{
+				Type("wait 1");
+				continue;
+			}
+			float y = hero.transform.position.y;
+			bool falling = y <= lastY;
+			lastY = y;
+			Type(falling && y < Target(gm, hero.transform.position.x) ? "jump" : "wait 1");
+		}
+		return done();
+	}
+
+	// A little below the middle of the gap of the nearest column not yet passed.
+	static float Target(GameManager gm, float heroX)
+	{
+		float nearest = float.MaxValue, target = 10.3f;
+		foreach (GameObject c in gm.ColumsCloned)
+		{
+			Transform inc = c ? c.transform.FindChild("IncColum") : null;
+			if (inc == null || inc.position.x < heroX - 0.8f || inc.position.x > nearest)
+				continue;
+			nearest = inc.position.x;
+			target = inc.position.y - 0.7f;
+		}
+		return target;
+	}
+
+	/// <summary>From the main menu: start, the first jump starts play, through the level label.</summary>
+	static void StartPlay()
+	{
+		Type("tap Start_Btn");
+		Assert.Equal("ReadyScreen", GameManager.CurrentScreen);
+		Type("jump", "jump", "wait 200");
+		Assert.Equal("PlayingScreen", GameManager.CurrentScreen);
+	}
+
+	/// <summary>Waits a frame at a time until cond holds (at most max frames); fails if it never does.</summary>
+	static void WaitFor(Func<bool> cond, int max)
+	{
+		for (int i = 0; i < max && !cond(); i++)
+			Type("wait 1");
+		Assert.True(cond(), Status);
+	}
+
+	/// <summary>No more jumps: the hero falls onto the ground, the hit ends the run.</summary>
+	static void Crash()
+	{
+		WaitFor(() => GameManager.CurrentScreen == "RestartScreen", 300);
+	}
+
+	// ------------------------------------------------------------------ 1 launch
+
+	[Fact]
+	public void Job1_Launch_CreatesOrLoadsTheSave_MenuMusicCounters()
+	{
+		GameManager gm = Game.Fresh();
+		Assert.True(File.Exists(Path.Combine(Game.Dir, "pig.dat")));
+		Assert.Equal("[MainScreen] level 1 columns 0 stars 0 diamonds 0 record 0 hero 0 lives inf language english", Status);
+		Assert.True(Game.Shown("Start_Btn"));
+		Assert.True(gm.m_audio.isPlaying && gm.m_audio.clip == gm.m_musicIntro);
+		Assert.Equal(0, gm.m_contadorDiamantes.GetValue());
+
+		EditSave(d => { d.Score = 30; d.Diamonts = 7; d.Music = false; d.language = "spanish"; d.nivel = 3; });
+		gm = Game.Relaunch();
+		Assert.Equal("[MainScreen] level 3 columns 0 stars 0 diamonds 7 record 30 hero 0 lives inf language spanish", Status);
+		Assert.Equal("Nuevo Juego", Text("MainScreen", "Texto_1"));
+		Assert.False(gm.m_audio.isPlaying);
+		Assert.Equal(7, gm.m_contadorDiamantes.GetValue());
+		Assert.Equal(7, StoreInfo.Currencies[0].GetBalance());
 	}
 
 	// ------------------------------------------------------------------ 2 a run
 
 	[Fact]
-	public void Job2_Run()
+	public void Job2_Run_ColumnsScore_StarsMakeADiamond_AHitEndsIt_ResultsAndRecordSaved()
 	{
 		// A prior launch unlocked Batpig and chose it: a hero with lives.
 		GameManager gm = Saved(d => { d.PersonajeBloqueado1 = 0; d.CurrentPlayer = 1; });
 		Type("tap Start_Btn");
-		m_Out.WriteLine(Game.Status);
-		Type("jump");
-		m_Out.WriteLine(Game.Status);
+		Assert.Equal("[ReadyScreen] level 1 columns 0 stars 0 diamonds 0 record 0 hero 1 lives 5 language english", Status);
 		Type("wait 30");
-		m_Out.WriteLine(Game.Status);
-		Fly(gm, 20000, () => gm.m_NivelActual == 2);
-		m_Out.WriteLine(Game.Status + " frame " + Engine.Frame);
-		for (int i = 0; i < 40; i++)
+		Assert.Equal(PlayerControlador.PosPlayerDefault, gm._player.transform.position);
+		Type("jump");
+		Assert.Equal("PlayingScreen", GameManager.CurrentScreen);
+		Type("wait 1");
+		Assert.Equal("LevelScreen", GameManager.CurrentScreen);
+
+		// Flying through the gaps: columns score, every 50 stars make a diamond.
+		Assert.True(Fly(gm, 8000, () => GameManager.m_contadorDiamonts > 0), Status);
+		Assert.True(GameManager.m_contadorColum >= 10, Status);
+		Assert.True(PlayerControlador.m_puntosTotales < 50);
+		Assert.Equal(1, StoreInfo.Currencies[0].GetBalance());
+		int columns = GameManager.m_contadorColum + 2;
+		Assert.True(Fly(gm, 600, () => GameManager.m_contadorColum == columns), Status);
+
+		Crash();
+		Assert.Equal(4, gm.m_ControlVidasBatpig.GetNumVidas());
+		// The results count up to the columns, then the diamonds won show.
+		DrawCounter total = FindUnder(Scene.Find("RestartScreen").transform, "TotalColumnas").GetComponent<DrawCounter>();
+		Type("wait 2");
+		Assert.InRange(total.GetValue(), 1, columns - 1);
+		WaitFor(() => GameManager.CurrentScreen == "ScreenDiamonds", 120);
+		Assert.Equal(columns, total.GetValue());
+		Assert.Equal(1, FindUnder(Scene.Find("ScreenDiamonds").transform, "TotalDiamantes").GetComponent<DrawCounter>().GetValue());
+		Type("tap Salir_diamant_btn", "wait 2");
+		Assert.Equal("RestartScreen", GameManager.CurrentScreen);
+		Assert.True(Scene.Find("NuevoRecord").GetComponent<Renderer>().enabled);
+		Assert.True(Game.Shown("Restart_Btn"));
+
+		gm = Game.Relaunch();
+		Assert.Equal(columns, GameManager.m_CurrentRecord);
+		Assert.Equal(1, GameManager.m_contadorDiamonts);
+		Assert.Equal(4, gm.m_ControlVidasBatpig.GetNumVidas());
+	}
+
+	// ------------------------------------------------------------------ 3 levels
+
+	[Fact]
+	public void Job3_Levels_ScriptEndGoesOn_ReachedLevelSaved_Select_LastLevelToCreditsAndEndless()
+	{
+		GameManager gm = Game.Fresh();
+		StartPlay();
+		Assert.True(Fly(gm, 12000, () => gm.m_NivelActual == 2), Status);
+		Type("wait 1");
+		Assert.Equal("LevelScreen", GameManager.CurrentScreen);
+
+		// The reached level is saved: the next launch starts there; level select goes round it.
+		Game.Relaunch();
+		Assert.StartsWith("[MainScreen] level 2 ", Status);
+		Type("tap SelectLevel_Btn", "tap Level_Up_Btn");
+		Assert.StartsWith("[SelectLevelScreen] level 1 ", Status);
+		Type("tap Level_Up_Btn");
+		Assert.StartsWith("[SelectLevelScreen] level 2 ", Status);
+		Type("tap Level_Down_Btn", "tap Level_Down_Btn");
+		Assert.StartsWith("[SelectLevelScreen] level 2 ", Status);
+
+		// The last level reached earlier: its script's end (set here, as playing through its
+		// bosses takes too long) shows the credits and opens the endless random mode.
+		gm = Saved(d => d.nivel = 20);
+		StartPlay();
+		Assert.StartsWith("[PlayingScreen] level 20 ", Status);
+		gm.m_CurMasterPos = gm.m_Niveles[19].Count;
+		Assert.True(Fly(gm, 300, () => GameManager.CurrentScreen == "CreditsScreen"), Status);
+		Assert.StartsWith("[CreditsScreen] level 1 ", Status);
+		Assert.True(gm.m_ModoRandomEnable);
+
+		// Next launch: level select reaches the random mode (level 0), where the pools spawn.
+		gm = Game.Relaunch();
+		Assert.True(gm.m_ModoRandomEnable);
+		Type("tap SelectLevel_Btn", "tap Level_Up_Btn");
+		Assert.StartsWith("[SelectLevelScreen] level 0 ", Status);
+		Type("tap Start_Btn");
+		Assert.StartsWith("[ReadyScreen] level 0 ", Status);
+		Type("jump");
+		Assert.True(Fly(gm, 600, () => gm.ColumsCloned.Count >= 2), Status);
+		Assert.StartsWith("[PlayingScreen] level 0 ", Status);
+	}
+
+	// ------------------------------------------------------------------ 4 restart with a record
+
+	[Fact]
+	public void Job4_RestartWithARecord_OfferAtItsPrice_PayGoesOnFromIt_DeclineStartsAtZero()
+	{
+		Saved(d => { d.Score = 120; d.Diamonts = 3; });
+		StartPlay();
+		Crash();
+		Type("tap Restart_Btn");
+		Assert.Equal("Restore_RecordScreen", GameManager.CurrentScreen);
+		// 120: over 100 (+2), 20 left (+1).
+		Assert.Equal("3", Text("Restore_RecordScreen", "Precio"));
+		Assert.Equal("3", Text("Restore_RecordScreen", "Diamantes"));
+		Assert.True(Game.Shown("Restart_Btn_Pay"));
+		Type("tap Restart_Btn_Pay");
+		Assert.Equal("[ReadyScreen] level 1 columns 120 stars 0 diamonds 0 record 120 hero 0 lives inf language english", Status);
+		Assert.Equal(0, StoreInfo.Currencies[0].GetBalance());
+
+		// Next run: no diamonds for the price, so only declining is offered.
+		Type("jump", "jump", "wait 200");
+		Crash();
+		Type("tap Restart_Btn", "wait 2");
+		Assert.False(Game.Shown("Restart_Btn_Pay"));
+		Type("tap Restart_Btn_No_Pay");
+		Assert.Equal("[ReadyScreen] level 1 columns 0 stars 0 diamonds 0 record 120 hero 0 lives inf language english", Status);
+
+		Game.Relaunch();
+		Assert.Equal(0, GameManager.m_contadorDiamonts);
+	}
+
+	// ------------------------------------------------------------------ 5 pause
+
+	[Fact]
+	public void Job5_Pause_Resume_BackToMenu_BackgroundPauses()
+	{
+		GameManager gm = Game.Fresh();
+		StartPlay();
+		Type("tap Pause_Btn");
+		Assert.Equal("PauseScreen", GameManager.CurrentScreen);
+		float y = gm._player.transform.position.y;
+		Type("wait 60");
+		Assert.Equal(y, gm._player.transform.position.y);
+		Type("tap Pause_pause_Btn", "wait 10");
+		Assert.Equal("PlayingScreen", GameManager.CurrentScreen);
+		Assert.NotEqual(y, gm._player.transform.position.y);
+
+		Type("background on");
+		Assert.Equal("PauseScreen", GameManager.CurrentScreen);
+		y = gm._player.transform.position.y;
+		Type("background off", "wait 30");
+		Assert.Equal(y, gm._player.transform.position.y);
+		Type("tap MainMenu_Btn", "wait 2");
+		Assert.Equal("MainScreen", GameManager.CurrentScreen);
+		Assert.Null(gm._player);
+		Assert.True(gm.m_audio.isPlaying && gm.m_audio.clip == gm.m_musicIntro);
+		Assert.Equal(1f, Time.timeScale);
+	}
+
+	// ------------------------------------------------------------------ 6 heroes
+
+	[Fact]
+	public void Job6_Heroes_Pages_LivesAndLocks_ChoosingNeedsBoth_ChangeDuringARun()
+	{
+		// Earlier play unlocked Fhor (2 lives left) and Forch (none left).
+		GameManager gm = Saved(d =>
 		{
-			Type("wait 10");
-			m_Out.WriteLine(Game.Status + " " + gm.m_ControlVidasBatpig.GetNumVidas() + " total " + Scene.Find("TotalColumnas")?.GetComponent<DrawCounter>()?.GetValue());
-		}
+			d.PersonajeBloqueado3 = 0; d.VidasPersonaje3 = 2;
+			d.PersonajeBloqueado4 = 0; d.VidasPersonaje4 = 0;
+		});
+		Type("tap Select_Btn");
+		Assert.Equal("[Select_PlayerScreen] page BuyFloppySreen level 1 columns 0 stars 0 diamonds 0 record 0 hero 0 lives inf language english", Status);
+		Type("tap Prev_Player_Btn");
+		Assert.Equal(0, GameManager.CurrentSecondScreenIdx);
+
+		// Batpig: locked, its unlock offered, not chosen.
+		Type("tap Next_Player_Btn", "wait 1");
+		Assert.Equal(1, GameManager.CurrentSecondScreenIdx);
+		Assert.True(Game.Shown("Unlock_Batpig_Btn"));
+		Assert.False(gm.m_ControlVidasBatpig.m_Vidas[0].enabled);
+		Type("tap BatpigPlayer");
+		Assert.Equal("Select_PlayerScreen", GameManager.CurrentScreen);
+		Assert.Equal(0, GameManager.m_curPlayer);
+
+		// Forch (after Fhor): unlocked but no lives left, padlock on, not chosen.
+		Type("tap Next_Player_Btn", "tap Next_Player_Btn", "wait 1");
+		Assert.Equal(4, GameManager.CurrentSecondScreenIdx);
+		Assert.True(gm.m_ControlVidasForch.m_Candado.enabled);
+		Type("tap ForchPlayer");
+		Assert.Equal(0, GameManager.m_curPlayer);
+
+		// Fhor: two hearts, chosen, back to the menu.
+		Type("tap Prev_Player_Btn", "wait 1");
+		Assert.Equal(3, GameManager.CurrentSecondScreenIdx);
+		Assert.Equal(new[] { true, true, false, false, false }, Array.ConvertAll(gm.m_ControlVidasFhor.m_Vidas, r => r.enabled));
+		Assert.False(Game.Shown("Unlock_Fhor_Btn"));
+		Type("tap FhorPlayer");
+		Assert.Equal("[MainScreen] level 1 columns 0 stars 0 diamonds 0 record 0 hero 3 lives 2 language english", Status);
+
+		// During a run: the hero changes in place, play goes on.
+		StartPlay();
+		Vector3 at = gm._player.transform.position;
+		Type("tap Change_Hero_Btn");
+		Assert.Equal("Select_PlayerScreen_Playing", GameManager.CurrentScreen);
+		Type("tap ChangeFloppyPlayer");
+		Assert.Equal("PlayingScreen", GameManager.CurrentScreen);
+		Assert.Equal(0, GameManager.m_curPlayer);
+		Assert.Equal("Floppy(Clone)", gm.PlayerClone.name);
+		Assert.Equal(at.y, gm._player.transform.position.y, 1);
+	}
+
+	// ------------------------------------------------------------------ 7 unlock a hero
+
+	[Fact]
+	public void Job7_UnlockAHeroForDiamonds_ThroughYesNo()
+	{
+		GameManager gm = Saved(d => d.Diamonts = 20);
+		Type("tap Select_Btn", "tap Next_Player_Btn", "tap Next_Player_Btn");
+		Assert.Equal(3, GameManager.CurrentSecondScreenIdx);
+
+		// Fhor costs 15: no keeps the diamonds, yes pays and unlocks.
+		Type("tap Unlock_Fhor_Btn", "wait 1");
+		Assert.Equal("CompraScreen", GameManager.CurrentScreen);
+		Assert.Equal("15", Text("CompraScreen", "DiamantesAGastar"));
+		Type("tap No_Comprar_Btn", "wait 1");
+		Assert.Equal("Select_PlayerScreen", GameManager.CurrentScreen);
+		Assert.Equal(-1, GameManager.m_PersonajeBloqueado[3]);
+		Type("tap Unlock_Fhor_Btn", "tap Si_Comprar_Btn", "wait 2");
+		Assert.Equal("Select_PlayerScreen", GameManager.CurrentScreen);
+		Assert.Equal(0, GameManager.m_PersonajeBloqueado[3]);
+		Assert.Equal(5, GameManager.m_contadorDiamonts);
+		Assert.Equal(5, StoreInfo.Currencies[0].GetBalance());
+		Assert.False(Game.Shown("Unlock_Fhor_Btn"));
+
+		// SaiyanPig costs 80: with 5 the offer does not open.
+		Type("tap Next_Player_Btn", "tap Next_Player_Btn");
+		Assert.Equal(2, GameManager.CurrentSecondScreenIdx);
+		Type("tap Unlock_Saiyanpig_Btn", "wait 1");
+		Assert.Equal("Select_PlayerScreen", GameManager.CurrentScreen);
+
+		gm = Game.Relaunch();
+		Assert.Equal(0, GameManager.m_PersonajeBloqueado[3]);
+		Assert.Equal(5, GameManager.m_contadorDiamonts);
+	}
+
+	// ------------------------------------------------------------------ 8 a faster clock
+
+	[Fact]
+	public void Job8_BuyAFasterLifeClock_ThroughYesNo()
+	{
+		GameManager gm = Saved(d => { d.Diamonts = 25; d.PersonajeBloqueado1 = 0; });
+		Type("tap Select_Btn", "tap Next_Player_Btn", "wait 1");
+		Assert.True(Game.Shown("Comprar_Reloj_Btn"));
+		Type("tap Comprar_Reloj_Btn", "wait 1");
+		Assert.Equal("CompraScreen", GameManager.CurrentScreen);
+		Assert.Equal("20", Text("CompraScreen", "DiamantesAGastar"));
+		Type("tap Si_Comprar_Btn", "wait 2");
+		Assert.Equal("Select_PlayerScreen", GameManager.CurrentScreen);
+		Assert.Equal(2, gm.m_ControlVidasBatpig.GetNivelReloj());
+		Assert.Equal(1, gm.m_ControlVidasBatpig.m_RelojSwitch.GetSwitch());
+		Assert.Equal(5, GameManager.m_contadorDiamonts);
+
+		// The next level costs 30: with 5 the offer does not open.
+		Type("tap Comprar_Reloj_Btn", "wait 1");
+		Assert.Equal("Select_PlayerScreen", GameManager.CurrentScreen);
+
+		gm = Game.Relaunch();
+		Assert.Equal(2, gm.m_ControlVidasBatpig.GetNivelReloj());
+		Assert.Equal(2, GameManager.m_NivelRelojPersonaje[0]);
+		Assert.Equal(5, GameManager.m_contadorDiamonts);
+	}
+
+	// ------------------------------------------------------------------ 9 lives come back
+
+	[Fact]
+	public void Job9_LivesComeBackOnEachHerosClock_CountdownShown()
+	{
+		// Saved some minutes ago: Batpig (clock level 3, 100 s a life) 250 s ago with 1 life,
+		// Fhor (level 1, 300 s a life) 150 s ago with 2.
+		DateTime now = DateTime.Now;
+		GameManager gm = Saved(d =>
+		{
+			d.PersonajeBloqueado1 = 0; d.VidasPersonaje1 = 1; d.NivelRelojPersonaje1 = 3; d.TimeControl_1 = now.AddSeconds(-250);
+			d.PersonajeBloqueado3 = 0; d.VidasPersonaje3 = 2; d.TimeControl_3 = now.AddSeconds(-150);
+		});
+		Assert.Equal(3, gm.m_ControlVidasBatpig.GetNumVidas());
+		Assert.Equal(2, gm.m_ControlVidasFhor.GetNumVidas());
+
+		Type("tap Select_Btn", "tap Next_Player_Btn", "wait 1");
+		Assert.Equal(new[] { true, true, true, false, false }, Array.ConvertAll(gm.m_ControlVidasBatpig.m_Vidas, r => r.enabled));
+		Assert.True(gm.m_ControlVidasBatpig.m_Reloj.renderer.enabled);
+		Assert.Matches("^01:[34]\\d$", gm.m_ControlVidasBatpig.m_Reloj.text);
+		Type("tap Next_Player_Btn", "wait 1");
+		Assert.Matches("^02:[23]\\d$", gm.m_ControlVidasFhor.m_Reloj.text);
+
+		// What came back is saved.
+		gm = Game.Relaunch();
+		Assert.Equal(3, gm.m_ControlVidasBatpig.GetNumVidas());
+	}
+
+	// ------------------------------------------------------------------ 10 settings
+
+	[Fact]
+	public void Job10_Settings_SoundMusicGraphicsLanguage_TextsSwitch_AllSaved()
+	{
+		GameManager gm = Game.Fresh();
+		Type("tap Cfg_Btn");
+		Assert.Equal("Options", Text("CfgScreen", "Texto_1"));
+		Type("tap Language_Btn", "wait 1");
+		Assert.Equal("spanish", GameManager.m_Language);
+		Assert.Equal("Opciones", Text("CfgScreen", "Texto_1"));
+		Type("tap Language_Btn", "wait 1");
+		Assert.Equal("选项", Text("CfgScreen", "Texto_1"));
+		Type("tap Snd_Btn", "tap Graphic_Btn", "tap Music_Btn", "wait 1");
+		Assert.False(GameManager.m_soundEnable);
+		Assert.False(GameManager.m_graphicsEnable);
+		Assert.False(gm.m_audio.isPlaying);
+		Type("tap MainMenu_Btn");
+		Assert.Equal("MainScreen", GameManager.CurrentScreen);
+
+		gm = Game.Relaunch();
+		Assert.Equal("chinese", GameManager.m_Language);
+		Assert.False(GameManager.m_soundEnable);
+		Assert.False(GameManager.m_musicEnable);
+		Assert.False(GameManager.m_graphicsEnable);
+		Assert.False(gm.m_audio.isPlaying);
+		Assert.Equal("新游戏", Text("MainScreen", "Texto_1"));
 	}
 }
