@@ -12,13 +12,6 @@ public class JobsPlay
 {
 	// ------------------------------------------------------------------ helpers
 
-	/// <summary>Types the lines at the start, one command each.</summary>
-	static void Type(params string[] lines)
-	{
-		foreach (string line in lines)
-			Assert.True(Program.Command(line), "not a command: " + line);
-	}
-
 	static string Status => Scene.Status();
 
 	/// <summary>Edits the save file of the current folder as earlier play would have left it.</summary>
@@ -63,53 +56,12 @@ public class JobsPlay
 		return null;
 	}
 
-	/// <summary>
-	/// A player who watches the screen: jumps whenever the hero falls below the middle of the gap
-	/// of the next column (or of a height of 10 when none is coming), else waits a frame. Plays
-	/// until done holds (true) or frames have passed (false).
-	/// </summary>
-	static bool Fly(GameManager gm, int frames, Func<bool> done)
-	{
-		float lastY = 0;
-		for (int i = 0; i < frames; i++)
-		{
-			if (done())
-				return true;
-			PlayerControlador hero = gm._player;
-			if (hero == null || GameManager.CurrentScreen != "PlayingScreen")
-			{
-				Type("wait 1");
-				continue;
-			}
-			float y = hero.transform.position.y;
-			bool falling = y <= lastY;
-			lastY = y;
-			Type(falling && y < Target(gm, hero.transform.position.x) ? "jump" : "wait 1");
-		}
-		return done();
-	}
-
-	// A little below the middle of the gap of the nearest column not yet passed.
-	static float Target(GameManager gm, float heroX)
-	{
-		float nearest = float.MaxValue, target = 10.3f;
-		foreach (GameObject c in gm.ColumsCloned)
-		{
-			Transform inc = c ? c.transform.FindChild("IncColum") : null;
-			if (inc == null || inc.position.x < heroX - 0.8f || inc.position.x > nearest)
-				continue;
-			nearest = inc.position.x;
-			target = inc.position.y - 0.7f;
-		}
-		return target;
-	}
-
 	/// <summary>From the main menu: start, the first jump starts play, through the level label.</summary>
 	static void StartPlay()
 	{
-		Type("tap Start_Btn");
+		Player.Type("tap Start_Btn");
 		Assert.Equal("ReadyScreen", GameManager.CurrentScreen);
-		Type("jump", "jump", "wait 200");
+		Player.Type("jump", "jump", "wait 200");
 		Assert.Equal("PlayingScreen", GameManager.CurrentScreen);
 	}
 
@@ -117,7 +69,7 @@ public class JobsPlay
 	static void WaitFor(Func<bool> cond, int max)
 	{
 		for (int i = 0; i < max && !cond(); i++)
-			Type("wait 1");
+			Player.Type("wait 1");
 		Assert.True(cond(), Status);
 	}
 
@@ -155,33 +107,33 @@ public class JobsPlay
 	{
 		// A prior launch unlocked Batpig and chose it: a hero with lives.
 		GameManager gm = Saved(d => { d.PersonajeBloqueado1 = 0; d.CurrentPlayer = 1; });
-		Type("tap Start_Btn");
+		Player.Type("tap Start_Btn");
 		Assert.Equal("[ReadyScreen] level 1 columns 0 stars 0 diamonds 0 record 0 hero 1 lives 5 language english", Status);
-		Type("wait 30");
+		Player.Type("wait 30");
 		Assert.Equal(PlayerControlador.PosPlayerDefault, gm._player.transform.position);
-		Type("jump");
+		Player.Type("jump");
 		Assert.Equal("PlayingScreen", GameManager.CurrentScreen);
-		Type("wait 1");
+		Player.Type("wait 1");
 		Assert.Equal("LevelScreen", GameManager.CurrentScreen);
 
 		// Flying through the gaps: columns score, every 50 stars make a diamond.
-		Assert.True(Fly(gm, 8000, () => GameManager.m_contadorDiamonts > 0), Status);
+		Assert.True(Player.Fly(8000, () => GameManager.m_contadorDiamonts > 0), Status);
 		Assert.True(GameManager.m_contadorColum >= 10, Status);
 		Assert.True(PlayerControlador.m_puntosTotales < 50);
 		Assert.Equal(1, StoreInfo.Currencies[0].GetBalance());
 		int columns = GameManager.m_contadorColum + 2;
-		Assert.True(Fly(gm, 600, () => GameManager.m_contadorColum == columns), Status);
+		Assert.True(Player.Fly(600, () => GameManager.m_contadorColum == columns), Status);
 
 		Crash();
 		Assert.Equal(4, gm.m_ControlVidasBatpig.GetNumVidas());
 		// The results count up to the columns, then the diamonds won show.
 		DrawCounter total = FindUnder(Scene.Find("RestartScreen").transform, "TotalColumnas").GetComponent<DrawCounter>();
-		Type("wait 2");
+		Player.Type("wait 2");
 		Assert.InRange(total.GetValue(), 1, columns - 1);
 		WaitFor(() => GameManager.CurrentScreen == "ScreenDiamonds", 120);
 		Assert.Equal(columns, total.GetValue());
 		Assert.Equal(1, FindUnder(Scene.Find("ScreenDiamonds").transform, "TotalDiamantes").GetComponent<DrawCounter>().GetValue());
-		Type("tap Salir_diamant_btn", "wait 2");
+		Player.Type("tap Salir_diamant_btn", "wait 2");
 		Assert.Equal("RestartScreen", GameManager.CurrentScreen);
 		Assert.True(Scene.Find("NuevoRecord").GetComponent<Renderer>().enabled);
 		Assert.True(Game.Shown("Restart_Btn"));
@@ -199,18 +151,18 @@ public class JobsPlay
 	{
 		GameManager gm = Game.Fresh();
 		StartPlay();
-		Assert.True(Fly(gm, 12000, () => gm.m_NivelActual == 2), Status);
-		Type("wait 1");
+		Assert.True(Player.Fly(12000, () => gm.m_NivelActual == 2), Status);
+		Player.Type("wait 1");
 		Assert.Equal("LevelScreen", GameManager.CurrentScreen);
 
 		// The reached level is saved: the next launch starts there; level select goes round it.
 		Game.Relaunch();
 		Assert.StartsWith("[MainScreen] level 2 ", Status);
-		Type("tap SelectLevel_Btn", "tap Level_Up_Btn");
+		Player.Type("tap SelectLevel_Btn", "tap Level_Up_Btn");
 		Assert.StartsWith("[SelectLevelScreen] level 1 ", Status);
-		Type("tap Level_Up_Btn");
+		Player.Type("tap Level_Up_Btn");
 		Assert.StartsWith("[SelectLevelScreen] level 2 ", Status);
-		Type("tap Level_Down_Btn", "tap Level_Down_Btn");
+		Player.Type("tap Level_Down_Btn", "tap Level_Down_Btn");
 		Assert.StartsWith("[SelectLevelScreen] level 2 ", Status);
 
 		// The last level reached earlier: its script's end (set here, as playing through its
@@ -219,19 +171,19 @@ public class JobsPlay
 		StartPlay();
 		Assert.StartsWith("[PlayingScreen] level 20 ", Status);
 		gm.m_CurMasterPos = gm.m_Niveles[19].Count;
-		Assert.True(Fly(gm, 300, () => GameManager.CurrentScreen == "CreditsScreen"), Status);
+		Assert.True(Player.Fly(300, () => GameManager.CurrentScreen == "CreditsScreen"), Status);
 		Assert.StartsWith("[CreditsScreen] level 1 ", Status);
 		Assert.True(gm.m_ModoRandomEnable);
 
 		// Next launch: level select reaches the random mode (level 0), where the pools spawn.
 		gm = Game.Relaunch();
 		Assert.True(gm.m_ModoRandomEnable);
-		Type("tap SelectLevel_Btn", "tap Level_Up_Btn");
+		Player.Type("tap SelectLevel_Btn", "tap Level_Up_Btn");
 		Assert.StartsWith("[SelectLevelScreen] level 0 ", Status);
-		Type("tap Start_Btn");
+		Player.Type("tap Start_Btn");
 		Assert.StartsWith("[ReadyScreen] level 0 ", Status);
-		Type("jump");
-		Assert.True(Fly(gm, 600, () => gm.ColumsCloned.Count >= 2), Status);
+		Player.Type("jump");
+		Assert.True(Player.Fly(600, () => gm.ColumsCloned.Count >= 2), Status);
 		Assert.StartsWith("[PlayingScreen] level 0 ", Status);
 	}
 
@@ -243,22 +195,22 @@ public class JobsPlay
 		Saved(d => { d.Score = 120; d.Diamonts = 3; });
 		StartPlay();
 		Crash();
-		Type("tap Restart_Btn");
+		Player.Type("tap Restart_Btn");
 		Assert.Equal("Restore_RecordScreen", GameManager.CurrentScreen);
 		// 120: over 100 (+2), 20 left (+1).
 		Assert.Equal("3", Text("Restore_RecordScreen", "Precio"));
 		Assert.Equal("3", Text("Restore_RecordScreen", "Diamantes"));
 		Assert.True(Game.Shown("Restart_Btn_Pay"));
-		Type("tap Restart_Btn_Pay");
+		Player.Type("tap Restart_Btn_Pay");
 		Assert.Equal("[ReadyScreen] level 1 columns 120 stars 0 diamonds 0 record 120 hero 0 lives inf language english", Status);
 		Assert.Equal(0, StoreInfo.Currencies[0].GetBalance());
 
 		// Next run: no diamonds for the price, so only declining is offered.
-		Type("jump", "jump", "wait 200");
+		Player.Type("jump", "jump", "wait 200");
 		Crash();
-		Type("tap Restart_Btn", "wait 2");
+		Player.Type("tap Restart_Btn", "wait 2");
 		Assert.False(Game.Shown("Restart_Btn_Pay"));
-		Type("tap Restart_Btn_No_Pay");
+		Player.Type("tap Restart_Btn_No_Pay");
 		Assert.Equal("[ReadyScreen] level 1 columns 0 stars 0 diamonds 0 record 120 hero 0 lives inf language english", Status);
 
 		Game.Relaunch();
@@ -272,21 +224,21 @@ public class JobsPlay
 	{
 		GameManager gm = Game.Fresh();
 		StartPlay();
-		Type("tap Pause_Btn");
+		Player.Type("tap Pause_Btn");
 		Assert.Equal("PauseScreen", GameManager.CurrentScreen);
 		float y = gm._player.transform.position.y;
-		Type("wait 60");
+		Player.Type("wait 60");
 		Assert.Equal(y, gm._player.transform.position.y);
-		Type("tap Pause_pause_Btn", "wait 10");
+		Player.Type("tap Pause_pause_Btn", "wait 10");
 		Assert.Equal("PlayingScreen", GameManager.CurrentScreen);
 		Assert.NotEqual(y, gm._player.transform.position.y);
 
-		Type("background on");
+		Player.Type("background on");
 		Assert.Equal("PauseScreen", GameManager.CurrentScreen);
 		y = gm._player.transform.position.y;
-		Type("background off", "wait 30");
+		Player.Type("background off", "wait 30");
 		Assert.Equal(y, gm._player.transform.position.y);
-		Type("tap MainMenu_Btn", "wait 2");
+		Player.Type("tap MainMenu_Btn", "wait 2");
 		Assert.Equal("MainScreen", GameManager.CurrentScreen);
 		Assert.Null(gm._player);
 		Assert.True(gm.m_audio.isPlaying && gm.m_audio.clip == gm.m_musicIntro);
@@ -304,41 +256,41 @@ public class JobsPlay
 			d.PersonajeBloqueado3 = 0; d.VidasPersonaje3 = 2;
 			d.PersonajeBloqueado4 = 0; d.VidasPersonaje4 = 0;
 		});
-		Type("tap Select_Btn");
+		Player.Type("tap Select_Btn");
 		Assert.Equal("[Select_PlayerScreen] page BuyFloppySreen level 1 columns 0 stars 0 diamonds 0 record 0 hero 0 lives inf language english", Status);
-		Type("tap Prev_Player_Btn");
+		Player.Type("tap Prev_Player_Btn");
 		Assert.Equal(0, GameManager.CurrentSecondScreenIdx);
 
 		// Batpig: locked, its unlock offered, not chosen.
-		Type("tap Next_Player_Btn", "wait 1");
+		Player.Type("tap Next_Player_Btn", "wait 1");
 		Assert.Equal(1, GameManager.CurrentSecondScreenIdx);
 		Assert.True(Game.Shown("Unlock_Batpig_Btn"));
 		Assert.False(gm.m_ControlVidasBatpig.m_Vidas[0].enabled);
-		Type("tap BatpigPlayer");
+		Player.Type("tap BatpigPlayer");
 		Assert.Equal("Select_PlayerScreen", GameManager.CurrentScreen);
 		Assert.Equal(0, GameManager.m_curPlayer);
 
 		// Forch (after Fhor): unlocked but no lives left, padlock on, not chosen.
-		Type("tap Next_Player_Btn", "tap Next_Player_Btn", "wait 1");
+		Player.Type("tap Next_Player_Btn", "tap Next_Player_Btn", "wait 1");
 		Assert.Equal(4, GameManager.CurrentSecondScreenIdx);
 		Assert.True(gm.m_ControlVidasForch.m_Candado.enabled);
-		Type("tap ForchPlayer");
+		Player.Type("tap ForchPlayer");
 		Assert.Equal(0, GameManager.m_curPlayer);
 
 		// Fhor: two hearts, chosen, back to the menu.
-		Type("tap Prev_Player_Btn", "wait 1");
+		Player.Type("tap Prev_Player_Btn", "wait 1");
 		Assert.Equal(3, GameManager.CurrentSecondScreenIdx);
 		Assert.Equal(new[] { true, true, false, false, false }, Array.ConvertAll(gm.m_ControlVidasFhor.m_Vidas, r => r.enabled));
 		Assert.False(Game.Shown("Unlock_Fhor_Btn"));
-		Type("tap FhorPlayer");
+		Player.Type("tap FhorPlayer");
 		Assert.Equal("[MainScreen] level 1 columns 0 stars 0 diamonds 0 record 0 hero 3 lives 2 language english", Status);
 
 		// During a run: the hero changes in place, play goes on.
 		StartPlay();
 		Vector3 at = gm._player.transform.position;
-		Type("tap Change_Hero_Btn");
+		Player.Type("tap Change_Hero_Btn");
 		Assert.Equal("Select_PlayerScreen_Playing", GameManager.CurrentScreen);
-		Type("tap ChangeFloppyPlayer");
+		Player.Type("tap ChangeFloppyPlayer");
 		Assert.Equal("PlayingScreen", GameManager.CurrentScreen);
 		Assert.Equal(0, GameManager.m_curPlayer);
 		Assert.Equal("Floppy(Clone)", gm.PlayerClone.name);
@@ -351,17 +303,17 @@ public class JobsPlay
 	public void Job7_UnlockAHeroForDiamonds_ThroughYesNo()
 	{
 		GameManager gm = Saved(d => d.Diamonts = 20);
-		Type("tap Select_Btn", "tap Next_Player_Btn", "tap Next_Player_Btn");
+		Player.Type("tap Select_Btn", "tap Next_Player_Btn", "tap Next_Player_Btn");
 		Assert.Equal(3, GameManager.CurrentSecondScreenIdx);
 
 		// Fhor costs 15: no keeps the diamonds, yes pays and unlocks.
-		Type("tap Unlock_Fhor_Btn", "wait 1");
+		Player.Type("tap Unlock_Fhor_Btn", "wait 1");
 		Assert.Equal("CompraScreen", GameManager.CurrentScreen);
 		Assert.Equal("15", Text("CompraScreen", "DiamantesAGastar"));
-		Type("tap No_Comprar_Btn", "wait 1");
+		Player.Type("tap No_Comprar_Btn", "wait 1");
 		Assert.Equal("Select_PlayerScreen", GameManager.CurrentScreen);
 		Assert.Equal(-1, GameManager.m_PersonajeBloqueado[3]);
-		Type("tap Unlock_Fhor_Btn", "tap Si_Comprar_Btn", "wait 2");
+		Player.Type("tap Unlock_Fhor_Btn", "tap Si_Comprar_Btn", "wait 2");
 		Assert.Equal("Select_PlayerScreen", GameManager.CurrentScreen);
 		Assert.Equal(0, GameManager.m_PersonajeBloqueado[3]);
 		Assert.Equal(5, GameManager.m_contadorDiamonts);
@@ -369,9 +321,9 @@ public class JobsPlay
 		Assert.False(Game.Shown("Unlock_Fhor_Btn"));
 
 		// SaiyanPig costs 80: with 5 the offer does not open.
-		Type("tap Next_Player_Btn", "tap Next_Player_Btn");
+		Player.Type("tap Next_Player_Btn", "tap Next_Player_Btn");
 		Assert.Equal(2, GameManager.CurrentSecondScreenIdx);
-		Type("tap Unlock_Saiyanpig_Btn", "wait 1");
+		Player.Type("tap Unlock_Saiyanpig_Btn", "wait 1");
 		Assert.Equal("Select_PlayerScreen", GameManager.CurrentScreen);
 
 		gm = Game.Relaunch();
@@ -385,19 +337,19 @@ public class JobsPlay
 	public void Job8_BuyAFasterLifeClock_ThroughYesNo()
 	{
 		GameManager gm = Saved(d => { d.Diamonts = 25; d.PersonajeBloqueado1 = 0; });
-		Type("tap Select_Btn", "tap Next_Player_Btn", "wait 1");
+		Player.Type("tap Select_Btn", "tap Next_Player_Btn", "wait 1");
 		Assert.True(Game.Shown("Comprar_Reloj_Btn"));
-		Type("tap Comprar_Reloj_Btn", "wait 1");
+		Player.Type("tap Comprar_Reloj_Btn", "wait 1");
 		Assert.Equal("CompraScreen", GameManager.CurrentScreen);
 		Assert.Equal("20", Text("CompraScreen", "DiamantesAGastar"));
-		Type("tap Si_Comprar_Btn", "wait 2");
+		Player.Type("tap Si_Comprar_Btn", "wait 2");
 		Assert.Equal("Select_PlayerScreen", GameManager.CurrentScreen);
 		Assert.Equal(2, gm.m_ControlVidasBatpig.GetNivelReloj());
 		Assert.Equal(1, gm.m_ControlVidasBatpig.m_RelojSwitch.GetSwitch());
 		Assert.Equal(5, GameManager.m_contadorDiamonts);
 
 		// The next level costs 30: with 5 the offer does not open.
-		Type("tap Comprar_Reloj_Btn", "wait 1");
+		Player.Type("tap Comprar_Reloj_Btn", "wait 1");
 		Assert.Equal("Select_PlayerScreen", GameManager.CurrentScreen);
 
 		gm = Game.Relaunch();
@@ -422,11 +374,11 @@ public class JobsPlay
 		Assert.Equal(3, gm.m_ControlVidasBatpig.GetNumVidas());
 		Assert.Equal(2, gm.m_ControlVidasFhor.GetNumVidas());
 
-		Type("tap Select_Btn", "tap Next_Player_Btn", "wait 1");
+		Player.Type("tap Select_Btn", "tap Next_Player_Btn", "wait 1");
 		Assert.Equal(new[] { true, true, true, false, false }, Array.ConvertAll(gm.m_ControlVidasBatpig.m_Vidas, r => r.enabled));
 		Assert.True(gm.m_ControlVidasBatpig.m_Reloj.renderer.enabled);
 		Assert.Matches("^01:[34]\\d$", gm.m_ControlVidasBatpig.m_Reloj.text);
-		Type("tap Next_Player_Btn", "wait 1");
+		Player.Type("tap Next_Player_Btn", "wait 1");
 		Assert.Matches("^02:[23]\\d$", gm.m_ControlVidasFhor.m_Reloj.text);
 
 		// What came back is saved.
@@ -440,18 +392,18 @@ public class JobsPlay
 	public void Job10_Settings_SoundMusicGraphicsLanguage_TextsSwitch_AllSaved()
 	{
 		GameManager gm = Game.Fresh();
-		Type("tap Cfg_Btn");
+		Player.Type("tap Cfg_Btn");
 		Assert.Equal("Options", Text("CfgScreen", "Texto_1"));
-		Type("tap Language_Btn", "wait 1");
+		Player.Type("tap Language_Btn", "wait 1");
 		Assert.Equal("spanish", GameManager.m_Language);
 		Assert.Equal("Opciones", Text("CfgScreen", "Texto_1"));
-		Type("tap Language_Btn", "wait 1");
+		Player.Type("tap Language_Btn", "wait 1");
 		Assert.Equal("选项", Text("CfgScreen", "Texto_1"));
-		Type("tap Snd_Btn", "tap Graphic_Btn", "tap Music_Btn", "wait 1");
+		Player.Type("tap Snd_Btn", "tap Graphic_Btn", "tap Music_Btn", "wait 1");
 		Assert.False(GameManager.m_soundEnable);
 		Assert.False(GameManager.m_graphicsEnable);
 		Assert.False(gm.m_audio.isPlaying);
-		Type("tap MainMenu_Btn");
+		Player.Type("tap MainMenu_Btn");
 		Assert.Equal("MainScreen", GameManager.CurrentScreen);
 
 		gm = Game.Relaunch();

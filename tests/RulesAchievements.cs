@@ -16,20 +16,14 @@ public class RulesAchievements
 
 		// A run with no column passed, ended from the pause: nothing reached.
 		Game.StartRun();
-		Game.Tap("Pause_Btn");
-		Game.Tap("Restart_Pause_Btn");
-		Assert.Equal("RestartScreen", Game.Screen);
-		Game.Run(2);
+		EndFromPause("Restart_Pause_Btn", "RestartScreen");
 		Assert.Equal(0, PlayerPrefs.GetInt("LogroConseguido_1"));
 
 		// A run going on from the record of 12 (price 1), ended back to the menu: "Pass 10 columns".
 		Game.Tap("Restart_Btn");
 		Game.Tap("Restart_Btn_Pay");
 		Game.Play();
-		Game.Tap("Pause_Btn");
-		Game.Tap("MainMenu_Btn");
-		Assert.Equal("MainScreen", Game.Screen);
-		Game.Run(2);
+		EndFromPause("MainMenu_Btn", "MainScreen");
 		Assert.Equal(1, PlayerPrefs.GetInt("LogroConseguido_1"));
 		Assert.Equal(0, PlayerPrefs.GetInt("LogroConseguido_2"));
 		Assert.Equal(4, (int)GameManager.m_contadorDiamonts);
@@ -50,5 +44,14 @@ public class RulesAchievements
 		PlayerPrefs.SetInt("EventCobrarLogro", 1);
 		Game.Run(2);
 		Assert.Equal(5, (int)GameManager.m_contadorDiamonts);
+
+		// The run ended from the pause by button, which shows screen; two frames for what the end asks.
+		static void EndFromPause(string button, string screen)
+		{
+			Game.Tap("Pause_Btn");
+			Game.Tap(button);
+			Assert.Equal(screen, Game.Screen);
+			Game.Run(2);
+		}
 	}
 }

@@ -1,0 +1,97 @@
+// The scripted player of the job tests (JobsPlay, JobsMenus): the lines a user types at the start
+// (Program.Command), a player flying through the gaps, a level reached and a hero chosen, and the
+// texts on screen.
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>What a player does at the start: typed commands, and flying through a level.</summary>
+static class Player
+{
+	/// <summary>Types the lines at the start, one command each.</summary>
+	public static void Type(params string[] lines)
+	{
+		foreach (string line in lines)
+			Assert.True(Program.Command(line), "not a command: " + line);
+	}
+
+	/// <summary>
+	/// A player who watches the screen: jumps whenever the hero falls below the middle of the gap
+	/// of the next column (or a height of 10 when none is coming), else waits a frame; until done
+	/// holds or frames have passed. True if done held.
+	/// </summary>
+	public static bool Fly(int frames, Func<bool> done, Func<float> aim = null)
+	{
+		GameManager gm = Scene.Manager;
+		float lastY = 0;
+		for (int i = 0; i < frames && !done(); i++)
+		{
+			PlayerControlador hero = gm._player;
+			if (hero == null || Game.Screen != "PlayingScreen" && Game.Screen != "LevelScreen")
+			{
+				Type("wait 1");
+				continue;
+			}
+			float y = hero.transform.position.y;
+			bool falling = y <= lastY;
+			lastY = y;
+			float target = aim != null ? aim() : Target(gm, hero.transform.position.x);
+			Type(y < target - 0.4f && falling ? "jump" : "wait 1");
+		}
+		return done();
+	}
+
+	// The middle of the gap of the nearest column not yet passed.
+	static float Target(GameManager gm, float heroX)
+	{
+		float best = float.MaxValue, target = 10.7f;
+		foreach (GameObject c in gm.ColumsCloned)
+		{
+			if (!c)
+				continue;
+			Transform inc = c.transform.FindChild("IncColum");
+			if (inc == null || inc.position.x < heroX - 0.8f || inc.position.x > best)
+				continue;
+			best = inc.position.x;
+			target = inc.position.y - 0.3f;
+		}
+		return target;
+	}
+
+	static readonly int[] CarouselPage = { 0, 1, 4, 2, 3, 5 };
+	static readonly string[] SelectNames = { "FloppyPlayer", "BatpigPlayer", "SaiyanpigPlayer", "FhorPlayer", "ForchPlayer", "SuperpigPlayer" };
+
+	/// <summary>
+	/// A launch whose save has reached level and unlocked hero (both take far too long to earn in
+	/// a test: levels one by one, a hero for 15-100 diamonds at one diamond per 50 stars); then, as a
+	/// player: the hero chosen on the carousel, the level on the level select, Start and the first
+	/// jump. With pos, the level script goes on from that position, where it spawns what the test
+	/// is about (flying there through the level's first part takes minutes).
+	/// </summary>
+	public static GameManager PlayLevel(int level, int hero = 0, int pos = 0)
+	{
+		GameManager gm = Game.Fresh();
+		gm.m_UltimoNivelAlcanzado = level;
+		if (hero > 0)
+			GameManager.m_PersonajeBloqueado[hero] = 0;
+		Type("tap Select_Btn");
+		for (int i = 0; i < CarouselPage[hero]; i++)
+			Type("tap Next_Player_Btn");
+		Type("tap " + SelectNames[hero]);
+		Assert.Equal(hero, GameManager.m_curPlayer);
+		// Level Down from level 1 wraps round to the last level reached.
+		Type("tap SelectLevel_Btn", "tap Level_Down_Btn", "tap Start_Btn");
+		Assert.Equal("ReadyScreen", Game.Screen);
+		Assert.Equal(level, gm.m_NivelActual);
+		Type("jump");
+		gm.m_CurMasterPos = pos;
+		return gm;
+	}
+
+	/// <summary>The text of the TextMesh named name on screen (the first active one).</summary>
+	public static string Text(string name)
+	{
+		return Engine.FindAll(name).Select(g => g.GetComponent<TextMesh>()).First(t => t != null).text;
+	}
+}
