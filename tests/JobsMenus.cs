@@ -44,9 +44,7 @@ public class JobsMenus
 	{
 		// A run past 10 columns ("Pass 10 columns in one run", 1 diamond), ended by a fall.
 		Game.Fresh();
-		Player.Type("tap Start_Btn", "jump");
-		Assert.True(Player.Fly(4000, () => GameManager.m_contadorColum >= 10), Game.Status);
-		Assert.True(Game.RunUntil(() => Game.Screen == "RestartScreen", 600), Game.Status);
+		Player.RunPastThenFall(10, 4000);
 		Player.Type("wait 60", "tap MainMenu_Btn", "tap Logros_Btn", "wait 5");
 		Assert.Equal("LogrosScreen", Game.Screen);
 		int diamonds = (int)GameManager.m_contadorDiamonts;
@@ -158,9 +156,7 @@ public class JobsMenus
 	public void Job16_HardReset()
 	{
 		Game.Fresh();
-		Player.Type("tap Start_Btn", "jump");
-		Assert.True(Player.Fly(2000, () => GameManager.m_contadorColum >= 3), Game.Status);
-		Assert.True(Game.RunUntil(() => Game.Screen == "RestartScreen", 600), Game.Status);
+		Player.RunPastThenFall(3, 2000);
 		Player.Type("wait 60", "tap MainMenu_Btn");
 		Assert.True(GameManager.m_CurrentRecord >= 3, Game.Status);
 

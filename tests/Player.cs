@@ -89,6 +89,17 @@ static class Player
 		return gm;
 	}
 
+	/// <summary>
+	/// From the main menu of a fresh launch: Start, a run past columns columns (within frames
+	/// frames), then the hero left to fall until the results screen.
+	/// </summary>
+	public static void RunPastThenFall(int columns, int frames)
+	{
+		Type("tap Start_Btn", "jump");
+		Assert.True(Fly(frames, () => GameManager.m_contadorColum >= columns), Game.Status);
+		Assert.True(Game.RunUntil(() => Game.Screen == "RestartScreen", 600), Game.Status);
+	}
+
 	/// <summary>The text of the TextMesh named name on screen (the first active one).</summary>
 	public static string Text(string name)
 	{
