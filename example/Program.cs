@@ -25,6 +25,10 @@ public static class Program
 				Console.WriteLine(Usage);
 			Console.WriteLine(Scene.Status());
 		}
+		// What the last command set going (a save the settings ask for on the frame after a tap)
+		// gets its frames before the start ends.
+		if (!Engine.Quitting)
+			Engine.Run(10);
 		return 0;
 	}
 

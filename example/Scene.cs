@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using UnityEngine;
 
@@ -65,9 +66,10 @@ public static partial class Scene
 	}
 
 	/// <summary>
-	/// The object named name a finger can touch now: active, its collider (if any) enabled and its
-	/// renderer (if any) shown. Objects of the same name sit on several screens; this picks the one
-	/// on screen. Null when none is.
+	/// The object named name a finger can touch now: active, its collider (if any) enabled, its
+	/// renderer (if any) shown and not on a hidden panel (a screen's panel shows only while it is the
+	/// current screen). Objects of the same name sit on several screens; this picks the one on
+	/// screen. Null when none is.
 	/// </summary>
 	public static GameObject FindTappable(string name)
 	{
@@ -92,6 +94,12 @@ public static partial class Scene
 		Renderer r = go.GetComponent<Renderer>();
 		if (r != null && !r.enabled)
 			return false;
+		for (Transform t = go.transform.parent; t != null; t = t.parent)
+		{
+			Renderer panel = t.GetComponent<Renderer>();
+			if (panel != null && !panel.enabled)
+				return false;
+		}
 		return true;
 	}
 
@@ -159,7 +167,30 @@ public static partial class Scene
 			+ " record " + GameManager.m_CurrentRecord
 			+ " hero " + hero
 			+ " lives " + (lives != null ? lives.GetNumVidas().ToString() : "inf")
-			+ " language " + GameManager.m_Language;
+			+ " language " + GameManager.m_Language
+			+ Steering();
+	}
+
+	/// <summary>
+	/// On the play screens, what a player steers by: the hero's height and the height of the middle
+	/// of the next column's gap (its IncColum, not passed yet; "-" when none is coming).
+	/// </summary>
+	static string Steering()
+	{
+		PlayerControlador hero = Manager._player;
+		if (!hero || GameManager.CurrentScreen != "PlayingScreen" && GameManager.CurrentScreen != "LevelScreen")
+			return "";
+		float heroX = hero.transform.position.x, nearest = float.MaxValue;
+		string gap = "-";
+		foreach (GameObject c in Manager.ColumsCloned)
+		{
+			Transform inc = c ? c.transform.FindChild("IncColum") : null;
+			if (inc == null || inc.position.x < heroX - 0.8f || inc.position.x > nearest)
+				continue;
+			nearest = inc.position.x;
+			gap = inc.position.y.ToString("0.0", CultureInfo.InvariantCulture);
+		}
+		return " height " + hero.transform.position.y.ToString("0.0", CultureInfo.InvariantCulture) + " gap " + gap;
 	}
 
 	// ------------------------------------------------------------------ a fresh launch

@@ -150,7 +150,10 @@ public static partial class Scene
 		anim.AddEvent("kame", 0.3f, "ActivaKame");
 		anim.AddEvent("kame", 0.9f, "ApagaKame");
 		kame k = go.AddComponent<kame>();
-		k.m_ExplosionHumo = Explosion("ExplosionPequena", "ExplosionPequena").gameObject;
+		// A hit's explosion plays once, then hides (kame removes it there).
+		Animator boom = Explosion("ExplosionPequena", "ExplosionPequena");
+		ClipExits.Add(boom, "ExplosionPequena", "ExplosionPequenaHide", 0.5f);
+		k.m_ExplosionHumo = boom.gameObject;
 		Done(go);
 		return go;
 	}
@@ -467,8 +470,9 @@ public static partial class Scene
 	// ------------------------------------------------------------------ enemies
 
 	/// <summary>
-	/// A flying enemy: shots, mines and shield by its level; its path clips pick the next path when
-	/// they end, its death clip marks it destroyed.
+	/// A flying enemy: shots, mines and shield by its level; its path clips take it to the hero's
+	/// column and back (straight, low, high) and pick the next path when they end, its death clip
+	/// marks it destroyed.
 	/// </summary>
 	static GameObject Enemy(string name)
 	{
@@ -484,6 +488,10 @@ public static partial class Scene
 			anim.SetLength(path, 2f);
 			anim.AddEvent(path, 1f, "PreparaProximaAnimacion");
 		}
+		// It comes in at x 3.5 (CreateEnemigo); the hero flies at x -3.5.
+		ClipPaths.Add(anim, 1, "pathSimple_1", new Vector3(-7f, 0, 0));
+		ClipPaths.Add(anim, 1, "pathSimple_2", new Vector3(-7f, -3f, 0));
+		ClipPaths.Add(anim, 1, "pathSimple_3", new Vector3(-7f, 1.5f, 0));
 		ClipExits.Add(anim, "hit_simple", "idle", 0.3f);
 		anim.AddEvent("EnemigoMuerte", 1f, "DestruirObjeto");
 

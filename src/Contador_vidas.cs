@@ -98,7 +98,7 @@ public class Contador_vidas : MonoBehaviour {
 				// Fin Info Reloj
 				
 				
-				int timepass = (DateTime.Now - m_timeStart).Hours * 3600 + (DateTime.Now - m_timeStart).Minutes * 60 + (DateTime.Now - m_timeStart).Seconds;
+				int timepass = (int)(DateTime.Now - m_timeStart).TotalSeconds;
 				// A negative elapsed time means the device clock went backwards; it is flagged and
 				// counted as zero.
 				if(timepass < 0)

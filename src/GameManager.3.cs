@@ -316,25 +316,7 @@ public partial class GameManager : MonoBehaviour {
             	m_PersonajeBloqueado[1] = 0;
             	m_PersonajeBloqueado[3] = 0;
             }
-            m_ControlVidasBatpig.SetStartTime(m_TimeControl_1);
-            m_ControlVidasBatpig.SetPersonajeBloqueado(m_PersonajeBloqueado[1]);
-            m_ControlVidasBatpig.DatosCargados();
-
-            m_ControlVidasSaiyanPig.SetStartTime(m_TimeControl_2);
-            m_ControlVidasSaiyanPig.SetPersonajeBloqueado(m_PersonajeBloqueado[2]);
-            m_ControlVidasSaiyanPig.DatosCargados();
-
-            m_ControlVidasFhor.SetStartTime(m_TimeControl_3);
-            m_ControlVidasFhor.SetPersonajeBloqueado(m_PersonajeBloqueado[3]);
-            m_ControlVidasFhor.DatosCargados();
-
-            m_ControlVidasForch.SetStartTime(m_TimeControl_4);
-            m_ControlVidasForch.SetPersonajeBloqueado(m_PersonajeBloqueado[4]);
-            m_ControlVidasForch.DatosCargados();
-
-            m_ControlVidasSuperPig.SetStartTime(m_TimeControl_5);
-            m_ControlVidasSuperPig.SetPersonajeBloqueado(m_PersonajeBloqueado[5]);
-            m_ControlVidasSuperPig.DatosCargados();
+            IniciarContadoresVidas();
 
             m_UltimoNivelAlcanzado = 0;
             m_NivelCargado = 0;
@@ -483,16 +465,43 @@ public partial class GameManager : MonoBehaviour {
                     file.Close();
                     File.Delete(Application.persistentDataPath + "/pig.dat");
                     SaveReset();
+                    IniciarContadoresVidas();
                 }
             }
             else
             {
                 Debug.Log("Error al cargar fichero.... no existe el fichero");
                 SaveReset();
+                IniciarContadoresVidas();
             }
         }
 
     }//Load
+
+    // After a reset (no save to load): the five life clocks start from the launch time (Awake
+    // stamps m_TimeControl_*) with the locks as they are.
+    private void IniciarContadoresVidas()
+    {
+        m_ControlVidasBatpig.SetStartTime(m_TimeControl_1);
+        m_ControlVidasBatpig.SetPersonajeBloqueado(m_PersonajeBloqueado[1]);
+        m_ControlVidasBatpig.DatosCargados();
+
+        m_ControlVidasSaiyanPig.SetStartTime(m_TimeControl_2);
+        m_ControlVidasSaiyanPig.SetPersonajeBloqueado(m_PersonajeBloqueado[2]);
+        m_ControlVidasSaiyanPig.DatosCargados();
+
+        m_ControlVidasFhor.SetStartTime(m_TimeControl_3);
+        m_ControlVidasFhor.SetPersonajeBloqueado(m_PersonajeBloqueado[3]);
+        m_ControlVidasFhor.DatosCargados();
+
+        m_ControlVidasForch.SetStartTime(m_TimeControl_4);
+        m_ControlVidasForch.SetPersonajeBloqueado(m_PersonajeBloqueado[4]);
+        m_ControlVidasForch.DatosCargados();
+
+        m_ControlVidasSuperPig.SetStartTime(m_TimeControl_5);
+        m_ControlVidasSuperPig.SetPersonajeBloqueado(m_PersonajeBloqueado[5]);
+        m_ControlVidasSuperPig.DatosCargados();
+    }
 
     private void CrearMagiaPlayer()
     {

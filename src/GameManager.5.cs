@@ -47,6 +47,19 @@ public partial class GameManager : MonoBehaviour
 			m_CurScorePublic = m_CurrentRecord;
 		}
 		CrearMagiaPlayer();
+		// The kame keeps to the hero, where CrearMagiaPlayer makes it, and goes with the enemy.
+		if ((bool)MagiaClone)
+		{
+			if (m_HayEnemigo && (bool)_player)
+			{
+				MagiaClone.GetComponent<kame>().SetPos(new Vector3(PlayerClone.transform.position.x, PlayerClone.transform.position.y - 0.4f, -7f));
+			}
+			else
+			{
+				UnityEngine.Object.Destroy(MagiaClone);
+				MagiaClone = null;
+			}
+		}
 		if (LaserClone == null)
 		{
 			if ((bool)_player && !_player.HayGolpe())
@@ -155,7 +168,7 @@ public partial class GameManager : MonoBehaviour
 		if ((CurrentScreen == "PlayingScreen" || CurrentScreen == "LevelScreen") && m_musicEnable)
 		{
 			// Play music fades in at 0.005 per frame up to 0.7, which takes 100 frames from 0.2.
-			// Off the play screens it fades out to 0.2 and stops once the player is stopped.
+			// Off the play screens it fades out to 0.2 and stops once the player is stopped or gone.
 			if (!m_audio.isPlaying)
 			{
 				if (m_audio.clip != m_musicPlaying)
@@ -173,7 +186,7 @@ public partial class GameManager : MonoBehaviour
 		}
 		else if (m_audio.isPlaying && m_audio.clip == m_musicPlaying)
 		{
-			if (_player.IsStopped())
+			if (!_player || _player.IsStopped())
 			{
 				m_audio.Stop();
 			}

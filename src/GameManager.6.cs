@@ -131,7 +131,7 @@ public partial class GameManager : MonoBehaviour
 		public bool graphics;
 		public bool ModoRandomEnable;
 		public bool TrucoDelTiempo;
-		public bool MuestraPublicidad;
+		public bool MuestraPublicidad = true;	// never written by Save: a first launch shows ads
 		public string LastFbUser;
 		public string language;
 		public string estado;
@@ -369,7 +369,9 @@ public partial class GameManager : MonoBehaviour
 	public int m_NivelCargado = 1;
 	public int m_UltimoNivelAlcanzado = 1;
 	public int m_UltimoNivelEnseñado = 0;
-	public int m_IntentosNivelActual = 0;
+	// Attempts at this level before the current run: RestoreScene counts each run as it starts,
+	// so the first one makes it 0.
+	public int m_IntentosNivelActual = -1;
 	public float timeEtiquetaNivel = 0f;
 	public float m_TiempoSiguienteColumna = 2f;
 	public float m_TimepoUltimaColumna = 0f;
@@ -464,12 +466,13 @@ public partial class GameManager : MonoBehaviour
 		TicsVidaLaser = 0f;
 
 		// A fresh clone: the hero may have been changed since the last run. Logros_Btn leaves no
-		// hero chosen (-1); the choice falls back to Floppy as the selection buttons do.
+		// hero chosen (-1), and a hero may have lost its last life; the choice falls back to Floppy
+		// as the selection buttons do (m_Vidas holds heroes 1-5 in order).
 		if (PlayerClone)
 			DestroyImmediate(PlayerClone);
 		_player = null;
 		CabezaLaser = null;
-		if (m_curPlayer < 0)
+		if (m_curPlayer < 0 || m_curPlayer > 0 && m_Vidas[m_curPlayer - 1].GetNumVidas() == 0)
 			m_curPlayer = (int)ePersoanjes.Floppy;
 		CreatePlayer();
 
@@ -481,6 +484,8 @@ public partial class GameManager : MonoBehaviour
 		m_contadorColumnasMove.show();
 		m_contadorEstrellasMove.show();
 		m_contadorDiamantesMove.show();
+		// The menu's intro stops; Update starts the run music once play does.
+		m_audio.Stop();
 
 		// The level script starts again at the current level.
 		m_CurMasterPos = 0;
@@ -500,6 +505,7 @@ public partial class GameManager : MonoBehaviour
 		m_HayNuevoRecord = false;
 		// Play time of this run (columns hide their IncColum line after MAX_RACHA seconds).
 		m_TiempoJugandoSegParcial = 0;
+		// The help arrow shows from the third attempt at a level (GameManager.5.cs).
 		m_IntentosNivelActual++;
 
 		CurrentScreen = "ReadyScreen";
@@ -557,7 +563,7 @@ public partial class GameManager : MonoBehaviour
 
 	/// <summary>
 	/// Shows the price on the confirm screen and waits for Si/No. Yes pays the diamonds (here and
-	/// in the store), unlocks the hero and asks for its share, or for a save when not signed in.
+	/// in the store), unlocks the hero, saves, and asks for its share when signed in.
 	/// </summary>
 	IEnumerator ComprarPersonaje(ePersoanjes personaje, int precio, string share)
 	{
@@ -570,10 +576,9 @@ public partial class GameManager : MonoBehaviour
 			m_contadorDiamonts -= precio;
 			StoreInfo.Currencies[0].Take(precio);
 			m_PersonajeBloqueado[(int)personaje] = 0;
+			Save(true);
 			if (FB.IsLoggedIn)
 				PlayerPrefs.SetString("LastButtonPressed", share);
-			else
-				PlayerPrefs.SetString("LastButtonPressed", "SaveNow_btn");
 		}
 	}
 

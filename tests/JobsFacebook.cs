@@ -36,11 +36,15 @@ public class JobsFacebook : IDisposable
 		Environment.SetEnvironmentVariable("GAME_FB_USER", null);
 	}
 
-	// A launch signed in as the file's user (the setting is read at launch).
-	void SignedIn()
+	// A launch signed in as the file's user (the setting is read at launch), in a new save folder
+	// or on the last one.
+	void SignedIn(bool fresh = true)
 	{
 		Environment.SetEnvironmentVariable("GAME_FB_USER", m_UserFile);
-		Game.Fresh();
+		if (fresh)
+			Game.Fresh();
+		else
+			Game.Relaunch();
 		Environment.SetEnvironmentVariable("GAME_FB_USER", null);
 		Assert.True(FB.IsLoggedIn);
 	}
@@ -84,8 +88,10 @@ public class JobsFacebook : IDisposable
 		Assert.Equal(1, Count(m_Console.ToString(), "FB.Feed to '2'"));
 		Assert.Equal("{}", FriendsScreen.m_UltimaRespuestaFB);
 
+		// The invites belong to the friends screen.
 		Player.Type("tap Friends_Restart_Btn");
 		Assert.Equal("MainScreen", Game.Screen);
+		Assert.False(Game.Shown("InvitaAmigo_3"));
 	}
 
 	[Fact]
@@ -124,6 +130,10 @@ public class JobsFacebook : IDisposable
 		Player.Type("tap MainMenu_Btn", "tap Select_Btn", "tap Next_Player_Btn", "tap Unlock_Batpig_Btn", "tap Si_Comprar_Btn", "wait 5");
 		Assert.Equal(0, GameManager.m_PersonajeBloqueado[1]);
 		Assert.Contains("Batpig unlocked | Ana", m_Console.ToString());
+		// The purchase is saved too.
+		SignedIn(false);
+		Assert.Equal(0, GameManager.m_PersonajeBloqueado[1]);
+		Assert.Equal(0, GameManager.m_contadorDiamonts);
 	}
 
 	[Fact]

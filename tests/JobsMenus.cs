@@ -2,6 +2,7 @@
 // start's scene and loop with the lines a user types at the start (Program.Command), checking what
 // the screen then shows or what is saved.
 using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -87,14 +88,14 @@ public class JobsMenus
 		Player.Type("tap Buy_Diamonts_btn", "wait 1");
 		Assert.Equal("BuyDiamontsScreen", Game.Screen);
 		Assert.Equal("50 Diamonds", Player.Text("Titulo"));
-		// No market details: the price the market would give is empty.
-		Assert.Equal("Buy 50 Diamonds  - Price: ", Player.Text("Descripcion"));
+		// Each pack shows the price its market details give.
+		Assert.Equal("Buy 50 Diamonds  - Price: $0.50", Player.Text("Descripcion"));
 		Player.Type("tap Next_Buy_Btn", "wait 1");
 		Assert.Equal("100 Diamonds", Player.Text("Titulo"));
 		Player.Type("tap Next_Buy_Btn", "tap Next_Buy_Btn", "wait 1");
 		Assert.Equal("150 Diamonds", Player.Text("Titulo"));
 		Player.Type("tap Prev_Buy_Btn", "wait 1");
-		Assert.Equal("Buy 100 Diamonds  - Price: ", Player.Text("Descripcion"));
+		Assert.Equal("Buy 100 Diamonds  - Price: $0.80", Player.Text("Descripcion"));
 
 		// The market answers unpaid: no diamonds.
 		Player.Type("tap buy_diamonts_now_btn", "wait 5");
@@ -104,10 +105,10 @@ public class JobsMenus
 		Player.Type("tap Salir_diamant_btn");
 		Assert.Equal("MainScreen", Game.Screen);
 
-		// The free edition sells Forch from the market at its fallback price; unpaid, it stays locked.
+		// The free edition sells Forch from the market at its market price; unpaid, it stays locked.
 		Player.Type("tap Select_Btn", "tap Next_Player_Btn", "tap Next_Player_Btn", "tap Next_Player_Btn");
 		Assert.Equal("BuyForchSreen", GameManager.CurrentSecondScreen);
-		Assert.Equal("0.50", Player.Text("PrecioForch"));
+		Assert.Equal("$0.50", Player.Text("PrecioForch"));
 		Player.Type("tap Unlock_Forch_Btn", "wait 5", "tap ForchPlayer");
 		Assert.Equal(-1, GameManager.m_PersonajeBloqueado[4]);
 		Assert.Equal(0, GameManager.m_curPlayer);
@@ -142,6 +143,12 @@ public class JobsMenus
 			Assert.True(AdvertisementHandler.Shown);
 			Environment.SetEnvironmentVariable("GAME_ONLINE", null);
 			Player.Type("wait 2");
+			Assert.True(AdvertisementHandler.Enabled && AdvertisementHandler.Shown);
+
+			// After a save, a new launch online shows them again.
+			Player.Type("tap SaveNow_btn", "wait 2");
+			Environment.SetEnvironmentVariable("GAME_ONLINE", "1");
+			Game.Relaunch();
 			Assert.True(AdvertisementHandler.Enabled && AdvertisementHandler.Shown);
 		}
 		finally
@@ -209,12 +216,31 @@ public class JobsMenus
 			_ => () => Scene.Find("icono").renderer.enabled && GameManager.m_bNivelDeNoche,
 		};
 		Assert.True(Player.Fly(1500, done), power + ": " + Game.Status);
-		if (power == "laser on a masilla ovni")
+		if (power.StartsWith("laser"))
 		{
-			// Fly stops on the first frame the ovni has lost life: it is still well ahead of the
+			// Fly stops on the first frame the target has lost life: it is still well ahead of the
 			// hero, so the hero did not touch it (a touch damages it too).
-			Masilla hit = Ovnis().First(o => o.GetVida() < OvniLife);
+			Component hit = power == "laser" ? Enemy() : Ovnis().First(o => o.GetVida() < OvniLife);
 			Assert.True(hit.transform.position.x > Scene.Manager._player.transform.position.x + 2f, Game.Status);
+		}
+		if (power == "ninja stars and kame")
+		{
+			// Till the enemy is beaten the kame keeps to the hero, and the explosions of its hits
+			// clear when their clip ends; then it goes with the enemy.
+			float drift = 0;
+			int explosions = 0;
+			Assert.True(Player.Fly(3000, () =>
+			{
+				GameObject kame = Scene.Find("Kame(Clone)");
+				if (kame)
+					drift = Math.Max(drift, Math.Abs(kame.transform.position.y + 0.4f - Scene.Manager._player.transform.position.y));
+				explosions = Math.Max(explosions, Engine.FindAll("ExplosionPequena(Clone)").Length);
+				return !Enemy();
+			}), Game.Status);
+			Assert.True(drift < 0.01f, "drift " + drift);
+			Assert.InRange(explosions, 1, 2);
+			Player.Type("wait 1");
+			Assert.Null(Scene.Find("Kame(Clone)"));
 		}
 		Assert.Equal("PlayingScreen", Game.Screen);
 	}
@@ -222,6 +248,7 @@ public class JobsMenus
 	// ------------------------------------------------------------------ 18 enemies and bosses
 
 	[Theory]
+	[InlineData("plain enemy", 3, 60)]
 	[InlineData("shots and mines", 17, 66)]
 	[InlineData("shield", 19, 74)]
 	[InlineData("turret", 12, 9)]
@@ -234,6 +261,13 @@ public class JobsMenus
 		Func<bool> done;
 		switch (what)
 		{
+			case "plain enemy":
+				// Floppy keeps above the enemy and drops on it when its paths bring it under the
+				// hero. Beaten, it pays a diamond and the script goes on.
+				aim = () => !Enemy() ? 10.7f : Enemy().transform.position.y
+					+ (Mathf.Abs(Enemy().transform.position.x - Scene.Manager._player.transform.position.x) < 0.8f ? 0f : 1.8f);
+				done = () => GameManager.m_contadorDiamonts == 1 && !Enemy() && Scene.Manager.m_CurMasterPos > 62;
+				break;
 			case "shots and mines":
 				// A shot flies at the hero's side; a mine drops from the enemy.
 				done = () => Engine.FindAll("Disparo(Clone)").Any(d => d.transform.position.x < -2)
@@ -262,7 +296,7 @@ public class JobsMenus
 				};
 				break;
 		}
-		Assert.True(Player.Fly(1500, done, aim), what + ": " + Game.Status);
+		Assert.True(Player.Fly(2500, done, aim), what + ": " + Game.Status);
 	}
 
 	// ------------------------------------------------------------------ 19 night and star streaks
@@ -309,6 +343,21 @@ public class JobsMenus
 		Assert.True(Scene.Manager._player.transform.position.x > x);
 		Player.Type("mouse 2");
 		Assert.Equal("PlayingScreen", Game.Screen);
+		// Rolled to the end, the credits take the hero away; the run music stops, nothing fails.
+		StringWriter errors = new StringWriter();
+		TextWriter stderr = Console.Error;
+		Console.SetError(errors);
+		try
+		{
+			Player.Type("mouse 2", "wait 3300");
+		}
+		finally
+		{
+			Console.SetError(stderr);
+		}
+		Assert.Null(Scene.Manager._player);
+		Assert.False(Scene.Manager.m_audio.isPlaying);
+		Assert.Equal("", errors.ToString());
 
 		Player.Type("exit");
 		Assert.True(Engine.Quitting);

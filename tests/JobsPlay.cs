@@ -144,6 +144,26 @@ public class JobsPlay
 		Assert.Equal(4, gm.m_ControlVidasBatpig.GetNumVidas());
 	}
 
+	[Fact]
+	public void Job2_TheHelpArrowShowsFromTheThirdAttemptAtALevel()
+	{
+		// Level 1's script shows the arrow early on (script positions 10 and 15).
+		GameManager gm = Game.Fresh();
+		for (int attempt = 1; attempt <= 3; attempt++)
+		{
+			bool arrow = false;
+			Player.Type("tap Start_Btn", "jump");
+			Assert.True(Player.Fly(3000, () =>
+			{
+				arrow |= Scene.Find("Flecha_ayuda(Clone)") != null;
+				return gm.m_CurMasterPos > 16;
+			}), Status);
+			Assert.Equal(attempt == 3, arrow);
+			Crash();
+			Player.Type("wait 60", "tap MainMenu_Btn");
+		}
+	}
+
 	// ------------------------------------------------------------------ 3 levels
 
 	[Fact]
@@ -224,6 +244,7 @@ public class JobsPlay
 	{
 		GameManager gm = Game.Fresh();
 		StartPlay();
+		Assert.True(gm.m_audio.isPlaying && gm.m_audio.clip == gm.m_musicPlaying);
 		Player.Type("tap Pause_Btn");
 		Assert.Equal("PauseScreen", GameManager.CurrentScreen);
 		float y = gm._player.transform.position.y;
@@ -250,10 +271,10 @@ public class JobsPlay
 	[Fact]
 	public void Job6_Heroes_Pages_LivesAndLocks_ChoosingNeedsBoth_ChangeDuringARun()
 	{
-		// Earlier play unlocked Fhor (2 lives left) and Forch (none left).
+		// Earlier play unlocked Fhor (1 life left) and Forch (none left).
 		GameManager gm = Saved(d =>
 		{
-			d.PersonajeBloqueado3 = 0; d.VidasPersonaje3 = 2;
+			d.PersonajeBloqueado3 = 0; d.VidasPersonaje3 = 1;
 			d.PersonajeBloqueado4 = 0; d.VidasPersonaje4 = 0;
 		});
 		Player.Type("tap Select_Btn");
@@ -277,13 +298,13 @@ public class JobsPlay
 		Player.Type("tap ForchPlayer");
 		Assert.Equal(0, GameManager.m_curPlayer);
 
-		// Fhor: two hearts, chosen, back to the menu.
+		// Fhor: one heart, chosen, back to the menu.
 		Player.Type("tap Prev_Player_Btn", "wait 1");
 		Assert.Equal(3, GameManager.CurrentSecondScreenIdx);
-		Assert.Equal(new[] { true, true, false, false, false }, Array.ConvertAll(gm.m_ControlVidasFhor.m_Vidas, r => r.enabled));
+		Assert.Equal(new[] { true, false, false, false, false }, Array.ConvertAll(gm.m_ControlVidasFhor.m_Vidas, r => r.enabled));
 		Assert.False(Game.Shown("Unlock_Fhor_Btn"));
 		Player.Type("tap FhorPlayer");
-		Assert.Equal("[MainScreen] level 1 columns 0 stars 0 diamonds 0 record 0 hero 3 lives 2 language english", Status);
+		Assert.Equal("[MainScreen] level 1 columns 0 stars 0 diamonds 0 record 0 hero 3 lives 1 language english", Status);
 
 		// During a run: the hero changes in place, play goes on.
 		StartPlay();
@@ -295,6 +316,14 @@ public class JobsPlay
 		Assert.Equal(0, GameManager.m_curPlayer);
 		Assert.Equal("Floppy(Clone)", gm.PlayerClone.name);
 		Assert.Equal(at.y, gm._player.transform.position.y, 1);
+
+		// Back to Fhor, whose last life the fall takes: the next run is Floppy's.
+		Player.Type("tap Change_Hero_Btn", "tap ChangeFhorPlayer");
+		Assert.Equal("Fhor(Clone)", gm.PlayerClone.name);
+		Crash();
+		Player.Type("tap Restart_Btn");
+		Assert.Equal("[ReadyScreen] level 1 columns 0 stars 0 diamonds 0 record 0 hero 0 lives inf language english", Status);
+		Assert.Equal("Floppy(Clone)", gm.PlayerClone.name);
 	}
 
 	// ------------------------------------------------------------------ 7 unlock a hero
@@ -364,15 +393,17 @@ public class JobsPlay
 	public void Job9_LivesComeBackOnEachHerosClock_CountdownShown()
 	{
 		// Saved some minutes ago: Batpig (clock level 3, 100 s a life) 250 s ago with 1 life,
-		// Fhor (level 1, 300 s a life) 150 s ago with 2.
+		// Fhor (level 1, 300 s a life) 150 s ago with 2; SaiyanPig a day and 20 s ago with 4.
 		DateTime now = DateTime.Now;
 		GameManager gm = Saved(d =>
 		{
 			d.PersonajeBloqueado1 = 0; d.VidasPersonaje1 = 1; d.NivelRelojPersonaje1 = 3; d.TimeControl_1 = now.AddSeconds(-250);
 			d.PersonajeBloqueado3 = 0; d.VidasPersonaje3 = 2; d.TimeControl_3 = now.AddSeconds(-150);
+			d.PersonajeBloqueado2 = 0; d.VidasPersonaje2 = 4; d.TimeControl_2 = now.AddDays(-1).AddSeconds(-20);
 		});
 		Assert.Equal(3, gm.m_ControlVidasBatpig.GetNumVidas());
 		Assert.Equal(2, gm.m_ControlVidasFhor.GetNumVidas());
+		Assert.Equal(5, gm.m_ControlVidasSaiyanPig.GetNumVidas());
 
 		Player.Type("tap Select_Btn", "tap Next_Player_Btn", "wait 1");
 		Assert.Equal(new[] { true, true, true, false, false }, Array.ConvertAll(gm.m_ControlVidasBatpig.m_Vidas, r => r.enabled));
@@ -384,6 +415,25 @@ public class JobsPlay
 		// What came back is saved.
 		gm = Game.Relaunch();
 		Assert.Equal(3, gm.m_ControlVidasBatpig.GetNumVidas());
+	}
+
+	[Fact]
+	public void Job9_FirstLaunch_ALostLifeStartsItsClock()
+	{
+		// A first launch (no save yet) where Batpig is unlocked (set here: it takes a diamond
+		// earned in play) and loses a life.
+		GameManager gm = Game.Fresh();
+		GameManager.m_PersonajeBloqueado[1] = 0;
+		Player.Type("tap Select_Btn", "tap Next_Player_Btn", "tap BatpigPlayer");
+		StartPlay();
+		Crash();
+		Player.Type("wait 2");
+		Assert.Equal(4, gm.m_ControlVidasBatpig.GetNumVidas());
+		Assert.Matches("^0[45]:\\d\\d$", gm.m_ControlVidasBatpig.m_Reloj.text);
+
+		// The next launch counts on from the loss: the life is not back yet.
+		gm = Game.Relaunch();
+		Assert.Equal(4, gm.m_ControlVidasBatpig.GetNumVidas());
 	}
 
 	// ------------------------------------------------------------------ 10 settings
@@ -413,5 +463,19 @@ public class JobsPlay
 		Assert.False(GameManager.m_graphicsEnable);
 		Assert.False(gm.m_audio.isPlaying);
 		Assert.Equal("新游戏", Text("MainScreen", "Texto_1"));
+
+		// The start's input ends right after a tap: what the tap asks for is still saved.
+		TextReader stdin = Console.In;
+		Console.SetIn(new StringReader("tap Cfg_Btn\ntap Language_Btn\n"));
+		try
+		{
+			Program.Main(new string[0]);
+		}
+		finally
+		{
+			Console.SetIn(stdin);
+		}
+		Game.Relaunch();
+		Assert.Equal("english", GameManager.m_Language);
 	}
 }

@@ -1,8 +1,10 @@
 // The scripted player of the job tests (JobsPlay, JobsMenus): the lines a user types at the start
-// (Program.Command), a player flying through the gaps, a level reached and a hero chosen, and the
-// texts on screen.
+// (Program.Command), a player flying through the gaps by the status line, a level reached and a
+// hero chosen, and the texts on screen.
 using System;
+using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -17,46 +19,28 @@ static class Player
 	}
 
 	/// <summary>
-	/// A player who watches the screen: jumps whenever the hero falls below the middle of the gap
-	/// of the next column (or a height of 10 when none is coming), else waits a frame; until done
-	/// holds or frames have passed. True if done held.
+	/// A player who reads the status line: jumps whenever the hero is falling below the middle of
+	/// the gap of the next column (or a height of 10 when none is coming), else waits a frame; until
+	/// done holds or frames have passed. True if done held.
 	/// </summary>
 	public static bool Fly(int frames, Func<bool> done, Func<float> aim = null)
 	{
-		GameManager gm = Scene.Manager;
 		float lastY = 0;
 		for (int i = 0; i < frames && !done(); i++)
 		{
-			PlayerControlador hero = gm._player;
-			if (hero == null || Game.Screen != "PlayingScreen" && Game.Screen != "LevelScreen")
+			Match m = Regex.Match(Game.Status, " height (\\S+) gap (\\S+)$");
+			if (!m.Success)
 			{
 				Type("wait 1");
 				continue;
 			}
-			float y = hero.transform.position.y;
+			float y = float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture);
 			bool falling = y <= lastY;
 			lastY = y;
-			float target = aim != null ? aim() : Target(gm, hero.transform.position.x);
+			float target = aim != null ? aim() : m.Groups[2].Value == "-" ? 10.7f : float.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture) - 0.3f;
 			Type(y < target - 0.4f && falling ? "jump" : "wait 1");
 		}
 		return done();
-	}
-
-	// The middle of the gap of the nearest column not yet passed.
-	static float Target(GameManager gm, float heroX)
-	{
-		float best = float.MaxValue, target = 10.7f;
-		foreach (GameObject c in gm.ColumsCloned)
-		{
-			if (!c)
-				continue;
-			Transform inc = c.transform.FindChild("IncColum");
-			if (inc == null || inc.position.x < heroX - 0.8f || inc.position.x > best)
-				continue;
-			best = inc.position.x;
-			target = inc.position.y - 0.3f;
-		}
-		return target;
 	}
 
 	static readonly int[] CarouselPage = { 0, 1, 4, 2, 3, 5 };

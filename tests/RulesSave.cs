@@ -72,6 +72,10 @@ public class RulesSave
 		Assert.Equal(1, gm.m_ControlVidasFhor.GetNivelReloj());
 		Assert.Equal(5, gm.m_ControlVidasFhor.GetNumVidas());
 		Assert.Equal(1, gm.m_UltimoNivelAlcanzado);
+		// The life clocks run: a life lost shows its countdown.
+		gm.m_ControlVidasFhor.QuitarVida();
+		Game.Run(2);
+		Assert.Matches("^0[45]:\\d\\d$", gm.m_ControlVidasFhor.m_Reloj.text);
 		// The file is written anew with the reset progress.
 		using (FileStream s = File.OpenRead(file))
 		{

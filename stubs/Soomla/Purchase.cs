@@ -27,18 +27,19 @@ namespace Soomla.Store
 		}
 	}
 
-	/// <summary>A product of the market. Its details never arrive, so the price text stays empty.</summary>
+	/// <summary>A product of the market; its details carry the price the game's assets declare, in dollars.</summary>
 	public class MarketItem
 	{
 		internal string ProductId { get; }
 		internal double Price { get; }
 
-		public string MarketPriceAndCurrency { get; } = string.Empty;
+		public string MarketPriceAndCurrency { get; }
 
 		internal MarketItem(string productId, double price)
 		{
 			ProductId = productId;
 			Price = price;
+			MarketPriceAndCurrency = "$" + price.ToString("0.00", CultureInfo.InvariantCulture);
 		}
 	}
 }

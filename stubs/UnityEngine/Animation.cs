@@ -84,6 +84,8 @@ namespace UnityEngine
 
 		public void SetLayerWeight(int layerIndex, float weight) { m_Weights[layerIndex] = weight; }
 
+		public float GetLayerWeight(int layerIndex) { return m_Weights.TryGetValue(layerIndex, out float w) ? w : 1f; }
+
 		/// <summary>Scene set-up: when `state` plays past `normalizedTime` (each loop), `method` is called on the object's scripts.</summary>
 		public void AddEvent(string state, float normalizedTime, string method)
 		{
