@@ -91,13 +91,11 @@ public static partial class Scene
 		BoxCollider2D box2 = go.GetComponent<BoxCollider2D>();
 		if (box2 != null && !box2.enabled)
 			return false;
-		Renderer r = go.GetComponent<Renderer>();
-		if (r != null && !r.enabled)
-			return false;
-		for (Transform t = go.transform.parent; t != null; t = t.parent)
+		// Its own renderer and those of the panels it sits on.
+		for (Transform t = go.transform; t != null; t = t.parent)
 		{
-			Renderer panel = t.GetComponent<Renderer>();
-			if (panel != null && !panel.enabled)
+			Renderer r = t.GetComponent<Renderer>();
+			if (r != null && !r.enabled)
 				return false;
 		}
 		return true;
