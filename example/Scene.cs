@@ -171,7 +171,9 @@ public static partial class Scene
 
 	/// <summary>
 	/// On the play screens, what a player steers by: the hero's height and the height of the middle
-	/// of the next column's gap (its IncColum, not passed yet; "-" when none is coming).
+	/// of the next column's gap (its IncColum, not passed yet; "-" when none is coming); while an
+	/// enemy is on screen, how far ahead of the hero the next one is and the height at which the
+	/// hero lands on it.
 	/// </summary>
 	static string Steering()
 	{
@@ -186,9 +188,43 @@ public static partial class Scene
 			if (inc == null || inc.position.x < heroX - 0.8f || inc.position.x > nearest)
 				continue;
 			nearest = inc.position.x;
-			gap = inc.position.y.ToString("0.0", CultureInfo.InvariantCulture);
+			gap = Tenths(inc.position.y);
 		}
-		return " height " + hero.transform.position.y.ToString("0.0", CultureInfo.InvariantCulture) + " gap " + gap;
+		string line = " height " + Tenths(hero.transform.position.y) + " gap " + gap;
+		GameObject enemy = NextEnemy(heroX);
+		if (enemy)
+		{
+			// The hero lands on it where the bottom of the hero's box meets the top of the enemy's.
+			BoxCollider2D box = enemy.GetComponent<BoxCollider2D>(), own = hero.GetComponent<BoxCollider2D>();
+			float land = enemy.transform.position.y + box.offset.y + box.size.y / 2 - own.offset.y + own.size.y / 2;
+			line += " enemy " + Tenths(enemy.transform.position.x - heroX) + " land " + Tenths(land);
+		}
+		return line;
+	}
+
+	/// <summary>
+	/// The enemy the hero meets next: the plain enemy, the final boss's body, or else the nearest
+	/// masilla ovni with life left that the hero has not passed.
+	/// </summary>
+	static GameObject NextEnemy(float heroX)
+	{
+		if (Manager.m_Enemigo)
+			return Manager.m_Enemigo;
+		if (Manager.m_EnemigoFinal)
+			return Manager.m_EnemigoFinal.transform.FindChild("cuerpo").gameObject;
+		GameObject next = null;
+		foreach (GameObject c in Manager.ColumsCloned)
+		{
+			Masilla ovni = c ? c.GetComponent<Masilla>() : null;
+			if (ovni && ovni.GetVida() > 0 && c.transform.position.x >= heroX - 1f && (!next || c.transform.position.x < next.transform.position.x))
+				next = c;
+		}
+		return next;
+	}
+
+	static string Tenths(float value)
+	{
+		return value.ToString("0.0", CultureInfo.InvariantCulture);
 	}
 
 	// ------------------------------------------------------------------ a fresh launch

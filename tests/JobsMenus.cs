@@ -215,7 +215,9 @@ public class JobsMenus
 			"knocks missiles back" => () => Engine.FindAll("Misil_1(Clone)").Any(m => m.GetComponent<Movible>().m_SpeedX < 0),
 			_ => () => Scene.Find("icono").renderer.enabled && GameManager.m_bNivelDeNoche,
 		};
-		Assert.True(Player.Fly(1500, done), power + ": " + Game.Status);
+		// SaiyanPig leaves the enemy to its kame and ninja stars.
+		bool meetEnemies = power != "ninja stars and kame";
+		Assert.True(Player.Fly(1500, done, meetEnemies), power + ": " + Game.Status);
 		if (power.StartsWith("laser"))
 		{
 			// Fly stops on the first frame the target has lost life: it is still well ahead of the
@@ -236,7 +238,7 @@ public class JobsMenus
 					drift = Math.Max(drift, Math.Abs(kame.transform.position.y + 0.4f - Scene.Manager._player.transform.position.y));
 				explosions = Math.Max(explosions, Engine.FindAll("ExplosionPequena(Clone)").Length);
 				return !Enemy();
-			}), Game.Status);
+			}, meetEnemies), Game.Status);
 			Assert.True(drift < 0.01f, "drift " + drift);
 			Assert.InRange(explosions, 1, 2);
 			Player.Type("wait 1");
@@ -256,16 +258,13 @@ public class JobsMenus
 	public void Job18_EnemiesAndBosses(string what, int level, int pos)
 	{
 		Player.PlayLevel(level, 0, pos);
-		Func<float> aim = null;
 		bool walked = false, laser = false, spikes = false;
 		Func<bool> done;
 		switch (what)
 		{
 			case "plain enemy":
 				// Floppy keeps above the enemy and drops on it when its paths bring it under the
-				// hero. Beaten, it pays a diamond and the script goes on.
-				aim = () => !Enemy() ? 10.7f : Enemy().transform.position.y
-					+ (Mathf.Abs(Enemy().transform.position.x - Scene.Manager._player.transform.position.x) < 0.8f ? 0f : 1.8f);
+				// hero, by the status line. Beaten, it pays a diamond and the script goes on.
 				done = () => GameManager.m_contadorDiamonts == 1 && !Enemy() && Scene.Manager.m_CurMasterPos > 62;
 				break;
 			case "shots and mines":
@@ -285,7 +284,6 @@ public class JobsMenus
 			default:
 				// The hero falls on the boss's body again and again. It walks in, fires its laser
 				// and spikes, and at 300 of 400 life loses its legs and flies.
-				aim = () => Scene.Find("cuerpo") ? Scene.Find("cuerpo").transform.position.y + 2.1f : 10.7f;
 				done = () =>
 				{
 					GameObject boss = Scene.Find("BossFinal(Clone)");
@@ -296,7 +294,7 @@ public class JobsMenus
 				};
 				break;
 		}
-		Assert.True(Player.Fly(2500, done, aim), what + ": " + Game.Status);
+		Assert.True(Player.Fly(2500, done), what + ": " + Game.Status);
 	}
 
 	// ------------------------------------------------------------------ 19 night and star streaks

@@ -20,27 +20,37 @@ static class Player
 
 	/// <summary>
 	/// A player who reads the status line: jumps whenever the hero is falling below the middle of
-	/// the gap of the next column (or a height of 10 when none is coming), else waits a frame; until
-	/// done holds or frames have passed. True if done held.
+	/// the gap of the next column (or a height of 10 when none is coming), else waits a frame. An
+	/// enemy within 2.5, or any with no column coming, it keeps below the hero, and drops onto it
+	/// once it is within 1.5 (unless meetEnemies is false). Until done holds or frames have passed.
+	/// True if done held.
 	/// </summary>
-	public static bool Fly(int frames, Func<bool> done, Func<float> aim = null)
+	public static bool Fly(int frames, Func<bool> done, bool meetEnemies = true)
 	{
 		float lastY = 0;
 		for (int i = 0; i < frames && !done(); i++)
 		{
-			Match m = Regex.Match(Game.Status, " height (\\S+) gap (\\S+)$");
+			Match m = Regex.Match(Game.Status, " height (\\S+) gap (\\S+)(?: enemy (\\S+) land (\\S+))?$");
 			if (!m.Success)
 			{
 				Type("wait 1");
 				continue;
 			}
-			float y = float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture);
+			float y = Number(m.Groups[1]);
 			bool falling = y <= lastY;
 			lastY = y;
-			float target = aim != null ? aim() : m.Groups[2].Value == "-" ? 10.7f : float.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture) - 0.3f;
+			bool noGap = m.Groups[2].Value == "-";
+			float target = noGap ? 10.7f : Number(m.Groups[2]) - 0.3f;
+			if (meetEnemies && m.Groups[3].Success && (noGap || Number(m.Groups[3]) < 2.5f))
+				target = Mathf.Abs(Number(m.Groups[3])) < 1.6f ? Number(m.Groups[4]) - 1.1f : Math.Max(Number(m.Groups[4]) + 0.7f, target);
 			Type(y < target - 0.4f && falling ? "jump" : "wait 1");
 		}
 		return done();
+	}
+
+	static float Number(Group g)
+	{
+		return float.Parse(g.Value, CultureInfo.InvariantCulture);
 	}
 
 	static readonly int[] CarouselPage = { 0, 1, 4, 2, 3, 5 };
