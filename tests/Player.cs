@@ -41,8 +41,12 @@ static class Player
 			lastY = y;
 			bool noGap = m.Groups[2].Value == "-";
 			float target = noGap ? 10.7f : Number(m.Groups[2]) - 0.3f;
-			if (meetEnemies && m.Groups[3].Success && (noGap || Number(m.Groups[3]) < 2.5f))
-				target = Mathf.Abs(Number(m.Groups[3])) < 1.6f ? Number(m.Groups[4]) - 1.1f : Math.Max(Number(m.Groups[4]) + 0.7f, target);
+			if (meetEnemies && m.Groups[3].Success)
+			{
+				float ahead = Number(m.Groups[3]), land = Number(m.Groups[4]);
+				if (noGap || ahead < 2.5f)
+					target = Mathf.Abs(ahead) < 1.6f ? land - 1.1f : Math.Max(land + 0.7f, target);
+			}
 			Type(y < target - 0.4f && falling ? "jump" : "wait 1");
 		}
 		return done();
