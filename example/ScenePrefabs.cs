@@ -496,8 +496,7 @@ public static partial class Scene
 		anim.AddEvent("EnemigoMuerte", 1f, "DestruirObjeto");
 
 		GameObject bar = Obj("BarraVida", go.transform, 0, 1.2f);
-		GameObject scalable = Obj("VidaScalable", bar.transform);
-		SprObj("VidaScalable", scalable.transform);
+		SprObj("VidaScalable", bar.transform);
 		SprObj("fondoVida", bar.transform);
 		SpriteRenderer[] cracks = new SpriteRenderer[3];
 		for (int i = 0; i < 3; i++)

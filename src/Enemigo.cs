@@ -164,7 +164,7 @@ public class Enemigo : MonoBehaviour
 			
 			if(m_vida <= 0)
 			{
-				(t.FindChild ("VidaScalable").GetComponent<SpriteRenderer>()).enabled = false;
+				(t.GetComponent<SpriteRenderer>()).enabled = false;
 				(m_VidaScalable.transform.FindChild("fondoVida").GetComponent<SpriteRenderer>()).enabled = false;
 			}
 			else

@@ -11,6 +11,7 @@ public class FisicaJugando : MonoBehaviour {
 	float _currentAngularDrag;
 	float _currentDrag; 
 	float _currentGravityScale;
+	bool _congelado;
 
 	// Update is called once per frame
 	void Update () 
@@ -19,16 +20,16 @@ public class FisicaJugando : MonoBehaviour {
 
 			if(GameManager.CurrentScreen == "PlayingScreen" || GameManager.CurrentScreen == "LevelScreen")
 			{
-				// A body with zero gravity scale is taken as frozen, so it gets gravity 1 and the
-				// saved motion whatever its original gravity.
-				if(transform.rigidbody2D.IsSleeping() || transform.rigidbody2D.gravityScale == 0)
+				// Only a body this script froze gets its saved motion and gravity back.
+				if(_congelado)
 				{
 					transform.rigidbody2D.velocity = _currentVelocity;
 					transform.rigidbody2D.angularVelocity = _currentAngularVelocity;
 					transform.rigidbody2D.angularDrag = _currentAngularDrag;
 					transform.rigidbody2D.drag = _currentDrag;
-					transform.rigidbody2D.gravityScale = 1.0f;
+					transform.rigidbody2D.gravityScale = _currentGravityScale;
 					transform.rigidbody2D.WakeUp();
+					_congelado = false;
 				}
 			}
 			else
@@ -44,6 +45,7 @@ public class FisicaJugando : MonoBehaviour {
 					_currentGravityScale = transform.rigidbody2D.gravityScale;
 					transform.rigidbody2D.gravityScale = 0;
 					transform.rigidbody2D.Sleep();
+					_congelado = true;
 				}
 			}
 		}

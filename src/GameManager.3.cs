@@ -19,7 +19,7 @@ public partial class GameManager : MonoBehaviour {
         m_fondo.renderer.material.color = new Color(1.0f, 1.0f, 1.0f, 0.0f);
         GameManager.PlayerData data = new GameManager.PlayerData(); //for all
 
-        data.Score = m_CurrentRecord = 0;
+        data.Score = m_CurrentRecord = m_contadorColum = 0;
 		data.Sound = m_soundEnable = true;
 		data.Music = m_musicEnable = true;
 		data.LastFbUser = m_LastFbUser = string.Empty;
@@ -111,18 +111,18 @@ public partial class GameManager : MonoBehaviour {
         data.PersonajeBloqueado12 = m_PersonajeBloqueado[12] = -1;
 
 
-        data.NivelRelojPersonaje1 = 1;
-        data.NivelRelojPersonaje2 = 1;
-        data.NivelRelojPersonaje3 = 1;
-        data.NivelRelojPersonaje4 = 1;
-        data.NivelRelojPersonaje5 = 1;
-        data.NivelRelojPersonaje6 = 1;
-        data.NivelRelojPersonaje7 = 1;
-        data.NivelRelojPersonaje8 = 1;
-        data.NivelRelojPersonaje9 = 1;
-        data.NivelRelojPersonaje10 = 1;
-        data.NivelRelojPersonaje11 = 1;
-        data.NivelRelojPersonaje12 = 1;
+        data.NivelRelojPersonaje1 = m_NivelRelojPersonaje[0] = 1;
+        data.NivelRelojPersonaje2 = m_NivelRelojPersonaje[1] = 1;
+        data.NivelRelojPersonaje3 = m_NivelRelojPersonaje[2] = 1;
+        data.NivelRelojPersonaje4 = m_NivelRelojPersonaje[3] = 1;
+        data.NivelRelojPersonaje5 = m_NivelRelojPersonaje[4] = 1;
+        data.NivelRelojPersonaje6 = m_NivelRelojPersonaje[5] = 1;
+        data.NivelRelojPersonaje7 = m_NivelRelojPersonaje[6] = 1;
+        data.NivelRelojPersonaje8 = m_NivelRelojPersonaje[7] = 1;
+        data.NivelRelojPersonaje9 = m_NivelRelojPersonaje[8] = 1;
+        data.NivelRelojPersonaje10 = m_NivelRelojPersonaje[9] = 1;
+        data.NivelRelojPersonaje11 = m_NivelRelojPersonaje[10] = 1;
+        data.NivelRelojPersonaje12 = m_NivelRelojPersonaje[11] = 1;
 
         data.CurrentPlayer = m_curPlayer = 0;
         data.TrucoDelTiempo = m_TrucoDelTiempo = false;
@@ -259,6 +259,7 @@ public partial class GameManager : MonoBehaviour {
             
             data.CurrentPlayer = m_curPlayer;
             data.TrucoDelTiempo = m_TrucoDelTiempo;
+            data.MuestraPublicidad = m_MuestraPublicidad;
             data.TiempoJugadoMin = m_TiempoJugadoMin;
             data.NumDiamantesComprados = m_NumDiamantesComprados;
             data.TipoReloj = m_TipoReloj;

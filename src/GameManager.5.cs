@@ -372,7 +372,7 @@ public partial class GameManager : MonoBehaviour
 							m_TiempoSiguienteColumna = 0.5f;
 						}
 						int tipoItem = 0;
-						if (UnityEngine.Random.Range(0, 1) == 0)
+						if (UnityEngine.Random.Range(0, 2) == 0)
 						{
 							int index = UnityEngine.Random.Range(0, m_PesosItemsRandLevel_Down.Count);
 							tipoItem = (int)m_PesosItemsRandLevel_Down[index];

@@ -131,7 +131,7 @@ public partial class GameManager : MonoBehaviour
 		public bool graphics;
 		public bool ModoRandomEnable;
 		public bool TrucoDelTiempo;
-		public bool MuestraPublicidad = true;	// never written by Save: a first launch shows ads
+		public bool MuestraPublicidad;
 		public string LastFbUser;
 		public string language;
 		public string estado;

@@ -349,6 +349,7 @@ public class PlayerControlador : MonoBehaviour {
 						// Scaling by timeScale keeps the impulse tied to game speed, so it is zero
 						// while the game is paused.
 						moveDirection.y = jumpSpeed * Time.timeScale;
+						gravity = m_initGravity;
 					}
 					
 					// Presses less than 0.2 s apart count as rapid. The third rapid press in a row
@@ -412,7 +413,7 @@ public class PlayerControlador : MonoBehaviour {
 			}
 			
 			// Gliding works only on the way down and while held. Fall speed is capped at -2, and
-			// gravity drops to jumpSpeed. Releasing restores the gravity saved in Awake.
+			// gravity drops to jumpSpeed. Releasing, or a new jump, restores the gravity saved in Awake.
 			if( m_puedePlanear == true && moveDirection.y < 0.0f) {
 				if (Input.GetMouseButton(0) || Input.GetButton("Jump")) {
 					if( moveDirection.y < -2.0f) moveDirection.y = -2.0f;

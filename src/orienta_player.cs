@@ -137,7 +137,7 @@ public class orienta_player : MonoBehaviour
 				}
 				//Si el angulo absoluto es igual o menor que la velocidad significa que tenemos que actualizar a lo ultimo, para acelerar la fase final
 				//de forma que no se va a velocidad del lamparon...
-				if ((AbsoluteAngleDifference <= m_VelocidadAngular) && (AbsoluteAngleDifference != 0 ))
+				if (AbsoluteAngleDifference <= m_VelocidadAngular)
 				{
 					actualizarRotacion = finalAngle;
 					AbsoluteAngleDifference = 0f;

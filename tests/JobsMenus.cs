@@ -167,10 +167,15 @@ public class JobsMenus
 		Player.Type("wait 60", "tap MainMenu_Btn");
 		Assert.True(GameManager.m_CurrentRecord >= 3, Game.Status);
 
+		// A faster life clock bought for Batpig (job 8) goes too, also after a later save.
+		GameManager.m_NivelRelojPersonaje[(int)GameManager.ePersoanjes.Batpig - 1] = 3;
+
 		Player.Type("tap info_Btn", "tap Dev_Btn", "tap Reset_Btn", "wait 2");
 		Assert.Contains("record 0 ", Game.Status);
-		Game.Relaunch();
+		Player.Type("tap SaveNow_btn");
+		GameManager gm = Game.Relaunch();
 		Assert.Contains("record 0 ", Game.Status);
+		Assert.Equal(1, gm.m_ControlVidasBatpig.GetNivelReloj());
 	}
 
 	// ------------------------------------------------------------------ 17 hero powers
@@ -247,6 +252,26 @@ public class JobsMenus
 		Assert.Equal("PlayingScreen", Game.Screen);
 	}
 
+	// Batpig glides down while jump is held; a jump pressed again from the glide rises as any
+	// jump does (about 0.9 at a jump speed of 6), not with the glide's low gravity.
+	[Fact]
+	public void Job17_Glide_AJumpFromTheGlideRisesAsAnyJump()
+	{
+		Player.PlayLevel(1, 1);
+		Game.RunUntil(() => Game.Screen == "LevelScreen", 10);
+		Assert.True(Game.RunUntil(() => Game.Screen == "PlayingScreen", 300), Game.Status);
+		Player.Type("hold jump 40");
+		Transform hero = Scene.Manager._player.transform;
+		float from = hero.position.y, top = from;
+		Player.Type("jump");
+		for (int i = 0; i < 60; i++)
+		{
+			Player.Type("wait 1");
+			top = Math.Max(top, hero.position.y);
+		}
+		Assert.InRange(top - from, 0.5f, 1.2f);
+	}
+
 	// ------------------------------------------------------------------ 18 enemies and bosses
 
 	[Theory]
@@ -258,14 +283,21 @@ public class JobsMenus
 	public void Job18_EnemiesAndBosses(string what, int level, int pos)
 	{
 		Player.PlayLevel(level, 0, pos);
-		bool walked = false, laser = false, spikes = false;
+		bool walked = false, laser = false, spikes = false, barHidden = false;
 		Func<bool> done;
 		switch (what)
 		{
 			case "plain enemy":
 				// Floppy keeps above the enemy and drops on it when its paths bring it under the
-				// hero, by the status line. Beaten, it pays a diamond and the script goes on.
-				done = () => GameManager.m_contadorDiamonts == 1 && !Enemy() && Scene.Manager.m_CurMasterPos > 62;
+				// hero, by the status line. Beaten, it hides its life bar, pays a diamond and the
+				// script goes on.
+				done = () =>
+				{
+					Enemigo e = Enemy();
+					barHidden |= e && e.GetVida() <= 0 && !e.m_VidaScalable.transform.FindChild("VidaScalable").renderer.enabled
+						&& !e.m_VidaScalable.transform.FindChild("fondoVida").renderer.enabled;
+					return barHidden && GameManager.m_contadorDiamonts == 1 && !e && Scene.Manager.m_CurMasterPos > 62;
+				};
 				break;
 			case "shots and mines":
 				// A shot flies at the hero's side; a mine drops from the enemy.

@@ -3,6 +3,7 @@
 // Progress a player would have earned long before comes from the save a prior launch left.
 using System;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using Soomla.Store;
 using UnityEngine;
@@ -205,6 +206,8 @@ public class JobsPlay
 		Player.Type("jump");
 		Assert.True(Player.Fly(600, () => gm.ColumsCloned.Count >= 2), Status);
 		Assert.StartsWith("[PlayingScreen] level 0 ", Status);
+		// Both pools: the upper one spawns at a height of 9 to 12, the lower one at 6 to 8.
+		Assert.True(Player.Fly(1200, () => gm.ColumsCloned.Any(c => c && c.transform.position.y >= 9)), Status);
 	}
 
 	// ------------------------------------------------------------------ 4 restart with a record

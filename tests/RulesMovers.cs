@@ -1,4 +1,5 @@
-// Movible and Masilla as the play uses them, on copies of the start's own prefabs.
+// Movible, Masilla, a turret's orienta_player and FisicaJugando as the play uses them, on copies
+// of the start's own prefabs.
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -85,5 +86,63 @@ public class RulesMasilla
 		// Its death clip plays (0.5 s), then the game drops it.
 		Assert.True(Game.RunUntil(() => go == null, 60));
 		Assert.DoesNotContain(go, gm.ColumsCloned);
+	}
+}
+
+public class RulesOrientaPlayer
+{
+	// A turret that stands still (its stone not scrolling, out of its firing range) turns to the
+	// hero frozen in the tutorial, then stays on it.
+	[Fact]
+	public void TurnsToTheHero_ThenKeepsStill()
+	{
+		GameManager gm = Game.Fresh();
+		Game.StartRun();
+		Assert.True(Game.RunUntil(() => GameManager.m_MuestraTutorial, 600));
+		GameObject stone = (GameObject)Object.Instantiate(gm.colums[(int)GameManager.LevelEvents.Piedra_Flotante_peq_cannon_1],
+			new Vector3(5, 12, -3), Quaternion.identity);
+		stone.GetComponent<Movible>().enabled = false;
+		Transform gun = stone.transform.FindChild("Canon");
+		Game.Run(120);
+		float aim = gun.eulerAngles.z;
+		for (int i = 0; i < 5; i++)
+		{
+			Game.Run(1);
+			Assert.Equal(aim, gun.eulerAngles.z);
+		}
+		Assert.Equal("PlayingScreen", Game.Screen);
+	}
+}
+
+public class RulesFisicaJugando
+{
+	// A body keeps its own gravity and motion in play; a pause freezes it and play gives them
+	// back; one that comes to rest in play stays at rest.
+	[Fact]
+	public void FreezesOffPlay_GivesBackItsMotion_LeavesARestingBodyAtRest()
+	{
+		Game.Fresh();
+		Game.StartRun();
+		GameObject box = new GameObject("Caja");
+		Rigidbody2D body = box.AddComponent<Rigidbody2D>();
+		box.AddComponent<FisicaJugando>();
+		body.gravityScale = 0.5f;
+		body.velocity = new Vector2(-1, 2);
+		Game.Run(2);
+		Assert.Equal(0.5f, body.gravityScale);
+
+		Game.Tap("Pause_Btn");
+		Game.Run(1);
+		Assert.True(body.IsSleeping());
+		Game.Tap("Pause_pause_Btn");
+		Game.Run(1);
+		Assert.Equal(0.5f, body.gravityScale);
+		Assert.Equal(-1f, body.velocity.x, 2);
+
+		body.velocity = Vector2.zero;
+		body.Sleep();
+		Game.Run(2);
+		Assert.True(body.IsSleeping());
+		Assert.Equal(0f, body.velocity.x);
 	}
 }

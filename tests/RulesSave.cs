@@ -24,6 +24,7 @@ public class RulesSave
 		gm.m_ControlVidasFhor.SetNumVidas(2);
 		gm.m_UltimoNivelAlcanzado = 7;
 		gm.m_ModoRandomEnable = true;
+		gm.m_MuestraPublicidad = false;
 		Game.Run(1);
 	}
 
@@ -53,6 +54,7 @@ public class RulesSave
 		Assert.Equal(7, gm.m_UltimoNivelAlcanzado);
 		Assert.Equal(7, gm.m_NivelActual);
 		Assert.True(gm.m_ModoRandomEnable);
+		Assert.False(gm.m_MuestraPublicidad);
 	}
 
 	[Fact]
