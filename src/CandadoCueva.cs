@@ -35,7 +35,7 @@ public class CandadoCueva : MonoBehaviour {
      	else
      	{
 	   	   renderer.enabled = false;		
-	   	   if( renderer.enabled && m_candadoVisible == false )
+	   	   if( m_candadoVisible == false )
 	   	   {
 	   	   	   gameObject.SetActive(false);
 	   	   }

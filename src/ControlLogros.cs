@@ -173,9 +173,9 @@ public class ControlLogros : MonoBehaviour {
 					
 					if(child.name == "LogroTexto")
 					{
-						// Page changes wrap at 30 characters whatever the language, unlike the
-						// first load.
-						child.GetComponent<TextMesh>().text = ResolveTextSize(m_ListaLogros[idx].descripcion,30);
+						// Page changes wrap Chinese text at 20 characters, as the first load does, and
+						// others at 30.
+						child.GetComponent<TextMesh>().text = ResolveTextSize(m_ListaLogros[idx].descripcion,GameManager.m_Language == "chinese" ? 20 : 30);
 					}
 						
 					if(child.name == "Logro_checked") // Por cada logro conseguido, le añado el visto
@@ -259,7 +259,7 @@ public class ControlLogros : MonoBehaviour {
 					
 					if(child.name == "LogroTexto")
 					{
-						child.GetComponent<TextMesh>().text = ResolveTextSize(m_ListaLogros[idx].descripcion,30);
+						child.GetComponent<TextMesh>().text = ResolveTextSize(m_ListaLogros[idx].descripcion,GameManager.m_Language == "chinese" ? 20 : 30);
 					}
 						
 					if(child.name == "Logro_checked") // Por cada logro conseguido, le añado el visto

@@ -25,9 +25,10 @@ public class DrawCounter : MonoBehaviour {
 	
 	public void SetValue( int value )
 	{
-		if(value != curValue)
+		if(Mathf.Min(value, 9999) != curValue)
 		{
-			// Values over 9999 show as 9999; negative values fall into the one-digit branch.
+			// Values over 9999 show as 9999 (and redraw only once); negative values fall into the
+			// one-digit branch.
 			if(value > 9999) // Máximo 9999
 			{
 				curValue = 9999;	

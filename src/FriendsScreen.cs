@@ -369,9 +369,9 @@ public class FriendsScreen : MonoBehaviour {
 	}
 
 	private void ListDown(){
-		// Paging past the end does nothing, leaving the current page on screen. m_Result must be
-		// set by SetListOfFriends before this runs.
-		if((m_Result["data"] as IList<object>) == null ||
+		// Paging past the end does nothing, leaving the current page on screen; so does a call
+		// before SetListOfFriends has set m_Result, which then draws the page itself.
+		if(m_Result == null || (m_Result["data"] as IList<object>) == null ||
 		   m_CurPosInList >= (m_Result["data"] as IList<object>).Count)
 			return;
 		
@@ -540,6 +540,9 @@ public class FriendsScreen : MonoBehaviour {
 			_texture = www.texture;
 			SaveTexture(_texture,name);
 		}
+		// A page changed during the download holds other friends now: their slots keep theirs.
+		if(new string[]{fbIdSlot1,fbIdSlot2,fbIdSlot3,fbIdSlot4}[pos] != name)
+			yield break;
 		
 		float aspecto=0f;
 		switch(pos){

@@ -159,7 +159,7 @@ public partial class GameManager : MonoBehaviour
 				m_audio.Stop();
 			}
 		}
-		else if (CurrentScreen == "MainScreen" && !m_audio.isPlaying && m_audio.clip == m_musicIntro)
+		else if (CurrentScreen == "MainScreen" && !m_audio.isPlaying && m_musicEnable)
 		{
 			m_audio.clip = m_musicIntro;
 			m_audio.loop = true;

@@ -390,6 +390,7 @@ public class Movimiento : MonoBehaviour {
 				
 				m_Explosion.gameObject.SetActive(true);
 				m_Explosion.Play("ExplosionSeta",0,0);
+				m_cuerpo.gameObject.SetActive(false);
 				if (GameManager.m_soundEnable)
 				{
 					AudioSource[] audios = transform.GetComponents<AudioSource>();
@@ -398,8 +399,6 @@ public class Movimiento : MonoBehaviour {
 					{
 						audios[1].Stop();
 					}
-					// The body is hidden here only when sound is enabled.
-					m_cuerpo.gameObject.SetActive(false);
 					audios[1].pitch = Random.Range(6, 16) / 10.0f;
 					audios[1].Play();
 				}

@@ -201,7 +201,7 @@ public class PlayerControlador : MonoBehaviour {
 				m_InstanciaEstrellaNinja1 = null;
 			}
 		}
-		if( m_InstanciaEstrellaNinja2 == null && GameManager.m_curPlayer == 2 && !m_hit && GameManager.CurrentScreen == "PlayingScreen" ) {
+		if( m_InstanciaEstrellaNinja2 == null && m_InstanciaEstrellaNinja1 != null && GameManager.m_curPlayer == 2 && !m_hit && GameManager.CurrentScreen == "PlayingScreen" ) {
 			m_TiempoEstrellaNinja += Time.deltaTime;
 			if ( m_TiempoEstrellaNinja >= 2.0f ) {
 				m_TiempoEstrellaNinja = 0.0f;

@@ -11,11 +11,11 @@ public class RotaCuandoAparece : MonoBehaviour {
        	 {
        	 	
        	 	if( m_curAngle.x != m_angleFinal.x ) 
-       	 	    m_curAngle.x += (m_angleFinal.x - m_curAngle.x) / m_delay ; 
+       	 	    m_curAngle.x += (Mathf.Repeat(m_angleFinal.x, 360) - m_curAngle.x) / m_delay ; 
        	 	if( m_curAngle.y != m_angleFinal.y ) 
-       	 	    m_curAngle.y += (m_angleFinal.y - m_curAngle.y) / m_delay ; 
+       	 	    m_curAngle.y += (Mathf.Repeat(m_angleFinal.y, 360) - m_curAngle.y) / m_delay ; 
        	 	if( m_curAngle.z != m_angleFinal.z ) 
-       	 	    m_curAngle.z += (m_angleFinal.z - m_curAngle.z) / m_delay ; 
+       	 	    m_curAngle.z += (Mathf.Repeat(m_angleFinal.z, 360) - m_curAngle.z) / m_delay ; 
        	 }
        	 else
        	 {

@@ -153,6 +153,10 @@ namespace UnityEngine
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
 		public static float Abs(float f) { return Math.Abs(f); }
+		public static int Min(int a, int b) { return Math.Min(a, b); }
+
+		/// <summary>t wrapped into 0 to length.</summary>
+		public static float Repeat(float t, float length) { return t - (float)Math.Floor(t / length) * length; }
 
 		internal static float Clamp01(float f) { return f < 0 ? 0 : f > 1 ? 1 : f; }
 	}
