@@ -505,7 +505,7 @@ public partial class GameManager : MonoBehaviour
 		m_HayNuevoRecord = false;
 		// Play time of this run (columns hide their IncColum line after MAX_RACHA seconds).
 		m_TiempoJugandoSegParcial = 0;
-		// The help arrow shows from the third attempt at a level (GameManager.5.cs).
+		// The help arrow shows from the third attempt at a level (Update).
 		m_IntentosNivelActual++;
 
 		CurrentScreen = "ReadyScreen";

@@ -1,5 +1,5 @@
-// The purchases of the hero carousel (UpdateButtons, GameManager.2.cs; the Comprar* coroutines,
-// GameManager.6.cs): the unlock or clock button opens the confirm screen with the price; yes takes
+// The purchases of the hero carousel (UpdateButtons, GameManager.Buttons.cs; the Comprar* coroutines,
+// GameManager.State.cs): the unlock or clock button opens the confirm screen with the price; yes takes
 // the diamonds from the counter and from the store's first currency and unlocks the hero or raises
 // its clock; no changes nothing.
 using Soomla.Store;

@@ -1,4 +1,4 @@
-// The price of going on from the record (GameManager.5.cs Update): one charge per tier passed,
+// The price of going on from the record (GameManager.Update.cs Update): one charge per tier passed,
 // computed by the running game when the record changes.
 using Xunit;
 

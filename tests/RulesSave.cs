@@ -1,4 +1,4 @@
-// Save and Load (GameManager.3.cs) through the save file pig.dat under Application.persistentDataPath:
+// Save and Load (GameManager.SaveAndSpawn.cs) through the save file pig.dat under Application.persistentDataPath:
 // a new launch gives back what was saved; a broken file resets the progress and is written anew.
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
