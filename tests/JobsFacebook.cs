@@ -1,7 +1,6 @@
-// Job 14 of DESIGN.md (issue 5): Facebook through the start, signed in with a local user file
-// (GAME_FB_USER): the friends screen, invites, the shares of a record and of an unlock, the top
-// friends on the ready screen and a friend's score met during a run; and, without the file, no
-// friends screen.
+// Facebook through the start, signed in with a local user file (GAME_FB_USER): the friends screen,
+// invites, the shares of a record and of an unlock, the top friends on the ready screen and a
+// friend's score met during a run; and, without the file, no friends screen.
 using System;
 using System.IO;
 using System.Text.Json.Nodes;

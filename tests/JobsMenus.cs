@@ -1,6 +1,7 @@
-// Jobs 11-20 of DESIGN.md (job 14, Facebook, is in JobsFacebook.cs), each played through the
-// start's scene and loop with the lines a user types at the start (Program.Command), checking what
-// the screen then shows or what is saved.
+// What a player does in the menus and in play (help, achievements, store, ads, reset, hero powers,
+// enemies, night, credits; Facebook is in JobsFacebook.cs), each played through the start's scene
+// and loop with the lines a user types at the start (Program.Command), checking what the screen
+// then shows or what is saved.
 using System;
 using System.IO;
 using System.Linq;
@@ -9,10 +10,10 @@ using Xunit;
 
 public class JobsMenus
 {
-	// ------------------------------------------------------------------ 11 help
+	// ------------------------------------------------------------------ help
 
 	[Fact]
-	public void Job11_HelpPagesAndArrows()
+	public void HelpPagesAndArrows()
 	{
 		Game.Fresh();
 		Player.Type("tap Help_Btn");
@@ -33,7 +34,7 @@ public class JobsMenus
 		Assert.Equal("MainScreen", Game.Screen);
 	}
 
-	// ------------------------------------------------------------------ 12 achievements
+	// ------------------------------------------------------------------ achievements
 
 	static string[] Lines()
 	{
@@ -41,7 +42,7 @@ public class JobsMenus
 	}
 
 	[Fact]
-	public void Job12_Achievements_SevenAPage_PrizeForDiamonds()
+	public void Achievements_SevenAPage_PrizeForDiamonds()
 	{
 		// A run past 10 columns ("Pass 10 columns in one run", 1 diamond), ended by a fall.
 		Game.Fresh();
@@ -79,10 +80,10 @@ public class JobsMenus
 		Assert.False(Game.Shown("GetPrize_Btn"));
 	}
 
-	// ------------------------------------------------------------------ 13 store
+	// ------------------------------------------------------------------ store
 
 	[Fact]
-	public void Job13_Store_PacksWithPrice_BuyingUnpaid_ForchInFreeEdition()
+	public void Store_PacksWithPrice_BuyingUnpaid_ForchInFreeEdition()
 	{
 		Game.Fresh();
 		Player.Type("tap Buy_Diamonts_btn", "wait 1");
@@ -115,12 +116,12 @@ public class JobsMenus
 		Assert.Equal("Select_PlayerScreen", Game.Screen);
 	}
 
-	// ------------------------------------------------------------------ 14 Facebook: JobsFacebook.cs
+	// ------------------------------------------------------------------ Facebook: JobsFacebook.cs
 
-	// ------------------------------------------------------------------ 15 ads
+	// ------------------------------------------------------------------ ads
 
 	[Fact]
-	public void Job15_AdsFollowConnectivity_AdsButtonForcesThem()
+	public void AdsFollowConnectivity_AdsButtonForcesThem()
 	{
 		// The engine stand-in reads GAME_ONLINE each time the game asks for reachability.
 		string online = Environment.GetEnvironmentVariable("GAME_ONLINE");
@@ -157,17 +158,17 @@ public class JobsMenus
 		}
 	}
 
-	// ------------------------------------------------------------------ 16 hard reset
+	// ------------------------------------------------------------------ hard reset
 
 	[Fact]
-	public void Job16_HardReset()
+	public void HardReset()
 	{
 		Game.Fresh();
 		Player.RunPastThenFall(3, 2000);
 		Player.Type("wait 60", "tap MainMenu_Btn");
 		Assert.True(GameManager.m_CurrentRecord >= 3, Game.Status);
 
-		// A faster life clock bought for Batpig (job 8) goes too, also after a later save.
+		// A faster life clock bought for Batpig goes too, also after a later save.
 		GameManager.m_NivelRelojPersonaje[(int)GameManager.ePersoanjes.Batpig - 1] = 3;
 
 		Player.Type("tap info_Btn", "tap Dev_Btn", "tap Reset_Btn", "wait 2");
@@ -178,7 +179,7 @@ public class JobsMenus
 		Assert.Equal(1, gm.m_ControlVidasBatpig.GetNivelReloj());
 	}
 
-	// ------------------------------------------------------------------ 17 hero powers
+	// ------------------------------------------------------------------ hero powers
 
 	static Enemigo Enemy()
 	{
@@ -204,7 +205,7 @@ public class JobsMenus
 	[InlineData("breaks rocks", 3, 8, 9)]
 	[InlineData("knocks missiles back", 3, 11, 8)]
 	[InlineData("night vision", 1, 17, 0)]
-	public void Job17_HeroPowers(string power, int hero, int level, int pos)
+	public void HeroPowers(string power, int hero, int level, int pos)
 	{
 		Player.PlayLevel(level, hero, pos);
 		bool shot = false;
@@ -255,7 +256,7 @@ public class JobsMenus
 	// Batpig glides down while jump is held; a jump pressed again from the glide rises as any
 	// jump does (about 0.9 at a jump speed of 6), not with the glide's low gravity.
 	[Fact]
-	public void Job17_Glide_AJumpFromTheGlideRisesAsAnyJump()
+	public void Glide_AJumpFromTheGlideRisesAsAnyJump()
 	{
 		Player.PlayLevel(1, 1);
 		Game.RunUntil(() => Game.Screen == "LevelScreen", 10);
@@ -272,7 +273,7 @@ public class JobsMenus
 		Assert.InRange(top - from, 0.5f, 1.2f);
 	}
 
-	// ------------------------------------------------------------------ 18 enemies and bosses
+	// ------------------------------------------------------------------ enemies and bosses
 
 	[Theory]
 	[InlineData("plain enemy", 3, 60)]
@@ -280,7 +281,7 @@ public class JobsMenus
 	[InlineData("shield", 19, 74)]
 	[InlineData("turret", 12, 9)]
 	[InlineData("final boss", 20, 260)]
-	public void Job18_EnemiesAndBosses(string what, int level, int pos)
+	public void EnemiesAndBosses(string what, int level, int pos)
 	{
 		Player.PlayLevel(level, 0, pos);
 		bool walked = false, laser = false, spikes = false, barHidden = false;
@@ -329,10 +330,10 @@ public class JobsMenus
 		Assert.True(Player.Fly(2500, done), what + ": " + Game.Status);
 	}
 
-	// ------------------------------------------------------------------ 19 night and star streaks
+	// ------------------------------------------------------------------ night and star streaks
 
 	[Fact]
-	public void Job19_StarStreak_ThenNight()
+	public void StarStreak_ThenNight()
 	{
 		// The last level's star streak and its night come late in its script: from there.
 		GameManager gm = Player.PlayLevel(20, 0, 211);
@@ -349,10 +350,10 @@ public class JobsMenus
 		Assert.Equal("PlayingScreen", Game.Screen);
 	}
 
-	// ------------------------------------------------------------------ 20 credits, info, dev, exit
+	// ------------------------------------------------------------------ credits, info, dev, exit
 
 	[Fact]
-	public void Job20_InfoDevCredits_Exit()
+	public void InfoDevCredits_Exit()
 	{
 		Game.Fresh();
 		Player.Type("tap info_Btn");

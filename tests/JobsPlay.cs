@@ -1,5 +1,6 @@
-// Jobs 1-10 of DESIGN.md, each played through the start's scene and loop with the lines a user
-// types at the start (Program.Command), checking what the screen then shows or what is saved.
+// What a player does (launch, a run, levels, restart, pause, heroes, purchases, lives, settings),
+// each played through the start's scene and loop with the lines a user types at the start
+// (Program.Command), checking what the screen then shows or what is saved.
 // Progress a player would have earned long before comes from the save a prior launch left.
 using System;
 using System.IO;
@@ -80,10 +81,10 @@ public class JobsPlay
 		WaitFor(() => GameManager.CurrentScreen == "RestartScreen", 300);
 	}
 
-	// ------------------------------------------------------------------ 1 launch
+	// ------------------------------------------------------------------ launch
 
 	[Fact]
-	public void Job1_Launch_CreatesOrLoadsTheSave_MenuMusicCounters()
+	public void Launch_CreatesOrLoadsTheSave_MenuMusicCounters()
 	{
 		GameManager gm = Game.Fresh();
 		Assert.True(File.Exists(Path.Combine(Game.Dir, "pig.dat")));
@@ -101,10 +102,10 @@ public class JobsPlay
 		Assert.Equal(7, StoreInfo.Currencies[0].GetBalance());
 	}
 
-	// ------------------------------------------------------------------ 2 a run
+	// ------------------------------------------------------------------ a run
 
 	[Fact]
-	public void Job2_Run_ColumnsScore_StarsMakeADiamond_AHitEndsIt_ResultsAndRecordSaved()
+	public void Run_ColumnsScore_StarsMakeADiamond_AHitEndsIt_ResultsAndRecordSaved()
 	{
 		// A prior launch unlocked Batpig and chose it: a hero with lives.
 		GameManager gm = Saved(d => { d.PersonajeBloqueado1 = 0; d.CurrentPlayer = 1; });
@@ -146,7 +147,7 @@ public class JobsPlay
 	}
 
 	[Fact]
-	public void Job2_TheHelpArrowShowsFromTheThirdAttemptAtALevel()
+	public void TheHelpArrowShowsFromTheThirdAttemptAtALevel()
 	{
 		// Level 1's script shows the arrow early on (script positions 10 and 15).
 		GameManager gm = Game.Fresh();
@@ -165,10 +166,10 @@ public class JobsPlay
 		}
 	}
 
-	// ------------------------------------------------------------------ 3 levels
+	// ------------------------------------------------------------------ levels
 
 	[Fact]
-	public void Job3_Levels_ScriptEndGoesOn_ReachedLevelSaved_Select_LastLevelToCreditsAndEndless()
+	public void Levels_ScriptEndGoesOn_ReachedLevelSaved_Select_LastLevelToCreditsAndEndless()
 	{
 		GameManager gm = Game.Fresh();
 		StartPlay();
@@ -210,10 +211,10 @@ public class JobsPlay
 		Assert.True(Player.Fly(1200, () => gm.ColumsCloned.Any(c => c && c.transform.position.y >= 9)), Status);
 	}
 
-	// ------------------------------------------------------------------ 4 restart with a record
+	// ------------------------------------------------------------------ restart with a record
 
 	[Fact]
-	public void Job4_RestartWithARecord_OfferAtItsPrice_PayGoesOnFromIt_DeclineStartsAtZero()
+	public void RestartWithARecord_OfferAtItsPrice_PayGoesOnFromIt_DeclineStartsAtZero()
 	{
 		Saved(d => { d.Score = 120; d.Diamonts = 3; });
 		StartPlay();
@@ -240,10 +241,10 @@ public class JobsPlay
 		Assert.Equal(0, GameManager.m_contadorDiamonts);
 	}
 
-	// ------------------------------------------------------------------ 5 pause
+	// ------------------------------------------------------------------ pause
 
 	[Fact]
-	public void Job5_Pause_Resume_BackToMenu_BackgroundPauses()
+	public void Pause_Resume_BackToMenu_BackgroundPauses()
 	{
 		GameManager gm = Game.Fresh();
 		StartPlay();
@@ -269,10 +270,10 @@ public class JobsPlay
 		Assert.Equal(1f, Time.timeScale);
 	}
 
-	// ------------------------------------------------------------------ 6 heroes
+	// ------------------------------------------------------------------ heroes
 
 	[Fact]
-	public void Job6_Heroes_Pages_LivesAndLocks_ChoosingNeedsBoth_ChangeDuringARun()
+	public void Heroes_Pages_LivesAndLocks_ChoosingNeedsBoth_ChangeDuringARun()
 	{
 		// Earlier play unlocked Fhor (1 life left) and Forch (none left).
 		GameManager gm = Saved(d =>
@@ -329,10 +330,10 @@ public class JobsPlay
 		Assert.Equal("Floppy(Clone)", gm.PlayerClone.name);
 	}
 
-	// ------------------------------------------------------------------ 7 unlock a hero
+	// ------------------------------------------------------------------ unlock a hero
 
 	[Fact]
-	public void Job7_UnlockAHeroForDiamonds_ThroughYesNo()
+	public void UnlockAHeroForDiamonds_ThroughYesNo()
 	{
 		GameManager gm = Saved(d => d.Diamonts = 20);
 		Player.Type("tap Select_Btn", "tap Next_Player_Btn", "tap Next_Player_Btn");
@@ -363,10 +364,10 @@ public class JobsPlay
 		Assert.Equal(5, GameManager.m_contadorDiamonts);
 	}
 
-	// ------------------------------------------------------------------ 8 a faster clock
+	// ------------------------------------------------------------------ a faster clock
 
 	[Fact]
-	public void Job8_BuyAFasterLifeClock_ThroughYesNo()
+	public void BuyAFasterLifeClock_ThroughYesNo()
 	{
 		GameManager gm = Saved(d => { d.Diamonts = 25; d.PersonajeBloqueado1 = 0; });
 		Player.Type("tap Select_Btn", "tap Next_Player_Btn", "wait 1");
@@ -390,10 +391,10 @@ public class JobsPlay
 		Assert.Equal(5, GameManager.m_contadorDiamonts);
 	}
 
-	// ------------------------------------------------------------------ 9 lives come back
+	// ------------------------------------------------------------------ lives come back
 
 	[Fact]
-	public void Job9_LivesComeBackOnEachHerosClock_CountdownShown()
+	public void LivesComeBackOnEachHerosClock_CountdownShown()
 	{
 		// Saved some minutes ago: Batpig (clock level 3, 100 s a life) 250 s ago with 1 life,
 		// Fhor (level 1, 300 s a life) 150 s ago with 2; SaiyanPig a day and 20 s ago with 4.
@@ -421,7 +422,7 @@ public class JobsPlay
 	}
 
 	[Fact]
-	public void Job9_FirstLaunch_ALostLifeStartsItsClock()
+	public void FirstLaunch_ALostLifeStartsItsClock()
 	{
 		// A first launch (no save yet) where Batpig is unlocked (set here: it takes a diamond
 		// earned in play) and loses a life.
@@ -439,10 +440,10 @@ public class JobsPlay
 		Assert.Equal(4, gm.m_ControlVidasBatpig.GetNumVidas());
 	}
 
-	// ------------------------------------------------------------------ 10 settings
+	// ------------------------------------------------------------------ settings
 
 	[Fact]
-	public void Job10_Settings_SoundMusicGraphicsLanguage_TextsSwitch_AllSaved()
+	public void Settings_SoundMusicGraphicsLanguage_TextsSwitch_AllSaved()
 	{
 		GameManager gm = Game.Fresh();
 		Player.Type("tap Cfg_Btn");

@@ -1,4 +1,4 @@
-// The scripted player of the job tests (JobsPlay, JobsMenus): the lines a user types at the start
+// The scripted player of the tests (JobsPlay, JobsMenus): the lines a user types at the start
 // (Program.Command), a player flying through the gaps by the status line, a level reached and a
 // hero chosen, and the texts on screen.
 using System;

@@ -1,6 +1,6 @@
-// The level scripts decode to their end under the LevelEvents values of GAPS E.3: the game's own
-// event switch (GameManager.5.cs) reads every script of its own m_Niveles, one spawn tick at a
-// time, from the ready screen (where the stopped hero makes the game clear each spawn at once).
+// The level scripts decode to their end under the LevelEvents values: the game's own event switch
+// (GameManager.Update.cs) reads every script of its own m_Niveles, one spawn tick at a time, from
+// the ready screen (where the stopped hero makes the game clear each spawn at once).
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
