@@ -6,7 +6,7 @@ using Soomla.Store;
 
 /*
  * GameManager's fields, enums and save data, and the methods the other parts call: RestoreScene,
- * the purchase coroutines, EstaFuera and TestRaycash.
+ * the purchase coroutines, EstaFuera and TestRaycast.
  */
 public partial class GameManager : MonoBehaviour
 {
@@ -597,9 +597,9 @@ public partial class GameManager : MonoBehaviour
 	}
 
 	// The laser hits like the kame: kame's ray test from the laser's position, without explosions.
-	bool TestRaycash(float longitud)
+	bool TestRaycast(float longitud)
 	{
-		return kame.TestRaycash(LaserClone.transform.position, longitud, null);
+		return kame.TestRaycast(LaserClone.transform.position, longitud, null);
 	}
 	#endregion
 }

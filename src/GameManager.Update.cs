@@ -104,7 +104,7 @@ public partial class GameManager : MonoBehaviour
 			float longitud = LaserClone.transform.localScale.x;
 			longitud += avance;
 			TicsVidaLaser += 1f;
-			if (TestRaycash(longitud))
+			if (TestRaycast(longitud))
 			{
 				TicsVidaLaser = 7.5f;
 			}

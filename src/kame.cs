@@ -51,7 +51,7 @@ public class kame : MonoBehaviour
 			}
 			if (m_KameActivo)
 			{
-				TestRaycash(10f);
+				TestRaycast(10f);
 			}
 
 			//Comprobamos lo que ocurre con las partículas
@@ -98,13 +98,13 @@ public class kame : MonoBehaviour
 	}
 
 	//Z value positive is up
-	bool TestRaycash(float distancia)
+	bool TestRaycast(float distancia)
 	{
-		return TestRaycash(transform.position, distancia, this);
+		return TestRaycast(transform.position, distancia, this);
 	}
 
 	// Also GameManager's laser test; explosions only when a kame is given.
-	public static bool TestRaycash(Vector3 origen, float distancia, kame efecto)
+	public static bool TestRaycast(Vector3 origen, float distancia, kame efecto)
 	{
 		//Vamos a usar el raycash los objetos en su interior si lo usamos
 		Vector2 RealPos2D = new Vector2(origen.x + distancia,origen.y);
