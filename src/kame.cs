@@ -123,17 +123,17 @@ public class kame : MonoBehaviour
 
 		// Returns on the first hit tagged Obstaculo, Enemigo or Masilla, so at most one object is
 		// affected per call.
-		foreach (RaycastHit2D W in hits)
+		foreach (RaycastHit2D hit in hits)
 		{
 			//Si es obstaculo o enemigo 
-			if ((W.transform.gameObject.tag == "Obstaculo") || (W.transform.gameObject.tag == "Enemigo") || (W.transform.gameObject.tag == "Masilla"))
+			if ((hit.transform.gameObject.tag == "Obstaculo") || (hit.transform.gameObject.tag == "Enemigo") || (hit.transform.gameObject.tag == "Masilla"))
 			{
 				//Mira que su distancia a nosotros es menor que la mas peque que tengamos creada
 				//lo guardamos como buen valor
-				if (Vector2.Distance(RayPos2D, W.point) < distanceMinor)
+				if (Vector2.Distance(RayPos2D, hit.point) < distanceMinor)
 				{
-					distanceMinor = Vector2.Distance(RayPos2D, W.point);
-					NowActive = W.transform.gameObject;
+					distanceMinor = Vector2.Distance(RayPos2D, hit.point);
+					NowActive = hit.transform.gameObject;
 				}
 			}
 
@@ -143,15 +143,15 @@ public class kame : MonoBehaviour
 				//Si es enemigo, hacer daño
 				if (NowActive.tag == "Enemigo")
 				{
-					Enemigo tmp = NowActive.GetComponent<Enemigo>();
+					Enemigo enemigo = NowActive.GetComponent<Enemigo>();
 					// Only living enemies take damage, 5 per frame while the beam touches them.
-					if (tmp && tmp.GetVida() > 0)
+					if (enemigo && enemigo.GetVida() > 0)
 					{
 						//Creamos la partícula de golpeo en el enemigo
-						if (!tmp.EstaTocado() && efecto)
-							efecto.CreateExplosion(W.point);
+						if (!enemigo.EstaTocado() && efecto)
+							efecto.CreateExplosion(hit.point);
 
-						bool DerrotaEnemigo = tmp.HitSimple(5f);			//Hacemos daño
+						bool DerrotaEnemigo = enemigo.HitSimple(5f);			//Hacemos daño
 
 						//Sumamos diamantes al derrotar al enemigo
 						if (DerrotaEnemigo)
@@ -167,14 +167,14 @@ public class kame : MonoBehaviour
 				//Si es Masilla o gordi
 				if (NowActive.tag == "Masilla")
 				{
-					Masilla tmp = NowActive.GetComponent<Masilla>();
-					if (tmp && tmp.GetVida() > 0)
+					Masilla masilla = NowActive.GetComponent<Masilla>();
+					if (masilla && masilla.GetVida() > 0)
 					{
 						//Creamos la partícula de golpeo en el enemigo
-						if (!tmp.EstaTocado() && efecto)
-							efecto.CreateExplosion(W.point);
+						if (!masilla.EstaTocado() && efecto)
+							efecto.CreateExplosion(hit.point);
 
-						tmp.HitSimple(5f);			//Hacemos daño
+						masilla.HitSimple(5f);			//Hacemos daño
 					}
 				}
 				//Si es un objeto y destruible y se llama mina o disparo
@@ -185,11 +185,11 @@ public class kame : MonoBehaviour
 					    (NowActive.name == "Mina") || (NowActive.name == "Mina(Clone)"))
 					{
 						//Recogerlo y destruirlo
-						Movible TmpObjeto = NowActive.GetComponent<Movible>();
-						if (TmpObjeto)
+						Movible movible = NowActive.GetComponent<Movible>();
+						if (movible)
 						{
-							TmpObjeto.DestroyMovible();
-							if (efecto) efecto.CreateExplosion(W.point);
+							movible.DestroyMovible();
+							if (efecto) efecto.CreateExplosion(hit.point);
 						}
 						
 					}
