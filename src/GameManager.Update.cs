@@ -48,9 +48,9 @@ public partial class GameManager : MonoBehaviour
 		}
 		CrearMagiaPlayer();
 		// The kame keeps to the hero, where CrearMagiaPlayer makes it, and goes with the enemy.
-		if ((bool)MagiaClone)
+		if (MagiaClone)
 		{
-			if (m_HayEnemigo && (bool)_player)
+			if (m_HayEnemigo && _player)
 			{
 				MagiaClone.GetComponent<kame>().SetPos(new Vector3(PlayerClone.transform.position.x, PlayerClone.transform.position.y - 0.4f, -7f));
 			}
@@ -62,7 +62,7 @@ public partial class GameManager : MonoBehaviour
 		}
 		if (LaserClone == null)
 		{
-			if ((bool)_player && !_player.HayGolpe())
+			if (_player && !_player.HayGolpe())
 			{
 				// After a laser ends, a new one is created after 5 frames without a hit. A hit
 				// restarts the wait.
@@ -79,7 +79,7 @@ public partial class GameManager : MonoBehaviour
 			else
 			{
 				TicsVidaLaserEspera = 5f;
-				if ((bool)CabezaLaser)
+				if (CabezaLaser)
 				{
 					CabezaLaser.enabled = false;
 				}
@@ -90,7 +90,7 @@ public partial class GameManager : MonoBehaviour
 			TicsVidaLaser = 0f;
 			UnityEngine.Object.DestroyObject(LaserClone);
 			LaserClone = null;
-			if ((bool)CabezaLaser)
+			if (CabezaLaser)
 			{
 				CabezaLaser.enabled = false;
 			}
@@ -110,7 +110,7 @@ public partial class GameManager : MonoBehaviour
 			}
 		}
 		UpdateButtons();
-		if (m_PigMessage.IsVisible() && (bool)_player && _player.HayGolpe())
+		if (m_PigMessage.IsVisible() && _player && _player.HayGolpe())
 		{
 			m_PigMessage.SetVisible(visible: false);
 		}
@@ -124,7 +124,7 @@ public partial class GameManager : MonoBehaviour
 				m_TiempoJugadoMin += 0.01f;
 				// Minutes are kept as m.ss, so each second adds 0.01 and .60 rolls over: 2.59
 				// becomes 2.60, then 3.00.
-				if (m_TiempoJugadoMin - (float)(int)m_TiempoJugadoMin >= 0.6f)
+				if (m_TiempoJugadoMin - (int)m_TiempoJugadoMin >= 0.6f)
 				{
 					m_TiempoJugadoMin += 1f;
 					m_TiempoJugadoMin -= 0.6f;
@@ -136,7 +136,7 @@ public partial class GameManager : MonoBehaviour
 			CreateItemBgr(-1);
 		}
 		// Scenery items are dropped once they scroll past x = -12.
-		if ((bool)ItemBgr1)
+		if (ItemBgr1)
 		{
 			if (ItemBgr1.transform.position.x < -12f)
 			{
@@ -144,7 +144,7 @@ public partial class GameManager : MonoBehaviour
 				ItemBgr1 = null;
 			}
 		}
-		if ((bool)ItemBgr2)
+		if (ItemBgr2)
 		{
 			if (ItemBgr2.transform.position.x < -12f)
 			{
@@ -196,7 +196,7 @@ public partial class GameManager : MonoBehaviour
 			}
 		}
 		DebugLevel = m_DebugLevel;
-		if (ColumsCloned.Count > 0 && (bool)_player)
+		if (ColumsCloned.Count > 0 && _player)
 		{
 			if (_player.IsStopped())
 			{
@@ -216,7 +216,7 @@ public partial class GameManager : MonoBehaviour
 				// the later indices, and the rest are checked on later frames.
 				for (int j = 0; j < count2; j++)
 				{
-					if ((bool)ColumsCloned[j])
+					if (ColumsCloned[j])
 					{
 						if (EstaFuera(ColumsCloned[j].transform.position, 9, 18))
 						{
@@ -233,7 +233,7 @@ public partial class GameManager : MonoBehaviour
 					if (ColumsCloned[j].tag == "Masilla")
 					{
 						Masilla masilla = ColumsCloned[j].GetComponent<Masilla>();
-						if ((bool)masilla && masilla.EstaDestruido())
+						if (masilla && masilla.EstaDestruido())
 						{
 							UnityEngine.Object.DestroyImmediate(ColumsCloned[j]);
 							ColumsCloned.RemoveAt(j);
@@ -325,7 +325,7 @@ public partial class GameManager : MonoBehaviour
 					else
 					{
 						// Int Range, so y is 6 to 11 and x is fixed at 6.
-						Vector3 pos = new Vector3(6f, UnityEngine.Random.Range(6, 12), ((Component)_player).transform.position.z);
+						Vector3 pos = new Vector3(6f, UnityEngine.Random.Range(6, 12), _player.transform.position.z);
 						CreateEstrellaSuelta(pos, 10f);
 					}
 				}
@@ -423,7 +423,7 @@ public partial class GameManager : MonoBehaviour
 					m_CurMasterPos++;
 					// The speed parameter is in hundredths of a second, so 150 gives a 1.5 s
 					// interval.
-					float velocidad = (float)m_Niveles[m_NivelActual - 1][m_CurMasterPos] / 100f;
+					float velocidad = m_Niveles[m_NivelActual - 1][m_CurMasterPos] / 100f;
 					// Pre-filling the elapsed time lets the next scripted event run on the
 					// following frame, so control events don't use up a spawn gap.
 					m_TimepoUltimaColumna = m_TiempoSiguienteColumna;
@@ -449,7 +449,7 @@ public partial class GameManager : MonoBehaviour
 					{
 						text = m_FrasesChino[indiceFrase];
 					}
-					if ((bool)_player && !_player.HayGolpe())
+					if (_player && !_player.HayGolpe())
 					{
 						m_PigMessage.SetText(text);
 						m_PigMessage.SetVisible(visible: true);
@@ -662,7 +662,7 @@ public partial class GameManager : MonoBehaviour
 				}
 			}
 		}
-		if ((bool)_player && m_contadorColum != _player.GetColumnasTotales() && !PlayerControlador.m_finishCounterEffect)
+		if (_player && m_contadorColum != _player.GetColumnasTotales() && !PlayerControlador.m_finishCounterEffect)
 		{
 			m_contadorColum = _player.GetColumnasTotales();
 			m_contadorColumnas.SetValue(m_contadorColum);
@@ -672,7 +672,7 @@ public partial class GameManager : MonoBehaviour
 		{
 			Save(false);
 		}
-		if ((bool)_player && m_contadorStars != _player.GetPuntosTotales())
+		if (_player && m_contadorStars != _player.GetPuntosTotales())
 		{
 			m_contadorStars = _player.GetPuntosTotales();
 			m_contadorEstrellas.SetValue(m_contadorStars);
@@ -687,7 +687,7 @@ public partial class GameManager : MonoBehaviour
 			}
 		}
 		// Clearing an enemy resets the spawn timer, so columns restart after a full interval.
-		if ((bool)m_CurEnemigo && (bool)m_Enemigo && (m_CurEnemigo.EstaDestruido() || _player.IsStopped()))
+		if (m_CurEnemigo && m_Enemigo && (m_CurEnemigo.EstaDestruido() || _player.IsStopped()))
 		{
 			UnityEngine.Object.DestroyImmediate(m_Enemigo);
 			m_Enemigo = null;
@@ -696,7 +696,7 @@ public partial class GameManager : MonoBehaviour
 			m_TimepoUltimaColumna = 0f;
 			_player.HayEnemigoJefe(false);
 		}
-		if ((bool)m_CurEnemigoFinal && (bool)m_EnemigoFinal && (m_CurEnemigoFinal.EstaDestruido() || _player.IsStopped()))
+		if (m_CurEnemigoFinal && m_EnemigoFinal && (m_CurEnemigoFinal.EstaDestruido() || _player.IsStopped()))
 		{
 			UnityEngine.Object.DestroyImmediate(m_EnemigoFinal);
 			m_EnemigoFinal = null;
@@ -709,14 +709,14 @@ public partial class GameManager : MonoBehaviour
 		if (CurrentScreen != "PlayingScreen")
 		{
 			m_DeditoTutorial.enabled = false;
-			((Component)m_DeditoTutorial).transform.position = new Vector3(10.3f, 8f, -8f);
+			m_DeditoTutorial.transform.position = new Vector3(10.3f, 8f, -8f);
 		}
 		else
 		{
 			if (!m_DeditoTutorial.enabled && m_MuestraTutorial)
 			{
-				Animator animator = ((Component)m_DeditoTutorial).GetComponent<Animator>();
-				if ((bool)animator)
+				Animator animator = m_DeditoTutorial.GetComponent<Animator>();
+				if (animator)
 				{
 					animator.Play("DedoTutorialSalta", 0, 0f);
 				}
@@ -724,14 +724,14 @@ public partial class GameManager : MonoBehaviour
 			m_DeditoTutorial.enabled = m_MuestraTutorial;
 			if (m_MuestraTutorial)
 			{
-				((Component)m_DeditoTutorial).transform.position = new Vector3(0f, 8f, -8f);
+				m_DeditoTutorial.transform.position = new Vector3(0f, 8f, -8f);
 			}
 			else
 			{
-				((Component)m_DeditoTutorial).transform.position = new Vector3(10.3f, 8f, -8f);
+				m_DeditoTutorial.transform.position = new Vector3(10.3f, 8f, -8f);
 			}
 		}
-		if ((bool)m_fondo)
+		if (m_fondo)
 		{
 			// Brightness comes from the red channel only, and scenery items copy it as grey. Each
 			// step is 0.02 per frame between 0.4 and 1, so a full dim takes 30 frames.
@@ -771,17 +771,17 @@ public partial class GameManager : MonoBehaviour
 			{
 				m_fondo.renderer.material.color = new Color(colorItems.r, colorItems.r, colorItems.r, 1f);
 			}
-			if ((bool)ItemBgr1 && (bool)ItemBgr1.renderer)
+			if (ItemBgr1 && ItemBgr1.renderer)
 			{
 				ItemBgr1.renderer.material.color = colorItems;
 			}
-			if ((bool)ItemBgr2 && (bool)ItemBgr2.renderer)
+			if (ItemBgr2 && ItemBgr2.renderer)
 			{
 				ItemBgr2.renderer.material.color = colorItems;
 			}
 		}
 		// In the credits the pig is removed once it runs past x = 7.
-		if (CurrentScreen == "CreditsScreen" && _player != null && ((Component)_player).transform.position.x > 7f)
+		if (CurrentScreen == "CreditsScreen" && _player != null && _player.transform.position.x > 7f)
 		{
 			_player.RestorePig();
 			UnityEngine.Object.DestroyObject(PlayerClone);
