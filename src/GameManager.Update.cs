@@ -211,10 +211,10 @@ public partial class GameManager : MonoBehaviour
 			}
 			else
 			{
-				int count2 = ColumsCloned.Count;
+				int count = ColumsCloned.Count;
 				// At most one entry is removed per frame. The loop breaks because RemoveAt shifts
 				// the later indices, and the rest are checked on later frames.
-				for (int j = 0; j < count2; j++)
+				for (int j = 0; j < count; j++)
 				{
 					if (ColumsCloned[j])
 					{
@@ -247,8 +247,8 @@ public partial class GameManager : MonoBehaviour
 		{
 			if (_player.IsStopped())
 			{
-				int count3 = EstrellaSueltaCloned.Count;
-				for (int k = 0; k < count3; k++)
+				int count = EstrellaSueltaCloned.Count;
+				for (int k = 0; k < count; k++)
 				{
 					UnityEngine.Object.DestroyImmediate(EstrellaSueltaCloned[0]);
 					EstrellaSueltaCloned.RemoveAt(0);
@@ -256,8 +256,8 @@ public partial class GameManager : MonoBehaviour
 			}
 			else
 			{
-				int count4 = EstrellaSueltaCloned.Count;
-				for (int l = 0; l < count4; l++)
+				int count = EstrellaSueltaCloned.Count;
+				for (int l = 0; l < count; l++)
 				{
 					if (EstrellaSueltaCloned[l] == null)
 					{
@@ -380,8 +380,8 @@ public partial class GameManager : MonoBehaviour
 						}
 						else
 						{
-							int index2 = UnityEngine.Random.Range(0, m_PesosItemsRandLevel_Up.Count);
-							tipoItem = (int)m_PesosItemsRandLevel_Up[index2];
+							int index = UnityEngine.Random.Range(0, m_PesosItemsRandLevel_Up.Count);
+							tipoItem = (int)m_PesosItemsRandLevel_Up[index];
 							CreateColums(tipoItem, false, UnityEngine.Random.Range(9, 13));
 						}
 					}
@@ -609,10 +609,10 @@ public partial class GameManager : MonoBehaviour
 				{
 					// The enemy type comes from the event value offset by 61, with the next entry
 					// passed as the second argument.
-					int inIntento = evento - 61;
+					int idEnemigo = evento - 61;
 					m_CurMasterPos++;
-					int ancho = m_Niveles[m_NivelActual - 1][m_CurMasterPos];
-					CreateEnemigo(inIntento, ancho);
+					int nivelEnemigo = m_Niveles[m_NivelActual - 1][m_CurMasterPos];
+					CreateEnemigo(idEnemigo, nivelEnemigo);
 					m_CurMasterPos++;
 					break;
 				}
