@@ -595,7 +595,7 @@ public partial class GameManager : MonoBehaviour
 				{
 					// The type comes from the raw event value offset by 57, so reordering
 					// LevelEvents changes which star set is created.
-					int tipoEstrellas = evento - 57;
+					int tipoEstrellas = evento - (int)LevelEvents.Stars_1;
 					CreateEstrellas(tipoEstrellas);
 					m_CurMasterPos++;
 					break;
@@ -609,7 +609,7 @@ public partial class GameManager : MonoBehaviour
 				{
 					// The enemy type comes from the event value offset by 61, with the next entry
 					// passed as the second argument.
-					int idEnemigo = evento - 61;
+					int idEnemigo = evento - (int)LevelEvents.Enemigo_1;
 					m_CurMasterPos++;
 					int nivelEnemigo = m_Niveles[m_NivelActual - 1][m_CurMasterPos];
 					CreateEnemigo(idEnemigo, nivelEnemigo);
@@ -631,7 +631,7 @@ public partial class GameManager : MonoBehaviour
 					// down, and m_CurMasterPos only moves on once the count drops below zero. An
 					// event value of 50 gives cantidad 2, so columns are placed at height indices
 					// 2, 1 and 0: three columns.
-					int cantidad = evento - 49 + 1;
+					int cantidad = evento - (int)LevelEvents.Racha_2 + 1;
 					if (m_RachaColumnas < 0)
 					{
 						m_SpeedPreRacha = m_TiempoSiguienteColumna;
