@@ -205,8 +205,7 @@ public class FriendsScreen : MonoBehaviour {
 			string idFriend1 = fbIdSlot1;
 			// A friend already in m_listFriendInvited is not invited again.
 			if(!m_listFriendInvited.Contains(idFriend1)){
-				FacebookDelegate callback1 = LogCallback;
-				FB.Feed(fbIdSlot1,"https://play.google.com/store/apps/details?id=com.example.app",nameLabelMesh1.text,"Super Floppy Pig "+str_invitacion[GetLanguageIdx()],str_gran_juego_y_gratis[GetLanguageIdx()],"http://game-images.example/icono.png","","","","",null,callback1);
+				FB.Feed(fbIdSlot1,"https://play.google.com/store/apps/details?id=com.example.app",nameLabelMesh1.text,"Super Floppy Pig "+str_invitacion[GetLanguageIdx()],str_gran_juego_y_gratis[GetLanguageIdx()],"http://game-images.example/icono.png","","","","",null,LogCallback);
 				m_listFriendInvited.Add(idFriend1);
 			}
 		}
@@ -216,8 +215,7 @@ public class FriendsScreen : MonoBehaviour {
 
 			string idFriend2 = fbIdSlot2;
 			if(!m_listFriendInvited.Contains(idFriend2)){
-				FacebookDelegate callback2 = LogCallback;
-				FB.Feed(fbIdSlot2,"https://play.google.com/store/apps/details?id=com.example.app",GameManager.m_userName,"Super Floppy Pig "+str_invitacion[GetLanguageIdx()],str_gran_juego_y_gratis[GetLanguageIdx()],"http://game-images.example/icono.png","","","","",null,callback2);
+				FB.Feed(fbIdSlot2,"https://play.google.com/store/apps/details?id=com.example.app",GameManager.m_userName,"Super Floppy Pig "+str_invitacion[GetLanguageIdx()],str_gran_juego_y_gratis[GetLanguageIdx()],"http://game-images.example/icono.png","","","","",null,LogCallback);
 				m_listFriendInvited.Add(idFriend2);
 			}
 		}
@@ -227,8 +225,7 @@ public class FriendsScreen : MonoBehaviour {
 
 			string idFriend3 = fbIdSlot3;
 			if(!m_listFriendInvited.Contains(idFriend3)){
-				FacebookDelegate callback3 = LogCallback;
-				FB.Feed(fbIdSlot3,"https://play.google.com/store/apps/details?id=com.example.app",GameManager.m_userName,"Super Floppy Pig "+str_invitacion[GetLanguageIdx()],str_gran_juego_y_gratis[GetLanguageIdx()],"http://game-images.example/icono.png","","","","",null,callback3);
+				FB.Feed(fbIdSlot3,"https://play.google.com/store/apps/details?id=com.example.app",GameManager.m_userName,"Super Floppy Pig "+str_invitacion[GetLanguageIdx()],str_gran_juego_y_gratis[GetLanguageIdx()],"http://game-images.example/icono.png","","","","",null,LogCallback);
 				m_listFriendInvited.Add(idFriend3);
 			}
 		}
@@ -236,8 +233,7 @@ public class FriendsScreen : MonoBehaviour {
 			Debug.Log ("Pressing facebook button 4");
 			PlayerPrefs.SetString("LastButtonPressed",string.Empty);
 			if(!m_listFriendInvited.Contains(fbIdSlot4)){
-				FacebookDelegate callback4 = LogCallback;
-				FB.Feed(fbIdSlot4,"https://play.google.com/store/apps/details?id=com.example.app",GameManager.m_userName,"Super Floppy Pig "+str_invitacion[GetLanguageIdx()],str_gran_juego_y_gratis[GetLanguageIdx()],"http://game-images.example/icono.png","","","","",null,callback4);
+				FB.Feed(fbIdSlot4,"https://play.google.com/store/apps/details?id=com.example.app",GameManager.m_userName,"Super Floppy Pig "+str_invitacion[GetLanguageIdx()],str_gran_juego_y_gratis[GetLanguageIdx()],"http://game-images.example/icono.png","","","","",null,LogCallback);
 				m_listFriendInvited.Add(fbIdSlot4);
 			}
 		}
@@ -283,11 +279,10 @@ public class FriendsScreen : MonoBehaviour {
 
 	private	IEnumerator UpdateTopPlaying1(string id){
 		if(m_CurTopFriendPlaying1){
-			Texture2D _texture = new Texture2D(4, 4,TextureFormat.ARGB32, false);
 			string url = "file://" + Application.persistentDataPath + "/" + id + ".png";
 			WWW www = new WWW(url);
 			yield return www;
-			_texture = www.texture;
+			Texture2D _texture = www.texture;
 			
 			m_CurTopFriendPlaying1.GetComponent<MeshRenderer>().materials[0].mainTexture = _texture;
 			// m_LastFriendIDShowed is set only after the picture loads, so during the load the
@@ -299,11 +294,10 @@ public class FriendsScreen : MonoBehaviour {
 
 	private	IEnumerator UpdateTopPlaying2(string id){
 		if(m_CurTopFriendPlaying2){
-			Texture2D _texture = new Texture2D(4, 4,TextureFormat.ARGB32, false);
 			string url = "file://" + Application.persistentDataPath + "/" + id + ".png";
 			WWW www = new WWW(url);
 			yield return www;
-			_texture = www.texture;
+			Texture2D _texture = www.texture;
 			
 			m_CurTopFriendPlaying2.GetComponent<MeshRenderer>().materials[0].mainTexture = _texture;
 			m_LastFriendIDShowed = id;
@@ -321,7 +315,6 @@ public class FriendsScreen : MonoBehaviour {
 			// ReadyScreen branch clears textures to force a reload.
 			if(i < IconoMeshTop.Length && IconoMeshTop[i].materials[0].mainTexture == null){
 				string url = string.Empty;
-				Texture2D _texture = new Texture2D(1, 1, TextureFormat.ARGB32, false);
 				bool save = false;
 				if(PictureExists(m_listFriendPlaying[i])){
 					url = "file://" + Application.persistentDataPath + "/" + m_listFriendPlaying[i] + ".png";
@@ -333,7 +326,7 @@ public class FriendsScreen : MonoBehaviour {
 				}
 				WWW www = new WWW(url);
 				yield return www;
-				_texture = www.texture;
+				Texture2D _texture = www.texture;
 				if(save){
 					SaveTexture(_texture,m_listFriendPlaying[i]);
 				}
@@ -401,9 +394,9 @@ public class FriendsScreen : MonoBehaviour {
 		{
 			if(i >= m_CurPosInList && i < m_CurPosInList + 4){
 				int curPos = i-m_CurPosInList;
-				string friendID = (((m_Result["data"] as IList<object>)[i] as IDictionary<string,object>)["id"] as object).ToString();
+				string friendID = ((m_Result["data"] as IList<object>)[i] as IDictionary<string,object>)["id"].ToString();
 				UpdatePicture(friendID,curPos);
-				string testName = (((m_Result["data"] as IList<object>)[i] as IDictionary<string,object>)["name"] as object).ToString();
+				string testName = ((m_Result["data"] as IList<object>)[i] as IDictionary<string,object>)["name"].ToString();
 				bool testPlaying = false;
 				if(m_listFriendPlaying.Contains(friendID)){
 					testPlaying = true;
@@ -471,9 +464,9 @@ public class FriendsScreen : MonoBehaviour {
 		{
 			if(i >= m_CurPosInList && i < m_CurPosInList + 4){
 				int curPos = i-m_CurPosInList;
-				string friendID = (((m_Result["data"] as IList<object>)[i] as IDictionary<string,object>)["id"] as object).ToString();
+				string friendID = ((m_Result["data"] as IList<object>)[i] as IDictionary<string,object>)["id"].ToString();
 				UpdatePicture(friendID,curPos);
-				string testName = (((m_Result["data"] as IList<object>)[i] as IDictionary<string,object>)["name"] as object).ToString();
+				string testName = ((m_Result["data"] as IList<object>)[i] as IDictionary<string,object>)["name"].ToString();
 				bool testPlaying = false;
 				if(m_listFriendPlaying.Contains(friendID)){
 					testPlaying = true;
