@@ -437,8 +437,8 @@ public class FriendsScreen : MonoBehaviour {
 		m_CurPosInList += 4;
 		// Ceiling of Count/4: 10/4 is 2, 2*4 is 8, and 10 > 8 adds a page.
 		int pages = (m_Result["data"] as IList<object>).Count/4;
-		int remainders = ((m_Result["data"] as IList<object>).Count/4)*4;
-		if((m_Result["data"] as IList<object>).Count > remainders)pages++;
+		int entriesInFullPages = ((m_Result["data"] as IList<object>).Count/4)*4;
+		if((m_Result["data"] as IList<object>).Count > entriesInFullPages)pages++;
 		pageLabelMesh.text = (m_CurPosInList/4)+"/"+pages;
 	}
 	
@@ -503,8 +503,8 @@ public class FriendsScreen : MonoBehaviour {
 		
 		m_CurPosInList += 4;
 		int pages = (m_Result["data"] as IList<object>).Count/4;
-		int remainders = ((m_Result["data"] as IList<object>).Count/4)*4;
-		if((m_Result["data"] as IList<object>).Count > remainders)pages++;
+		int entriesInFullPages = ((m_Result["data"] as IList<object>).Count/4)*4;
+		if((m_Result["data"] as IList<object>).Count > entriesInFullPages)pages++;
 		pageLabelMesh.text = (m_CurPosInList/4)+"/"+pages;
 	}
 
@@ -631,18 +631,18 @@ public class FriendsScreen : MonoBehaviour {
 		int lines = 1;
 		
 		foreach(string s in words) {
-			string temp = line + " " + s;
+			string lineWithWord = line + " " + s;
 			// A word moves to a new line only while lines < MaxLines; once the last line is
 			// reached, the remaining words are all appended to it however long it gets. Example
 			// with lineLength 25 and MaxLines 2: a 40-character name with a score suffix wraps
 			// once, then overflows on line two.
-			if(temp.Length > lineLength && lines < MaxLines) {
+			if(lineWithWord.Length > lineLength && lines < MaxLines) {
 				lines = lines + 1;
 				result = result + line + "\n";
 				line = s;
 			}
 			else {
-				line = temp;
+				line = lineWithWord;
 			}
 		}
 		
