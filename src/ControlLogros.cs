@@ -71,7 +71,7 @@ public class ControlLogros : MonoBehaviour {
 			// Recorremos los clones para ocultar el logro del que hemos pulsado info.
 			for(int idx=0; idx < LogrosCloned.Count; idx++)
 			{	
-				GameObject asset = (GameObject) LogrosCloned[idx];
+				GameObject asset = LogrosCloned[idx];
 					
 				foreach(Transform child in asset.transform)
 				{						
@@ -90,7 +90,7 @@ public class ControlLogros : MonoBehaviour {
 							
 							for(int idx2=0; idx2 < m_ListaLogros.Count; idx2++)
 							{	
-								LogroStruct logro = (LogroStruct) m_ListaLogros[idx2];
+								LogroStruct logro = m_ListaLogros[idx2];
 								
 								if(logro.Id == ThisIdLogro)
 								{
