@@ -415,8 +415,8 @@ public class ControlLogros : MonoBehaviour {
 		{
 			// Every line starts with a space, including the first; the final Substring strips that
 			// leading one.
-			string temp = line + " " + s;
-			if (temp.Length > lineLength) 
+			string lineWithWord = line + " " + s;
+			if (lineWithWord.Length > lineLength) 
 			{
 				result += line + "\n";
 				// The overflowing word starts the next line without a leading space.
@@ -424,7 +424,7 @@ public class ControlLogros : MonoBehaviour {
 			}
 			else 
 			{
-				line = temp;
+				line = lineWithWord;
 			}
 		}
 		
