@@ -281,10 +281,10 @@ public class TextoChino : MonoBehaviour {
 	 foreach(string s in words)
 	 {
              // Append current word into line
-	         string temp = lineTemp + " " + s;
+	         string lineWithWord = lineTemp + " " + s;
 	
 	         // If line lenght is bigger than lineLength
-	         if ( temp.Length > lineLength)
+	         if ( lineWithWord.Length > lineLength)
 	         {
 	                 // Append current line into result
 	                 result += lineTemp + "\n";
@@ -294,7 +294,7 @@ public class TextoChino : MonoBehaviour {
 	         else {
 	
 	                 // Append cuttent word into line
-	                 lineTemp = temp;
+	                 lineTemp = lineWithWord;
 	         }
 	}
 	
