@@ -39,7 +39,7 @@ public class ZMove : MonoBehaviour {
 	/// curPos changes only when a move finishes, so while moving it still names the start stop.
 	/// </summary>
 	private char curPos = 'a';	
-	private char nextScreen = 'a';
+	private char nextPos = 'a';
 	
 	void Awake()
 	{
@@ -68,7 +68,7 @@ public class ZMove : MonoBehaviour {
 				transform.localScale = scaleE;
 				break;
 		}
-		nextScreen = 'a';
+		nextPos = 'a';
 	}
 	
 	void Update () {
@@ -81,7 +81,7 @@ public class ZMove : MonoBehaviour {
 			// At the end the values are set exactly, so the lerp never overshoots.
 			if(_deltaTime >= 1)
 			{
-				curPos = nextScreen;
+				curPos = nextPos;
 				transform.localPosition = pointDest;
 				transform.localScale = scaleDest;
 				moving = false;
@@ -179,7 +179,7 @@ public class ZMove : MonoBehaviour {
 						transform.localScale = scaleE;
 						break;
 				}
-				nextScreen = 'a';
+				nextPos = 'a';
 			}
 		}
 	}
@@ -201,7 +201,7 @@ public class ZMove : MonoBehaviour {
 					moving = true;
 					_deltaTime = 0;
 	
-					nextScreen='b';
+					nextPos='b';
 					break;
 				case 'b':
 					pointOrig = pointB;
@@ -211,7 +211,7 @@ public class ZMove : MonoBehaviour {
 					moving = true;
 					_deltaTime = 0;
 					
-					nextScreen='c';
+					nextPos='c';
 					break;
 				case 'c':
 					pointOrig = pointC;
@@ -221,7 +221,7 @@ public class ZMove : MonoBehaviour {
 					moving = true;
 					_deltaTime = 0;
 					
-					nextScreen='d';
+					nextPos='d';
 					break;
 				case 'd':
 					pointOrig = pointD;
@@ -231,7 +231,7 @@ public class ZMove : MonoBehaviour {
 					moving = true;
 					_deltaTime = 0;
 					
-					nextScreen='e';
+					nextPos='e';
 					break;
 			}
 		}
@@ -253,7 +253,7 @@ public class ZMove : MonoBehaviour {
 					moving = true;
 					_deltaTime = 0;
 					
-					nextScreen='d';
+					nextPos='d';
 					break;
 				case 'b':
 					pointOrig = pointB;
@@ -263,7 +263,7 @@ public class ZMove : MonoBehaviour {
 					moving = true;
 					_deltaTime = 0;
 					
-					nextScreen='a';
+					nextPos='a';
 					break;
 				case 'c':
 					pointOrig = pointC;
@@ -273,7 +273,7 @@ public class ZMove : MonoBehaviour {
 					moving = true;
 					_deltaTime = 0;
 					
-					nextScreen='b';
+					nextPos='b';
 					break;
 				case 'd':
 					pointOrig = pointD;
@@ -283,7 +283,7 @@ public class ZMove : MonoBehaviour {
 					moving = true;
 					_deltaTime = 0;
 					
-					nextScreen='c';
+					nextPos='c';
 					break;
 			}
 		}
