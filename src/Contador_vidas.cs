@@ -25,7 +25,7 @@ public class Contador_vidas : MonoBehaviour {
 	/// Seconds per life at clock level 1; the level divides it, so level 3 gives 300/3 = 100
 	/// seconds per life.
 	/// </summary>
-	private	int			LIVES_PER_SECOND = 300;
+	private	int			SECONDS_PER_LIFE = 300;
 	
 	private bool		m_datosCargados;
 	
@@ -110,11 +110,11 @@ public class Contador_vidas : MonoBehaviour {
 				int LivesToAchieve = m_Vidas.Length - m_NumVidas;
 				
 				// Si el tiempo transcurrido es mayor al numero de segundos que corresponden a la creacion de 1 vida, pues se regenera.
-				if(timepass >= LIVES_PER_SECOND / m_NivelReloj)
+				if(timepass >= SECONDS_PER_LIFE / m_NivelReloj)
 				{
 					// Whole lives earned; any leftover seconds are dropped because the start time
 					// is reset to now below.
-					int newLives = timepass / (LIVES_PER_SECOND / m_NivelReloj);
+					int newLives = timepass / (SECONDS_PER_LIFE / m_NivelReloj);
 					if(newLives >= LivesToAchieve)
 					{
 						// Reaching the maximum stops the clock; otherwise it keeps running from
@@ -133,7 +133,7 @@ public class Contador_vidas : MonoBehaviour {
 				
 				
 				// Info Reloj
-				int secs = (LIVES_PER_SECOND / m_NivelReloj) - timepass;
+				int secs = (SECONDS_PER_LIFE / m_NivelReloj) - timepass;
 				int minutes = secs / 60;
 				secs = secs-(minutes*60);
 				
