@@ -36,21 +36,16 @@ public class ScreenTotal : MonoBehaviour
 			}
 			
 			int nuevasColumnas = 	PlayerControlador.m_ColumTotales;
-			int nuevoTotal = nuevasColumnas;
 			
 			if( m_TotalColum.GetValue() < nuevasColumnas )
 			{
 				PlayerControlador.m_finishCounterEffect = true;
 				
-				int aux=0;
-				
 				// While 10 or more short, each frame closes a tenth of the gap, so the count slows
 				// as it nears. From 0 toward 250: 25, then 47, then 67.
 				if( (nuevasColumnas - m_TotalColum.GetValue()) >= 10 )
 				{
-					aux = m_TotalColum.GetValue() + (nuevasColumnas - m_TotalColum.GetValue())/10;
-					
-					m_TotalColum.SetValue(aux);
+					m_TotalColum.SetValue(m_TotalColum.GetValue() + (nuevasColumnas - m_TotalColum.GetValue())/10);
 				}
 				else
 				{
