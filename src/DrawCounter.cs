@@ -40,7 +40,7 @@ public class DrawCounter : MonoBehaviour {
 			
 			// curValue is used as scratch during digit splitting and restored afterwards, e.g.
 			// 1234 sets 1, 2, 3, 4.
-			int add = curValue;
+			int shownValue = curValue;
 		
 			if(curValue < 10)
 			{
@@ -51,47 +51,47 @@ public class DrawCounter : MonoBehaviour {
 			}
 			else if(curValue < 100)
 			{
-				int value2 = curValue/10;
-				decenas.SetValue((short)(value2));
+				int digit = curValue/10;
+				decenas.SetValue((short)(digit));
 				
-				value2 = curValue-(value2*10);
-				unidades.SetValue((short)(value2));
+				digit = curValue-(digit*10);
+				unidades.SetValue((short)(digit));
 				
 				centenas.SetNull();
 				millares.SetNull();
 			}
 			else if(curValue < 1000)
 			{
-				int value2 = curValue/100;
-				centenas.SetValue((short)(value2));
+				int digit = curValue/100;
+				centenas.SetValue((short)(digit));
 				
-				curValue = curValue-(value2*100);
-				value2 = curValue/10;
-				decenas.SetValue((short)(value2));
+				curValue = curValue-(digit*100);
+				digit = curValue/10;
+				decenas.SetValue((short)(digit));
 				
-				value2 = curValue-(value2*10);
-				unidades.SetValue((short)(value2));	
+				digit = curValue-(digit*10);
+				unidades.SetValue((short)(digit));	
 				
 				millares.SetNull();
 			}
 			else if(curValue < 10000)
 			{
-				int value2 = curValue/1000;
-				millares.SetValue((short)(value2));
+				int digit = curValue/1000;
+				millares.SetValue((short)(digit));
 				
-				curValue = curValue-(value2*1000);
-				value2 = curValue/100;
-				centenas.SetValue((short)(value2));
-				curValue = curValue-(value2*100);
+				curValue = curValue-(digit*1000);
+				digit = curValue/100;
+				centenas.SetValue((short)(digit));
+				curValue = curValue-(digit*100);
 				
-				value2 = curValue/10;
-				decenas.SetValue((short)(value2));
+				digit = curValue/10;
+				decenas.SetValue((short)(digit));
 				
-				value2 = curValue-(value2*10);
-				unidades.SetValue((short)(value2));
+				digit = curValue-(digit*10);
+				unidades.SetValue((short)(digit));
 			}
 			
-			curValue = add;
+			curValue = shownValue;
 			
 			// Sound plays only when the shown value changes.
 			PlayEffect();
