@@ -31,7 +31,7 @@ public class examplewindow : MonoBehaviour {
         // is not missed.
         StoreEvents.OnGoodBalanceChanged += onGoodBalanceChanged; 
 		StoreEvents.OnItemPurchased += onItemPurchased;
-		StoreEvents.OnSoomlaStoreInitialized += onSoomlaStoreIntitialized;	
+		StoreEvents.OnSoomlaStoreInitialized += onSoomlaStoreInitialized;	
         StoreEvents.OnCurrencyBalanceChanged += onCurrencyBalanceChanged;
 
 		SoomlaStore.Initialize(new ExampleAssets());
@@ -85,7 +85,7 @@ public class examplewindow : MonoBehaviour {
     }
     
 // Soomla inicializado recoger datos iniciales y configuraciones
-	public void onSoomlaStoreIntitialized () {
+	public void onSoomlaStoreInitialized () {
 		if (StoreInfo.Currencies.Count > 0) 
 		{
 			try 
