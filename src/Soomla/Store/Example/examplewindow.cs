@@ -265,14 +265,14 @@ public class examplewindow : MonoBehaviour {
         string tempLine = string.Empty;
 
         foreach (var s in words) {
-            string tempString = tempLine + " " + s;             //  Ańade la palabra actual a la línea
+            string lineWithWord = tempLine + " " + s;             //  Ańade la palabra actual a la línea
             
-            if (tempString.Length > lineLength) {				// Si pasa del máximo actual
+            if (lineWithWord.Length > lineLength) {				// Si pasa del máximo actual
                 result += tempLine + "\n";                      // Ańado a resultado la anterior
                 tempLine = s;                                   // Pongo nueva palabra temporal
             }
             else
-                tempLine = tempString;						    // En caso de no pasarse del actual
+                tempLine = lineWithWord;						    // En caso de no pasarse del actual
 
         }
 
