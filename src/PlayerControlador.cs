@@ -79,10 +79,9 @@ public class PlayerControlador : MonoBehaviour {
 	{
 		moveDirection = new Vector3( 0, 0, 0 );
 		
-		m_animator = (Animator)GetComponent<Animator>();
+		m_animator = GetComponent<Animator>();
 		//Sonidos
-		AudioSource[] ok = (AudioSource[])GetComponents<AudioSource>();
-		sounds = ok;
+		sounds = GetComponents<AudioSource>();
 		// Index 0 is shared by the hit and star sounds, and its clip is swapped before each play.
 		sounds[0].clip = m_Golpe;
 		m_initGravity = gravity;
@@ -100,8 +99,7 @@ public class PlayerControlador : MonoBehaviour {
 		// The night overlay starts fully transparent.
 		if(m_VisionNoche){
 			
-			m_ColorActual = new Color(m_VisionNoche.renderer.material.color.r, m_VisionNoche.renderer.material.color.g,
-			                          m_VisionNoche.renderer.material.color.b, m_VisionNoche.renderer.material.color.a);
+			m_ColorActual = m_VisionNoche.renderer.material.color;
 			m_InitColor = new Color(1.0f, 1.0f, 1.0f, 0.0f);
 			m_DestinoColor = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 			m_VisionNoche.renderer.material.color = m_InitColor;
@@ -119,8 +117,7 @@ public class PlayerControlador : MonoBehaviour {
 	/// </summary>
 	public Vector3 GetOriginLaser() {
 		
-		Vector3 origin = new Vector3();
-		origin = Vector3.zero;
+		Vector3 origin = Vector3.zero;
 		// The hero number 5 is compared directly here, not through the GameManager.pig enum.
 		if(GameManager.m_curPlayer == 5) {
 			Transform _groinLaser = transform.FindChild("origenLaser");
@@ -218,8 +215,7 @@ public class PlayerControlador : MonoBehaviour {
 		//Vision Noche
 		if( m_VisionNoche && m_VisionNoche.gameObject.activeInHierarchy  ) {
 			
-			Color color = new Color(m_VisionNoche.renderer.material.color.r, m_VisionNoche.renderer.material.color.g,
-			                        m_VisionNoche.renderer.material.color.b, m_VisionNoche.renderer.material.color.a);
+			Color color = m_VisionNoche.renderer.material.color;
 			
 			if( color != m_DestinoColor ) {
 				// At 0.3 per second, a full fade takes about 3.3 seconds.
@@ -532,15 +528,15 @@ public class PlayerControlador : MonoBehaviour {
 						m_animator.Play("Base.hit_hammer_1", 0 , 0.0f );
 						PlayGolpeEffect();
 					}
-					((Misil)other.transform.parent.GetComponent<Misil>()).GolpeaMisil();
+					other.transform.parent.GetComponent<Misil>().GolpeaMisil();
 					return;
 				}
 				else {
-					((Misil)other.transform.parent.GetComponent<Misil>()).Explota();
+					other.transform.parent.GetComponent<Misil>().Explota();
 				}
 			}
 			else {
-				((Misil)other.transform.parent.GetComponent<Misil>()).Explota();
+				other.transform.parent.GetComponent<Misil>().Explota();
 			}
 		}
 		
@@ -564,7 +560,7 @@ public class PlayerControlador : MonoBehaviour {
 		
 		if( other.name == "Estrella" || other.name == "EstrellaMovible" || other.name == "EstrellaMovible(Clone)" ) {
 			m_puntosTotales++;
-			Estrella u = (Estrella)other.GetComponent<Estrella>();
+			Estrella u = other.GetComponent<Estrella>();
 			if( u ) {
 				u.StarTouched();
 				sounds[0].clip = m_Star;
@@ -706,7 +702,7 @@ public class PlayerControlador : MonoBehaviour {
 		}
 		else if( other.tag == "Masilla" ) {
 			
-			Masilla u = (Masilla)other.GetComponent<Masilla>();
+			Masilla u = other.GetComponent<Masilla>();
 			// A hit counts as an attack when the player is falling from above, or at any time for
 			// FLOWER, NINJA and SAIYAN. Otherwise an untouched enemy that still has life kills the
 			// player.
@@ -755,7 +751,7 @@ public class PlayerControlador : MonoBehaviour {
 			}
 		}
 		else if( other.tag == "Enemigo" ) {
-			Enemigo u = (Enemigo)other.GetComponent<Enemigo>();
+			Enemigo u = other.GetComponent<Enemigo>();
 			
 			if((moveDirection.y < 0.0f && transform.position.y > other.transform.position.y) ||
 			   (GameManager.m_curPlayer == (int)GameManager.pig.FLOWER || GameManager.m_curPlayer == (int)GameManager.pig.NINJA || GameManager.m_curPlayer == (int)GameManager.pig.SAIYAN)){
@@ -897,7 +893,7 @@ public class PlayerControlador : MonoBehaviour {
 	/// </summary>
 	void PlayGolpeEffect() {
 		if( GameManager.m_soundEnable ) {
-			AudioSource[] ok = (AudioSource[])GetComponents<AudioSource>();
+			AudioSource[] ok = GetComponents<AudioSource>();
 			if( ok.Length > 0) {
 				if( !ok[2].isPlaying ) {
 					float pitch = Random.Range(7,13)/10.0f; 
@@ -933,11 +929,10 @@ public class PlayerControlador : MonoBehaviour {
 		
 		
 		if(GameManager.m_soundEnable) {
-			AudioSource[] ok = (AudioSource[])GetComponents<AudioSource>();
+			AudioSource[] ok = GetComponents<AudioSource>();
 			if( ok.Length > 0 ) {
 				if( !ok[3].isPlaying) {
-					float newPitch = ok[3].pitch;
-					newPitch = newPitch + m_soundPitchIncrement;
+					float newPitch = ok[3].pitch + m_soundPitchIncrement;
 					
 					// The pitch moves by 0.03 on each point scored and reverses direction once it
 					// leaves the 0.7 to 1.3 range. For example, starting at 1.0 it steps down to
@@ -956,7 +951,7 @@ public class PlayerControlador : MonoBehaviour {
 	
 	void PlayPedoEffect() {
 		if(GameManager.m_soundEnable) {
-			AudioSource[] ok = (AudioSource[])GetComponents<AudioSource>();
+			AudioSource[] ok = GetComponents<AudioSource>();
 			if( ok.Length > 0 ) {
 				if( ! ok[4].isPlaying ) {
 					// Uses AudioSource index 4, with a pitch from 0.5 to 1.4.
@@ -970,7 +965,7 @@ public class PlayerControlador : MonoBehaviour {
 	
 	void PlayEstrellaNinjaEffect() {
 		if(GameManager.m_soundEnable) {
-			AudioSource[] ok = (AudioSource[])GetComponents<AudioSource>();
+			AudioSource[] ok = GetComponents<AudioSource>();
 			if( ok.Length > 0 ) {
 					// Uses AudioSource index 5, with a pitch from 1.2 to 1.4. It plays even when
 					// the last sound has not finished.
