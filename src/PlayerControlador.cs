@@ -120,9 +120,9 @@ public class PlayerControlador : MonoBehaviour {
 		Vector3 origin = Vector3.zero;
 		// The hero number 5 is compared directly here, not through the GameManager.pig enum.
 		if(GameManager.m_curPlayer == 5) {
-			Transform _groinLaser = transform.FindChild("origenLaser");
-			if(_groinLaser)
-				origin = _groinLaser.position;
+			Transform origenLaser = transform.FindChild("origenLaser");
+			if(origenLaser)
+				origin = origenLaser.position;
 		}
 		return origin;
 	}
@@ -560,9 +560,9 @@ public class PlayerControlador : MonoBehaviour {
 		
 		if( other.name == "Estrella" || other.name == "EstrellaMovible" || other.name == "EstrellaMovible(Clone)" ) {
 			m_puntosTotales++;
-			Estrella u = other.GetComponent<Estrella>();
-			if( u ) {
-				u.StarTouched();
+			Estrella estrella = other.GetComponent<Estrella>();
+			if( estrella ) {
+				estrella.StarTouched();
 				sounds[0].clip = m_Star;
 				if(GameManager.m_soundEnable){
 					// Random.Range with int arguments excludes the upper bound, so the pitch is
@@ -702,7 +702,7 @@ public class PlayerControlador : MonoBehaviour {
 		}
 		else if( other.tag == "Masilla" ) {
 			
-			Masilla u = other.GetComponent<Masilla>();
+			Masilla masilla = other.GetComponent<Masilla>();
 			// A hit counts as an attack when the player is falling from above, or at any time for
 			// FLOWER, NINJA and SAIYAN. Otherwise an untouched enemy that still has life kills the
 			// player.
@@ -713,7 +713,7 @@ public class PlayerControlador : MonoBehaviour {
 				
 				moveDirection.y = jumpSpeed * Time.timeScale;
 				
-				bool destruye = u.HitSimple(m_daño);
+				bool destruye = masilla.HitSimple(m_daño);
 				PlayGolpeEffect();
 				if( destruye ) {
 					
@@ -727,7 +727,7 @@ public class PlayerControlador : MonoBehaviour {
 					}
 				}
 			}
-			else if( !u.EstaTocado() && u.GetVida() > 0.0f ) {
+			else if( !masilla.EstaTocado() && masilla.GetVida() > 0.0f ) {
 				
 				m_animator.Play("hit_rincon");
 				rigidbody2D.velocity = new Vector2(0, 0);
@@ -751,7 +751,7 @@ public class PlayerControlador : MonoBehaviour {
 			}
 		}
 		else if( other.tag == "Enemigo" ) {
-			Enemigo u = other.GetComponent<Enemigo>();
+			Enemigo enemigo = other.GetComponent<Enemigo>();
 			
 			if((moveDirection.y < 0.0f && transform.position.y > other.transform.position.y) ||
 			   (GameManager.m_curPlayer == (int)GameManager.pig.FLOWER || GameManager.m_curPlayer == (int)GameManager.pig.NINJA || GameManager.m_curPlayer == (int)GameManager.pig.SAIYAN)){
@@ -760,7 +760,7 @@ public class PlayerControlador : MonoBehaviour {
 				// Defeating an enemy bounces the player twice as high as a normal jump.
 				moveDirection.y = jumpSpeed * Time.timeScale *2.0f;
 				
-				bool destruye = u.HitSimple(m_daño);
+				bool destruye = enemigo.HitSimple(m_daño);
 				PlayGolpeEffect();
 				
 				if( GameManager.m_soundEnable ) sounds[0].Play();
@@ -780,7 +780,7 @@ public class PlayerControlador : MonoBehaviour {
 					}
 				}
 			}
-			else if( !u.EstaTocado() && u.GetVida() > 0.0f ) {
+			else if( !enemigo.EstaTocado() && enemigo.GetVida() > 0.0f ) {
 				
 				m_animator.Play("hit_rincon");
 				rigidbody2D.velocity = new Vector2(0, 0);
@@ -893,12 +893,12 @@ public class PlayerControlador : MonoBehaviour {
 	/// </summary>
 	void PlayGolpeEffect() {
 		if( GameManager.m_soundEnable ) {
-			AudioSource[] ok = GetComponents<AudioSource>();
-			if( ok.Length > 0) {
-				if( !ok[2].isPlaying ) {
+			AudioSource[] audios = GetComponents<AudioSource>();
+			if( audios.Length > 0) {
+				if( !audios[2].isPlaying ) {
 					float pitch = Random.Range(7,13)/10.0f; 
-					ok[2].pitch = pitch;
-					ok[2].Play();
+					audios[2].pitch = pitch;
+					audios[2].Play();
 				}
 			}
 		}
@@ -929,10 +929,10 @@ public class PlayerControlador : MonoBehaviour {
 		
 		
 		if(GameManager.m_soundEnable) {
-			AudioSource[] ok = GetComponents<AudioSource>();
-			if( ok.Length > 0 ) {
-				if( !ok[3].isPlaying) {
-					float newPitch = ok[3].pitch + m_soundPitchIncrement;
+			AudioSource[] audios = GetComponents<AudioSource>();
+			if( audios.Length > 0 ) {
+				if( !audios[3].isPlaying) {
+					float newPitch = audios[3].pitch + m_soundPitchIncrement;
 					
 					// The pitch moves by 0.03 on each point scored and reverses direction once it
 					// leaves the 0.7 to 1.3 range. For example, starting at 1.0 it steps down to
@@ -941,9 +941,9 @@ public class PlayerControlador : MonoBehaviour {
 						m_soundPitchIncrement *= -1.0f;
 					}
 					
-					ok[3].volume = 1.0f;
-					ok[3].pitch = newPitch;
-					ok[3].Play();
+					audios[3].volume = 1.0f;
+					audios[3].pitch = newPitch;
+					audios[3].Play();
 				}
 			}
 		}
@@ -951,13 +951,13 @@ public class PlayerControlador : MonoBehaviour {
 	
 	void PlayPedoEffect() {
 		if(GameManager.m_soundEnable) {
-			AudioSource[] ok = GetComponents<AudioSource>();
-			if( ok.Length > 0 ) {
-				if( ! ok[4].isPlaying ) {
+			AudioSource[] audios = GetComponents<AudioSource>();
+			if( audios.Length > 0 ) {
+				if( ! audios[4].isPlaying ) {
 					// Uses AudioSource index 4, with a pitch from 0.5 to 1.4.
 					float pitch = Random.Range(5,15)/10.0f; 
-					ok[4].pitch = pitch;
-					ok[4].Play();
+					audios[4].pitch = pitch;
+					audios[4].Play();
 				}
 			}
 		}
@@ -965,13 +965,13 @@ public class PlayerControlador : MonoBehaviour {
 	
 	void PlayEstrellaNinjaEffect() {
 		if(GameManager.m_soundEnable) {
-			AudioSource[] ok = GetComponents<AudioSource>();
-			if( ok.Length > 0 ) {
+			AudioSource[] audios = GetComponents<AudioSource>();
+			if( audios.Length > 0 ) {
 					// Uses AudioSource index 5, with a pitch from 1.2 to 1.4. It plays even when
 					// the last sound has not finished.
 					float pitch = Random.Range(12,15)/10.0f; 
-					ok[5].pitch = pitch;
-					ok[5].Play();
+					audios[5].pitch = pitch;
+					audios[5].Play();
 			}
 		}	
 	}
