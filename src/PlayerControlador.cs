@@ -118,8 +118,7 @@ public class PlayerControlador : MonoBehaviour {
 	public Vector3 GetOriginLaser() {
 		
 		Vector3 origin = Vector3.zero;
-		// The hero number 5 is compared directly here, not through the GameManager.pig enum.
-		if(GameManager.m_curPlayer == 5) {
+		if(GameManager.m_curPlayer == (int)GameManager.pig.SAIYAN) {
 			Transform origenLaser = transform.FindChild("origenLaser");
 			if(origenLaser)
 				origin = origenLaser.position;
@@ -182,7 +181,7 @@ public class PlayerControlador : MonoBehaviour {
 		}
 		
 		//Fireball Comprobaciones
-		if( m_InstanciaEstrellaNinja1 == null && GameManager.m_curPlayer == 2 && !m_hit && GameManager.CurrentScreen == "PlayingScreen" ) {
+		if( m_InstanciaEstrellaNinja1 == null && GameManager.m_curPlayer == (int)GameManager.pig.NINJA && !m_hit && GameManager.CurrentScreen == "PlayingScreen" ) {
 			// Both star slots share a single timer, and every 2 s the kame animation is played.
 			m_TiempoEstrellaNinja += Time.deltaTime;
 			if ( m_TiempoEstrellaNinja >= 2.0f ) {
@@ -198,7 +197,7 @@ public class PlayerControlador : MonoBehaviour {
 				m_InstanciaEstrellaNinja1 = null;
 			}
 		}
-		if( m_InstanciaEstrellaNinja2 == null && m_InstanciaEstrellaNinja1 != null && GameManager.m_curPlayer == 2 && !m_hit && GameManager.CurrentScreen == "PlayingScreen" ) {
+		if( m_InstanciaEstrellaNinja2 == null && m_InstanciaEstrellaNinja1 != null && GameManager.m_curPlayer == (int)GameManager.pig.NINJA && !m_hit && GameManager.CurrentScreen == "PlayingScreen" ) {
 			m_TiempoEstrellaNinja += Time.deltaTime;
 			if ( m_TiempoEstrellaNinja >= 2.0f ) {
 				m_TiempoEstrellaNinja = 0.0f;
