@@ -100,7 +100,7 @@ public class Movimiento : MonoBehaviour {
 
 		m_Explosion.gameObject.SetActive(false);
 		// Remembered so the explosion can go back to the body after being moved onto the legs.
-		m_PosInitExplosion = new Vector3(m_Explosion.transform.localPosition.x, m_Explosion.transform.localPosition.y, m_Explosion.transform.localPosition.z);
+		m_PosInitExplosion = m_Explosion.transform.localPosition;
 		
 		m_EstadosBoss.Add(EstadosEnemigo.Idle);
 		m_EstadosBoss.Add(EstadosEnemigo.Laser);
