@@ -171,47 +171,47 @@ public class Movimiento : MonoBehaviour {
 		m_EstadosBossVolando.Add(EstadosEnemigo.DisparaEnergiaMismoTiempoVolando);
 
 		// 0 seg idle
-		TiempoEstados.Add(0,3); 
+		TiempoEstados.Add((int)EstadosEnemigo.Idle,3); 
 		
-		TiempoEstados.Add(8,1); 
-		TiempoEstados.Add(9,2); 
-		TiempoEstados.Add(10,3); 
+		TiempoEstados.Add((int)EstadosEnemigo.Pausa1Sec,1); 
+		TiempoEstados.Add((int)EstadosEnemigo.Pausa2Sec,2); 
+		TiempoEstados.Add((int)EstadosEnemigo.Pausa3Sec,3); 
 		
 		// 1 seg laser
-		TiempoEstados.Add(1,4); 
+		TiempoEstados.Add((int)EstadosEnemigo.Laser,4); 
 		
-		TiempoEstados.Add(2,1); 
-		TiempoEstados.Add(3,1); 
+		TiempoEstados.Add((int)EstadosEnemigo.CañonPinchos,1); 
+		TiempoEstados.Add((int)EstadosEnemigo.Avanza_poco,1); 
 		
 		// 4 seg avanza
-		TiempoEstados.Add(4,4); 
+		TiempoEstados.Add((int)EstadosEnemigo.Avanza,4); 
 		
-		TiempoEstados.Add(5,1);
+		TiempoEstados.Add((int)EstadosEnemigo.Retrocede_poco,1);
 		
 		//6 seg retrocede
-		TiempoEstados.Add(6,4);
+		TiempoEstados.Add((int)EstadosEnemigo.Retrocede,4);
 		
 		//7 seg muere
-		TiempoEstados.Add(7,10);
+		TiempoEstados.Add((int)EstadosEnemigo.Muere,10);
 
-		TiempoEstados.Add(11,2);
+		TiempoEstados.Add((int)EstadosEnemigo.DisparaEnergiaMismoTiempo,2);
 
 		// Single energy shots last 0.3 s, so a run of ten shots takes about 3 s.
-		TiempoEstados.Add(12,0.3f);
-		TiempoEstados.Add(13,0.3f);
-		TiempoEstados.Add(14,0.3f);
-		TiempoEstados.Add(15,0.3f);
-		TiempoEstados.Add(16,0.3f);
+		TiempoEstados.Add((int)EstadosEnemigo.DisparoEnergia1,0.3f);
+		TiempoEstados.Add((int)EstadosEnemigo.DisparoEnergia2,0.3f);
+		TiempoEstados.Add((int)EstadosEnemigo.DisparoEnergia3,0.3f);
+		TiempoEstados.Add((int)EstadosEnemigo.DisparoEnergia4,0.3f);
+		TiempoEstados.Add((int)EstadosEnemigo.DisparoEnergia5,0.3f);
 
 		//17 disparo todos mismo tiempo
-		TiempoEstados.Add(17,1);
+		TiempoEstados.Add((int)EstadosEnemigo.DisparaEnergiaMismoTiempoVolando,1);
 
 		// Flying single shots last 0.2 s, firing faster than the walking version.
-		TiempoEstados.Add(18,0.2f);
-		TiempoEstados.Add(19,0.2f);
-		TiempoEstados.Add(20,0.2f);
-		TiempoEstados.Add(21,0.2f);
-		TiempoEstados.Add(22,0.2f);
+		TiempoEstados.Add((int)EstadosEnemigo.DisparoEnergia1Volando,0.2f);
+		TiempoEstados.Add((int)EstadosEnemigo.DisparoEnergia2Volando,0.2f);
+		TiempoEstados.Add((int)EstadosEnemigo.DisparoEnergia3Volando,0.2f);
+		TiempoEstados.Add((int)EstadosEnemigo.DisparoEnergia4Volando,0.2f);
+		TiempoEstados.Add((int)EstadosEnemigo.DisparoEnergia5Volando,0.2f);
 
 		m_CurVida = m_cuerpo.GetComponent<Masilla>().GetVida();
 	}
