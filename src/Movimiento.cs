@@ -372,11 +372,11 @@ public class Movimiento : MonoBehaviour {
 			if (m_cuerpo && !m_MovMuerte && !m_animPiernas.GetComponent<Movible>().enabled)
 			{
 				AnimatorStateInfo info = m_animPiernas.GetCurrentAnimatorStateInfo(0);
-				float aux = ((info.normalizedTime % 1)*100);
-				aux = aux%50;
-				if (aux > 25) aux = 50 - aux;
-				aux = aux/100;
-				curHeight = m_AlturaCuerpoInicial + m_MaxDeltaAlturaCuerpo * aux;
+				float fase = ((info.normalizedTime % 1)*100);
+				fase = fase%50;
+				if (fase > 25) fase = 50 - fase;
+				fase = fase/100;
+				curHeight = m_AlturaCuerpoInicial + m_MaxDeltaAlturaCuerpo * fase;
 			}
 			
 			m_PosIdle = new Vector3(m_PosIdle.x,curHeight,m_PosIdle.z);
@@ -524,13 +524,13 @@ public class Movimiento : MonoBehaviour {
 			// In Idle, walks back to m_PosIdle and snaps to it once within two steps (0.1).
 			if (m_estado == (int)EstadosEnemigo.Idle && !m_MovMuerte)
 			{
-				float aux = Vector3.Distance(pos2,m_PosIdle);
+				float distanciaIdle = Vector3.Distance(pos2,m_PosIdle);
 				// The distance is never negative, so this branch never runs.
-				if (aux > const_speed*2)
+				if (distanciaIdle > const_speed*2)
 				{
 					m_speed = -const_speed;
 				}else
-				if (aux < -(const_speed*2))
+				if (distanciaIdle < -(const_speed*2))
 				{
 					m_speed = const_speed;
 				}else
