@@ -110,7 +110,7 @@ public class Enemigo : MonoBehaviour
 
 	void CrearDisparo()
 	{
-		m_ListaDisparos.Add ((GameObject)Instantiate (this.m_Disparo, new Vector3 (transform.position.x ,transform.position.y, transform.position.z), Quaternion.identity));
+		m_ListaDisparos.Add ((GameObject)Instantiate (this.m_Disparo, transform.position, Quaternion.identity));
 	}
 
 	void CrearMina()
@@ -156,8 +156,7 @@ public class Enemigo : MonoBehaviour
 		}
 
 
-		Animator anim1 = this.transform.GetComponent<Animator> ();
-		anim1.speed = m_LastAnimSpeed;
+		this.transform.GetComponent<Animator> ().speed = m_LastAnimSpeed;
 
 		if (m_VidaScalable) {
 			Transform t = m_VidaScalable.transform.FindChild("VidaScalable");
@@ -171,9 +170,8 @@ public class Enemigo : MonoBehaviour
 			{
 				// Bar width is the health fraction: 25 of 100 scales x to 0.25.
 				float realScale = (m_vida / m_VidaInicial);
-				Vector3 NuevaEscala = new Vector3(realScale,1,1);
 				
-				t.localScale = NuevaEscala;
+				t.localScale = new Vector3(realScale,1,1);
 			}
 		}
 
@@ -369,7 +367,7 @@ public class Enemigo : MonoBehaviour
 			m_LastPosition = transform.position;
 			float realvida = (m_vida / m_VidaInicial);
 			// Cracks shown grow with damage taken: with 4 cracks and 60% health, int(4 * 0.4) = 1.
-			int mostrarRaja = (int)((float)((float)numRajas * (1.0f - realvida)));
+			int mostrarRaja = (int)(numRajas * (1.0f - realvida));
 			for (int i=0; i<mostrarRaja; i++)
 			{
 				Rajas[i].renderer.enabled = true;
