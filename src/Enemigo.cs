@@ -25,7 +25,7 @@ public class Enemigo : MonoBehaviour
 	float			m_VidaInicial;
 	public int 		m_Nivel = 1;
 	float			m_LastAnimSpeed=1;
-	bool				m_enemigoDestriudo;
+	bool				m_enemigoDestruido;
 	public GameObject[] 		Rajas;
 	Vector3			m_LastPosition;
 	int				TOP_ANIM=3;
@@ -90,19 +90,19 @@ public class Enemigo : MonoBehaviour
 			m_CurDisparo = null;
 		}
 		// Count is read once because each pass removes index 0 and shrinks the list.
-		int num = m_ListaDisparos.Count;
-		for (int i=0; i<num; i++) {
+		int cantidad = m_ListaDisparos.Count;
+		for (int i=0; i<cantidad; i++) {
 			DestroyImmediate (m_ListaDisparos[0]);
 			m_ListaDisparos.RemoveAt(0);
 
 		}
-		num = m_Escudo.Count;
-		for (int i=0; i<num; i++) {
+		cantidad = m_Escudo.Count;
+		for (int i=0; i<cantidad; i++) {
 			DestroyImmediate (m_Escudo[0]);
 			m_Escudo.RemoveAt(0);
 		}
-		num = m_ListaMinas.Count;
-		for (int i=0; i<num; i++) {
+		cantidad = m_ListaMinas.Count;
+		for (int i=0; i<cantidad; i++) {
 			DestroyImmediate (m_ListaMinas[0]);
 			m_ListaMinas.RemoveAt(0);
 		}
@@ -177,23 +177,23 @@ public class Enemigo : MonoBehaviour
 
 		curTime += Time.deltaTime;
 
-		int num = m_ListaDisparos.Count;
+		int cantidad = m_ListaDisparos.Count;
 		// Loops run backwards so RemoveAt does not skip the element after a removed one.
-		for (int i=num-1; i>=0; i--) {
+		for (int i=cantidad-1; i>=0; i--) {
 			if(EstaFuera(m_ListaDisparos[i].transform.position)){
 				DestroyImmediate(m_ListaDisparos[i]);
 				m_ListaDisparos.RemoveAt(i);
 			}
 		}
-		num = m_ListaMinas.Count;
-		for (int i=num-1; i>=0; i--) {
+		cantidad = m_ListaMinas.Count;
+		for (int i=cantidad-1; i>=0; i--) {
 			if(EstaFuera(m_ListaMinas[i].transform.position)){
 				DestroyImmediate(m_ListaMinas[i]);
 				m_ListaMinas.RemoveAt(i);
 			}
 		}
-		num = m_Escudo.Count;
-		for (int i=num-1; i>=0; i--) {
+		cantidad = m_Escudo.Count;
+		for (int i=cantidad-1; i>=0; i--) {
 			if(EstaFuera(m_Escudo[i].transform.position)){
 				DestroyImmediate(m_Escudo[i]);
 				m_Escudo.RemoveAt(i);
@@ -429,11 +429,11 @@ public class Enemigo : MonoBehaviour
 
 	public void DestruirObjeto()
 	{
-		m_enemigoDestriudo = true;
+		m_enemigoDestruido = true;
 	}
 	public bool EstaDestruido()
 	{
-		return m_enemigoDestriudo;
+		return m_enemigoDestruido;
 	}
 
 	public void PreparaProximaAnimacion()
