@@ -171,7 +171,7 @@ public class orienta_player : MonoBehaviour
 			//Si nos tenemos que mover a nuestro player
 			if (m_PersuguirPlayer && !SalidaDeEjeRotacion)
 			{
-				float Rotacion = ((Transform)transform).transform.eulerAngles.z - 180f;
+				float Rotacion = transform.transform.eulerAngles.z - 180f;
 				Vector3 posisionPipas = new Vector3(transform.position.x + Mathf.Cos(Rotacion * Mathf.Deg2Rad) * 3,
 				                                    transform.position.y + Mathf.Sin(Rotacion * Mathf.Deg2Rad) * 3,
 				                                    transform.position.z);
