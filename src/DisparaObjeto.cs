@@ -62,7 +62,7 @@ public class DisparaObjeto : MonoBehaviour {
 		// Siempre, cuente o no tiempo, aumento el tiempo de vida.
 		for(int idx=0; idx < ListLength; idx++ )
 		{
-			DisparoStruct disparo2 = (DisparoStruct)m_ListaDisparos[idx];			
+			DisparoStruct disparo2 = m_ListaDisparos[idx];			
 			disparo2.TiempoVida += Time.deltaTime;			
 			
 			// Save changes
@@ -159,7 +159,7 @@ public class DisparaObjeto : MonoBehaviour {
 			
 			// Creo el objeto de disparo
 			DisparoStruct new_municion = new DisparoStruct();
-			new_municion.ObjectMunicion = (GameObject) Instantiate(m_Municion,new Vector3(transform.position.x,transform.position.y,transform.position.z),Quaternion.identity);
+			new_municion.ObjectMunicion = (GameObject) Instantiate(m_Municion,transform.position,Quaternion.identity);
 								
 			// Añado la direccion del disparo a la nueva municion
 			new_municion.ObjectMunicion.transform.eulerAngles = new Vector3(0,0,transform.eulerAngles.z);
