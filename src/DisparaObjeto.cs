@@ -49,12 +49,12 @@ public class DisparaObjeto : MonoBehaviour {
 	void Update () 
 	{
 		// Controla la pantalla para disparar cuando esta en pantalla, si no no
-		bool disparo = false;
+		bool enRango = false;
 		
 		// Firing only happens strictly between the two X limits, i.e. on screen.
 		if(transform.position.x > m_LimiteXdeDisparo.x && transform.position.x < m_LimiteXdeDisparo.y)
 		{
-			disparo = true;
+			enRango = true;
 		}
 		
 		int ListLength = m_ListaDisparos.Count;
@@ -62,11 +62,11 @@ public class DisparaObjeto : MonoBehaviour {
 		// Siempre, cuente o no tiempo, aumento el tiempo de vida.
 		for(int idx=0; idx < ListLength; idx++ )
 		{
-			DisparoStruct disparo2 = m_ListaDisparos[idx];			
-			disparo2.TiempoVida += Time.deltaTime;			
+			DisparoStruct disparo = m_ListaDisparos[idx];			
+			disparo.TiempoVida += Time.deltaTime;			
 			
 			// Save changes
-			m_ListaDisparos[idx] = disparo2;
+			m_ListaDisparos[idx] = disparo;
 		}
 		
 		// Una vez actualizado el tiempo recorro la lista en busca del siguiente que listo para destruir
@@ -85,7 +85,7 @@ public class DisparaObjeto : MonoBehaviour {
 		
 		
 		// Logica de disparo
-		if(disparo && m_DisparoAutomatico && !m_Disparando)
+		if(enRango && m_DisparoAutomatico && !m_Disparando)
 		{
 			m_UltimoDisparo += Time.deltaTime;
 			
