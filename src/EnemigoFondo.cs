@@ -57,7 +57,7 @@ public class EnemigoFondo : MonoBehaviour
 			if(curTime > 1.3f)
 			{
 				curTime = 0;
-				m_ListaDisparos.Add ((GameObject)Instantiate (this.m_Disparo, new Vector3 (transform.position.x ,transform.position.y, transform.position.z), Quaternion.identity));
+				m_ListaDisparos.Add ((GameObject)Instantiate (this.m_Disparo, transform.position, Quaternion.identity));
 			}
 		}
 
