@@ -13,7 +13,7 @@ public class EnemigoFondo : MonoBehaviour
 
 	public bool 		m_Dispara;
 	public GameObject	m_Disparo;
-	Vector3 			m_POsOffset =new Vector3(0,0,0);
+	Vector3 			m_PosOffset =new Vector3(0,0,0);
 	Vector3 			m_InitPos = new Vector3(0,0,0);
 	Vector3 			m_LimitSuelo = new Vector3(0,4.5f,0);
 	List<GameObject> 	m_ListaDisparos 	= new List<GameObject> ();
@@ -34,22 +34,22 @@ public class EnemigoFondo : MonoBehaviour
 	{
 		bool recienExplotado = false;
 		// Offset is added every frame; after an explosion it holds the fixed explosion position.
-		transform.position += m_POsOffset;
+		transform.position += m_PosOffset;
 		if(m_CurAnim == 3)
 		{
 			if(transform.position.y < m_LimitSuelo.y)
 			{
 				transform.position = new Vector3(transform.position.x ,m_LimitSuelo.y, transform.position.z);
 				GetComponent<Animator>().Play("Explosion",0);
-				// From here m_POsOffset stores the pinned position, not a velocity.
-				m_POsOffset = transform.position;
+				// From here m_PosOffset stores the pinned position, not a velocity.
+				m_PosOffset = transform.position;
 				m_CurAnim = -1;
 				recienExplotado = true;
 			}
 		}
 		else if(m_CurAnim == -1)
 		{
-			transform.position = m_POsOffset;
+			transform.position = m_PosOffset;
 		}
 		if (!recienExplotado && m_Disparo && m_Dispara) {
 
@@ -98,10 +98,10 @@ public class EnemigoFondo : MonoBehaviour
 		// Animator speed ranges from 1.0 to 1.4 in steps of 0.1.
 		GetComponent<Animator>().speed = Random.Range(10, 15) / 10.0f;
 
-		m_POsOffset.x = 0;
+		m_PosOffset.x = 0;
 		// Vertical drift is an integer from -4 to 3 per frame.
-		m_POsOffset.y = Random.Range(-4, 4);
-		m_POsOffset.z = 0;
+		m_PosOffset.y = Random.Range(-4, 4);
+		m_PosOffset.z = 0;
 	}
 
 }
