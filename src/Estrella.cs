@@ -60,7 +60,6 @@ public class Estrella : MonoBehaviour
 		// Collider off so the star cannot be collected twice.
 		transform.GetComponent<BoxCollider2D>().enabled = false;				
 		m_touched = true;
-		m_vectorMov = new Vector3();
 		// Moves to the destination in 30 steps, one per frame.
 		m_vectorMov = (m_posDestino - this.transform.position) / 30;
 	}	
