@@ -24,7 +24,7 @@ public class Estrella : MonoBehaviour
 		}
 
 		// Vertical tracking moves 0.06 per frame, only for player 1 and before collection.
-		if (m_player && GameManager.m_curPlayer == 1 && m_touched == false && this.gameObject) {
+		if (m_player && GameManager.m_curPlayer == (int)GameManager.pig.PIPISTRELLO && m_touched == false && this.gameObject) {
 			if(this.transform.position.y > m_player.transform.position.y)
 			{
 				this.transform.position = new Vector3(this.transform.position.x, this.transform.position.y - m_Fuerza, this.transform.position.z);
