@@ -15,9 +15,9 @@ public class EstrellaNinja : MonoBehaviour {
         {
            if( other.tag == "Masilla" )
            {
-               Masilla m_poo_target = other.GetComponent<Masilla>();
+               Masilla masilla = other.GetComponent<Masilla>();
 
-               bool dead = m_poo_target.HitSimple(10);
+               bool dead = masilla.HitSimple(10);
                
                if( dead )
 			   {
@@ -29,8 +29,8 @@ public class EstrellaNinja : MonoBehaviour {
            
            if( other.tag == "Enemigo" )
            {
-               Enemigo m_enemy_target = other.GetComponent<Enemigo>();
-			   bool dead = m_enemy_target.HitSimple(10);
+               Enemigo enemigo = other.GetComponent<Enemigo>();
+			   bool dead = enemigo.HitSimple(10);
 			   
 			   if( dead )
                {
