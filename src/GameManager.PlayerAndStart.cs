@@ -12,19 +12,19 @@ public partial class GameManager : MonoBehaviour
 		// unset.
 		switch (m_curPlayer) 
 		{
-		case 1:
+		case (int)ePersoanjes.Batpig:
 			_player.SetContadorVidas(m_ControlVidasBatpig);
 			break;
-		case 2:
+		case (int)ePersoanjes.SaiyanPig:
 			_player.SetContadorVidas(m_ControlVidasSaiyanPig);
 			break;
-		case 3:
+		case (int)ePersoanjes.Fhor:
 			_player.SetContadorVidas(m_ControlVidasFhor);
 			break;
-		case 4:
+		case (int)ePersoanjes.Forch:
 			_player.SetContadorVidas(m_ControlVidasForch);
 			break;
-		case 5:
+		case (int)ePersoanjes.SuperPig:
 			_player.SetContadorVidas(m_ControlVidasSuperPig);
 			// The prefab for index 5 must have a child named "cabeza rayos"; its laser head starts
 			// hidden.
@@ -51,9 +51,7 @@ public partial class GameManager : MonoBehaviour
 		}
 		// Copy the position before destroying the old clone so the new character appears exactly
 		// where the previous one stood.
-		Vector3 CurrentPos= new Vector3(	PlayerClone.transform.position.x,
-											PlayerClone.transform.position.y,
-			                                PlayerClone.transform.position.z);
+		Vector3 CurrentPos= PlayerClone.transform.position;
 		Destroy(PlayerClone);
 		_player=null;
 		PlayerClone=(GameObject)Instantiate(player[m_curPlayer],CurrentPos,Quaternion.identity);
@@ -63,19 +61,19 @@ public partial class GameManager : MonoBehaviour
 		_player.SetNoche(m_bNivelDeNoche,true);
 		switch (m_curPlayer) 
 		{
-		case 1:
+		case (int)ePersoanjes.Batpig:
 			_player.SetContadorVidas(m_ControlVidasBatpig);
 			break;
-		case 2:
+		case (int)ePersoanjes.SaiyanPig:
 			_player.SetContadorVidas(m_ControlVidasSaiyanPig);
 			break;
-		case 3:
+		case (int)ePersoanjes.Fhor:
 			_player.SetContadorVidas(m_ControlVidasFhor);
 			break;
-		case 4:
+		case (int)ePersoanjes.Forch:
 			_player.SetContadorVidas(m_ControlVidasForch);
 			break;
-		case 5:
+		case (int)ePersoanjes.SuperPig:
 			_player.SetContadorVidas(m_ControlVidasSuperPig);
 			CabezaLaser=_player.transform.FindChild("cabeza rayos").GetComponent<SpriteRenderer>();
 			CabezaLaser.enabled=false;
