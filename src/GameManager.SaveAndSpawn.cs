@@ -343,7 +343,7 @@ public partial class GameManager : MonoBehaviour {
                     // in the catch is allowed.
                     file.Close();
                     
-                    m_CurrentRecord = (int)data.Score;                    
+                    m_CurrentRecord = data.Score;                    
                     m_soundEnable = data.Sound;
                     data.Music = m_musicEnable = data.Music;
                     m_LastFbUser = data.LastFbUser;
@@ -508,7 +508,7 @@ public partial class GameManager : MonoBehaviour {
     {
         // Magic exists only for character 2 and only one at a time. It also needs a boss present
         // and the player not being hit.
-        if (CurrentScreen == "PlayingScreen" && m_curPlayer == 2 && MagiaClone == null && m_HayEnemigo && !_player.HayGolpe())
+        if (CurrentScreen == "PlayingScreen" && m_curPlayer == (int)ePersoanjes.SaiyanPig && MagiaClone == null && m_HayEnemigo && !_player.HayGolpe())
         {
             // Spawned 0.4 below the player at z -7.
             MagiaClone = (GameObject) Instantiate(MagiaPlayer, new Vector3(PlayerClone.transform.position.x, PlayerClone.transform.position.y - 0.4f, -7),
@@ -520,12 +520,10 @@ public partial class GameManager : MonoBehaviour {
     private void CrearLaserPlayer()
     {
         // Only for character 5 and one laser at a time. CabezaLaser is enabled only if assigned.
-        if (CurrentScreen == "PlayingScreen" && m_curPlayer == 5 && LaserClone == null)
+        if (CurrentScreen == "PlayingScreen" && m_curPlayer == (int)ePersoanjes.SuperPig && LaserClone == null)
         {
-            Vector3 laserPos;
-            laserPos = new Vector3();
-            laserPos = _player.GetOriginLaser();
-            LaserClone = (GameObject)Instantiate(LaserPlayer, new Vector3(laserPos.x, laserPos.y, laserPos.z),
+            Vector3 laserPos = _player.GetOriginLaser();
+            LaserClone = (GameObject)Instantiate(LaserPlayer, laserPos,
                     Quaternion.identity);
 
             if (CabezaLaser)
@@ -611,12 +609,11 @@ public partial class GameManager : MonoBehaviour {
     private void CreateEnemigo(int id, int nivelEnemigo)
     {
 
-        int next = id;
         // Only one enemy exists at a time. Calls while one is alive are ignored, including their
         // id.
         if (m_Enemigo == null)
         {
-			m_Enemigo = (GameObject)Instantiate(enemigos[next], new Vector3(3.5f, 11.50f, -2f),
+			m_Enemigo = (GameObject)Instantiate(enemigos[id], new Vector3(3.5f, 11.50f, -2f),
                 Quaternion.identity);
 			m_CurEnemigo = m_Enemigo.GetComponent<Enemigo>();
             m_HayEnemigo = true;            
@@ -637,9 +634,8 @@ public partial class GameManager : MonoBehaviour {
 
         m_columnasSeguidas = 0;
 
-		int next = id;
         GameObject go;
-        go = (GameObject)Instantiate(estrellas[next], new Vector3(8, 10, -3),
+        go = (GameObject)Instantiate(estrellas[id], new Vector3(8, 10, -3),
                         Quaternion.identity);
 
         foreach (Transform child in go.transform)
