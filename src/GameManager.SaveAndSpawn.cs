@@ -705,19 +705,19 @@ public partial class GameManager : MonoBehaviour {
             nextColum = idColum;
 
         }
-        float m = 0;
+        float gapOffset = 0;
         // Reset on every column spawn.
         m_SpeedMultiplier = 1;
 
-        // Gap offset m grows with level: level 10 gives 0.5, level 29 gives 1.45, and from 30 on
+        // gapOffset grows with level: level 10 gives 0.5, level 29 gives 1.45, and from 30 on
         // it is fixed at 1.5. The cast avoids integer division.
         if (m_NivelActual < 30)
         {
-            m = (float)m_NivelActual / 20;
+            gapOffset = (float)m_NivelActual / 20;
         }
         else
         {
-            m = 1.5f;
+            gapOffset = 1.5f;
         }
 
         // With m_Masterizable true the interval is left untouched.
@@ -746,8 +746,8 @@ public partial class GameManager : MonoBehaviour {
             else if (m_contadorColum < 1000)            
                 m_TiempoSiguienteColumna = 0.5f;            
         }
-        Transform c = null;
-        Transform go1 = null;
+        Transform columUp = null;
+        Transform incColum = null;
         GameObject go;
         go = (GameObject)Instantiate(colums[nextColum], new Vector3(8, altura, -3),
                         Quaternion.identity);
@@ -761,29 +761,29 @@ public partial class GameManager : MonoBehaviour {
             }
             
         }
-        c = go.transform.FindChild("colum_up");
-        go1 = go.transform.FindChild("IncColum");
+        columUp = go.transform.FindChild("colum_up");
+        incColum = go.transform.FindChild("IncColum");
 
         ColumsCloned.Add(go);
 
-        if (c)
+        if (columUp)
         {
             if (racha)
             {
                 // In a streak the upper piece is placed relative to altura, e.g. altura 4 at level
-                // 10 raises it by 9.5 - 4 - 0.5 = 5.0. Otherwise it rises by 1.5 - m, which is 1.0
+                // 10 raises it by 9.5 - 4 - 0.5 = 5.0. Otherwise it rises by 1.5 - gapOffset, which is 1.0
                 // at level 10, so higher levels raise it less.
-                c.position = new Vector3(c.position.x, c.position.y + (9.5f - altura - m), c.position.z);
+                columUp.position = new Vector3(columUp.position.x, columUp.position.y + (9.5f - altura - gapOffset), columUp.position.z);
             }
             else
             {
-                c.position = new Vector3(c.position.x, c.position.y + (1.5f - m), c.position.z);
+                columUp.position = new Vector3(columUp.position.x, columUp.position.y + (1.5f - gapOffset), columUp.position.z);
             }
         }
 
         // Once the partial play time reaches MAX_RACHA, the IncColum line is hidden on new
         // columns.
-        if (go1 && m_TiempoJugandoSegParcial >= MAX_RACHA)
-            go1.GetComponent<LineRenderer>().enabled = false;
+        if (incColum && m_TiempoJugandoSegParcial >= MAX_RACHA)
+            incColum.GetComponent<LineRenderer>().enabled = false;
     }//Create_Colums
 }//GameManager
