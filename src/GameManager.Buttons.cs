@@ -75,24 +75,24 @@ public partial class GameManager : MonoBehaviour {
         //----------------------------------------------------------------------
         //Mira si hay datos nuevos para:
         //  m_PersonajeBloqueado
-        int _Data;
+        int bloqueoEnContador;
         //Batpig
-        _Data = m_ControlVidasBatpig.GetPersonajeBloqueado();
+        bloqueoEnContador = m_ControlVidasBatpig.GetPersonajeBloqueado();
         // Lock state is pushed to each character's life controller only when it differs, so the
         // setter is not called every frame.
-        if(_Data != m_PersonajeBloqueado[(int)ePersoanjes.Batpig]) m_ControlVidasBatpig.SetPersonajeBloqueado(m_PersonajeBloqueado[(int)ePersoanjes.Batpig]);
+        if(bloqueoEnContador != m_PersonajeBloqueado[(int)ePersoanjes.Batpig]) m_ControlVidasBatpig.SetPersonajeBloqueado(m_PersonajeBloqueado[(int)ePersoanjes.Batpig]);
         //Saiyan
-        _Data = m_ControlVidasSaiyanPig.GetPersonajeBloqueado();
-        if(_Data != m_PersonajeBloqueado[(int)ePersoanjes.SaiyanPig]) m_ControlVidasSaiyanPig.SetPersonajeBloqueado(m_PersonajeBloqueado[(int)ePersoanjes.SaiyanPig]);
+        bloqueoEnContador = m_ControlVidasSaiyanPig.GetPersonajeBloqueado();
+        if(bloqueoEnContador != m_PersonajeBloqueado[(int)ePersoanjes.SaiyanPig]) m_ControlVidasSaiyanPig.SetPersonajeBloqueado(m_PersonajeBloqueado[(int)ePersoanjes.SaiyanPig]);
         //Fhor
-        _Data = m_ControlVidasFhor.GetPersonajeBloqueado();
-		if(_Data != m_PersonajeBloqueado[(int)ePersoanjes.Fhor]) m_ControlVidasFhor.SetPersonajeBloqueado(m_PersonajeBloqueado[(int)ePersoanjes.Fhor]);
+        bloqueoEnContador = m_ControlVidasFhor.GetPersonajeBloqueado();
+		if(bloqueoEnContador != m_PersonajeBloqueado[(int)ePersoanjes.Fhor]) m_ControlVidasFhor.SetPersonajeBloqueado(m_PersonajeBloqueado[(int)ePersoanjes.Fhor]);
 		//Forch
-        _Data = m_ControlVidasForch.GetPersonajeBloqueado();
-		if(_Data != m_PersonajeBloqueado[(int)ePersoanjes.Forch]) m_ControlVidasForch.SetPersonajeBloqueado(m_PersonajeBloqueado[(int)ePersoanjes.Forch]);
+        bloqueoEnContador = m_ControlVidasForch.GetPersonajeBloqueado();
+		if(bloqueoEnContador != m_PersonajeBloqueado[(int)ePersoanjes.Forch]) m_ControlVidasForch.SetPersonajeBloqueado(m_PersonajeBloqueado[(int)ePersoanjes.Forch]);
 		//Superpig
-        _Data = m_ControlVidasSuperPig.GetPersonajeBloqueado();
-		if(_Data != m_PersonajeBloqueado[(int)ePersoanjes.SuperPig]) m_ControlVidasSuperPig.SetPersonajeBloqueado(m_PersonajeBloqueado[(int)ePersoanjes.SuperPig]);
+        bloqueoEnContador = m_ControlVidasSuperPig.GetPersonajeBloqueado();
+		if(bloqueoEnContador != m_PersonajeBloqueado[(int)ePersoanjes.SuperPig]) m_ControlVidasSuperPig.SetPersonajeBloqueado(m_PersonajeBloqueado[(int)ePersoanjes.SuperPig]);
 		
 		// m_NivelRelojPersonaje
 		//Batpig
@@ -306,7 +306,7 @@ public partial class GameManager : MonoBehaviour {
 			PreviousScreen = CurrentScreen;
 			CurrentScreen = "Select_PlayerScreen";
 			CurrentSecondScreen = "BuyFloppySreen";
-			CurrentSecondScreenIdx = 0;
+			CurrentSecondScreenIdx = (int)ePersoanjes.Floppy;
 			PlayerPrefs.SetString("LastButtonPressed",string.Empty);
 		}
 		
