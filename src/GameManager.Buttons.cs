@@ -231,7 +231,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			// _player must still exist here, since it is used before being nulled below.
 			_player.RestorePig();
-            m_TimepoUltimaColumna = 0.0f;
+            m_TiempoUltimaColumna = 0.0f;
 			
 			// The count is read once because RemoveAt(0) shrinks the list. Each pass destroys and
 			// removes the current first column.

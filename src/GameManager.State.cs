@@ -374,7 +374,7 @@ public partial class GameManager : MonoBehaviour
 	public int m_IntentosNivelActual = -1;
 	public float timeEtiquetaNivel = 0f;
 	public float m_TiempoSiguienteColumna = 2f;
-	public float m_TimepoUltimaColumna = 0f;
+	public float m_TiempoUltimaColumna = 0f;
 	public float m_AlturaActual = 10;
 	public int m_columnasSeguidas = 0;
 
@@ -489,7 +489,7 @@ public partial class GameManager : MonoBehaviour
 
 		// The level script starts again at the current level.
 		m_CurMasterPos = 0;
-		m_TimepoUltimaColumna = 0f;
+		m_TiempoUltimaColumna = 0f;
 		m_TiempoSiguienteColumna = 2f;
 		m_TimeEventNocheDia = 0f;
 		m_TimeEventEnemigo = 0f;

@@ -16,7 +16,7 @@ public partial class GameManager : MonoBehaviour
 				m_EnemigoFinal = null;
 				m_CurEnemigoFinal = null;
 				m_HayEnemigo = false;
-				m_TimepoUltimaColumna = 0f;
+				m_TiempoUltimaColumna = 0f;
 				_player.HayEnemigoJefe(false);
 				UnityEngine.Debug.Log("[][][] Reset Enemigo Final  [][][]");
 			}
@@ -200,7 +200,7 @@ public partial class GameManager : MonoBehaviour
 		{
 			if (_player.IsStopped())
 			{
-				m_TimepoUltimaColumna = 0f;
+				m_TiempoUltimaColumna = 0f;
 				int count = ColumsCloned.Count;
 				// Destroying index 0 count times empties the list.
 				for (int i = 0; i < count; i++)
@@ -299,7 +299,7 @@ public partial class GameManager : MonoBehaviour
 		// The spawn timer is frozen during a star streak, so obstacles pause while stars fall.
 		if (!m_PuedeSerNovato && CurrentScreen == "PlayingScreen" && !m_RachaEstrellaActiva)
 		{
-			m_TimepoUltimaColumna += Time.deltaTime;
+			m_TiempoUltimaColumna += Time.deltaTime;
 		}
 		if (m_RachaEstrellaActiva)
 		{
@@ -331,9 +331,9 @@ public partial class GameManager : MonoBehaviour
 				}
 			}
 		}
-		if (m_TimepoUltimaColumna > m_TiempoSiguienteColumna)
+		if (m_TiempoUltimaColumna > m_TiempoSiguienteColumna)
 		{
-			m_TimepoUltimaColumna = 0f;
+			m_TiempoUltimaColumna = 0f;
 			if (m_NivelActual == 0)
 			{
 				if (!m_HayEnemigo)
@@ -389,13 +389,13 @@ public partial class GameManager : MonoBehaviour
 			}
 			else if (m_CurMasterPos >= m_Niveles[m_NivelActual - 1].Count)
 			{
-				m_TimepoUltimaColumna = 0f;
+				m_TiempoUltimaColumna = 0f;
 				m_CurMasterPos = 0;
 				m_NivelActual++;
 				m_IntentosNivelActual = 0;
 				if (m_NivelActual > m_Niveles.Count)
 				{
-					m_TimepoUltimaColumna = 0f;
+					m_TiempoUltimaColumna = 0f;
 					m_CurMasterPos = 0;
 					CurrentScreen = "CreditsScreen";
 					m_NivelActual = 1;
@@ -426,7 +426,7 @@ public partial class GameManager : MonoBehaviour
 					float velocidad = m_Niveles[m_NivelActual - 1][m_CurMasterPos] / 100f;
 					// Pre-filling the elapsed time lets the next scripted event run on the
 					// following frame, so control events don't use up a spawn gap.
-					m_TimepoUltimaColumna = m_TiempoSiguienteColumna;
+					m_TiempoUltimaColumna = m_TiempoSiguienteColumna;
 					m_TiempoSiguienteColumna = velocidad;
 					m_CurMasterPos++;
 					break;
@@ -463,20 +463,20 @@ public partial class GameManager : MonoBehaviour
 				}
 				case LevelEvents.SetNoche:
 					_player.SetNoche(true, false);
-					m_TimepoUltimaColumna = m_TiempoSiguienteColumna;
+					m_TiempoUltimaColumna = m_TiempoSiguienteColumna;
 					m_CurMasterPos++;
 					m_bNivelDeNoche = true;
 					break;
 				case LevelEvents.SetDia:
 					_player.SetNoche(false, false);
-					m_TimepoUltimaColumna = m_TiempoSiguienteColumna;
+					m_TiempoUltimaColumna = m_TiempoSiguienteColumna;
 					m_CurMasterPos++;
 					m_bNivelDeNoche = false;
 					break;
 				case LevelEvents.SetAltura:
 					m_CurMasterPos++;
 					m_AlturaActual = m_Niveles[m_NivelActual - 1][m_CurMasterPos];
-					m_TimepoUltimaColumna = m_TiempoSiguienteColumna;
+					m_TiempoUltimaColumna = m_TiempoSiguienteColumna;
 					m_CurMasterPos++;
 					break;
 				case LevelEvents.RachaDeEstrellas50:
@@ -542,7 +542,7 @@ public partial class GameManager : MonoBehaviour
 					m_CurMasterPos++;
 					break;
 				case LevelEvents.Flecha_ayuda:
-					m_TimepoUltimaColumna = m_TiempoSiguienteColumna;
+					m_TiempoUltimaColumna = m_TiempoSiguienteColumna;
 					m_CurMasterPos++;
 					{
 						float alturaFlecha = m_Niveles[m_NivelActual - 1][m_CurMasterPos];
@@ -693,7 +693,7 @@ public partial class GameManager : MonoBehaviour
 			m_Enemigo = null;
 			m_CurEnemigo = null;
 			m_HayEnemigo = false;
-			m_TimepoUltimaColumna = 0f;
+			m_TiempoUltimaColumna = 0f;
 			_player.HayEnemigoJefe(false);
 		}
 		if (m_CurEnemigoFinal && m_EnemigoFinal && (m_CurEnemigoFinal.EstaDestruido() || _player.IsStopped()))
@@ -702,7 +702,7 @@ public partial class GameManager : MonoBehaviour
 			m_EnemigoFinal = null;
 			m_CurEnemigoFinal = null;
 			m_HayEnemigo = false;
-			m_TimepoUltimaColumna = 0f;
+			m_TiempoUltimaColumna = 0f;
 			_player.HayEnemigoJefe(false);
 			UnityEngine.Debug.Log("[][][] Reset Enemigo Final  [][][] por muerte player");
 		}

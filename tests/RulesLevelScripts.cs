@@ -18,7 +18,7 @@ public class RulesLevelScripts
 		gm.m_CurMasterPos = pos;
 		for (int tick = 0; tick < 24; tick++)
 		{
-			gm.m_TimepoUltimaColumna = gm.m_TiempoSiguienteColumna + 1f;
+			gm.m_TiempoUltimaColumna = gm.m_TiempoSiguienteColumna + 1f;
 			Engine.Step();
 			if (gm.m_CurMasterPos != pos || gm.m_NivelActual != level)
 				return gm.m_CurMasterPos - pos;
