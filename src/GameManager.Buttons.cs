@@ -499,16 +499,16 @@ public partial class GameManager : MonoBehaviour {
 		
 		if(PlayerPrefs.GetString("LastButtonPressed") == "Si_Comprar_Btn"){
 			// The Yes and No buttons only set flags for the running purchase coroutine to read.
-			// m_RespuesConfirmada marks that an answer was given.
+			// m_RespuestaConfirmada marks that an answer was given.
 			m_PresionaBotonYes = true;
-			m_RespuesConfirmada = true;
+			m_RespuestaConfirmada = true;
 			CurrentScreen = PreviousScreen;
 			PlayerPrefs.SetString("LastButtonPressed",string.Empty);
 		}
 		
 		if(PlayerPrefs.GetString("LastButtonPressed") == "No_Comprar_Btn"){
 			m_PresionaBotonNo = true;
-			m_RespuesConfirmada = true;
+			m_RespuestaConfirmada = true;
 			CurrentScreen = PreviousScreen;
 			PlayerPrefs.SetString("LastButtonPressed",string.Empty);
 		}
@@ -521,7 +521,7 @@ public partial class GameManager : MonoBehaviour {
 		if(PlayerPrefs.GetString("LastButtonPressed") == "Comprar_Reloj_Btn"){
 			m_PresionaBotonYes = false;
 			m_PresionaBotonNo = false;
-			m_RespuesConfirmada = false;
+			m_RespuestaConfirmada = false;
 			PreviousScreen = CurrentScreen;
 			CurrentScreen = "CompraScreen";
 			StartCoroutine(ComprarReloj());
@@ -536,7 +536,7 @@ public partial class GameManager : MonoBehaviour {
 			if(m_contadorDiamonts >= 1 && m_PersonajeBloqueado[(int)ePersoanjes.Batpig] == -1){
 				m_PresionaBotonYes = false;
 				m_PresionaBotonNo = false;
-				m_RespuesConfirmada = false;
+				m_RespuestaConfirmada = false;
 				PreviousScreen = CurrentScreen;
 				CurrentScreen = "CompraScreen";
 				StartCoroutine(ComprarBatPig());
@@ -549,7 +549,7 @@ public partial class GameManager : MonoBehaviour {
 			if(m_contadorDiamonts >= 80 && m_PersonajeBloqueado[(int)ePersoanjes.SaiyanPig] == -1){
 				m_PresionaBotonYes = false;
 				m_PresionaBotonNo = false;
-				m_RespuesConfirmada = false;
+				m_RespuestaConfirmada = false;
 				PreviousScreen = CurrentScreen;
 				CurrentScreen = "CompraScreen";
 				StartCoroutine(ComprarSaiyanpig());
@@ -562,7 +562,7 @@ public partial class GameManager : MonoBehaviour {
 			if(m_contadorDiamonts >= 15 && m_PersonajeBloqueado[(int)ePersoanjes.Fhor] == -1){
 				m_PresionaBotonYes = false;
 				m_PresionaBotonNo = false;
-				m_RespuesConfirmada = false;
+				m_RespuestaConfirmada = false;
 				PreviousScreen = CurrentScreen;
 				CurrentScreen = "CompraScreen";
 				StartCoroutine(ComprarFhor());
@@ -576,7 +576,7 @@ public partial class GameManager : MonoBehaviour {
 			if(m_contadorDiamonts >= 10 && m_PersonajeBloqueado[(int)ePersoanjes.Forch] == -1){
 				m_PresionaBotonYes = false;
 				m_PresionaBotonNo = false;
-				m_RespuesConfirmada = false;
+				m_RespuestaConfirmada = false;
 				PreviousScreen = CurrentScreen;
 				CurrentScreen = "CompraScreen";
 				StartCoroutine(ComprarForch());
@@ -589,7 +589,7 @@ public partial class GameManager : MonoBehaviour {
 			if(m_contadorDiamonts >= 100 && m_PersonajeBloqueado[(int)ePersoanjes.SuperPig] == -1){
 				m_PresionaBotonYes = false;
 				m_PresionaBotonNo = false;
-				m_RespuesConfirmada = false;
+				m_RespuestaConfirmada = false;
 				PreviousScreen = CurrentScreen;
 				CurrentScreen = "CompraScreen";
 				StartCoroutine(ComprarSuperPig());

@@ -409,7 +409,7 @@ public partial class GameManager : MonoBehaviour
 	public bool first_time_test_Conection = true;
 	public bool m_PresionaBotonYes = false;
 	public bool m_PresionaBotonNo = false;
-	public bool m_RespuesConfirmada = false;
+	public bool m_RespuestaConfirmada = false;
 	public bool m_MuestraItemBgrInicial = true;
 	public int m_ForzeNextItems_bgr = -1;
 	public int m_LastUseItems_bgr = -1;
@@ -523,7 +523,7 @@ public partial class GameManager : MonoBehaviour
 		int idx = CurrentSecondScreenIdx - 1;
 		int precio = PrecioReloj();
 		m_DiamantesAGastar = precio;
-		while (!m_RespuesConfirmada)
+		while (!m_RespuestaConfirmada)
 			yield return null;
 
 		if (m_PresionaBotonYes)
@@ -568,7 +568,7 @@ public partial class GameManager : MonoBehaviour
 	IEnumerator ComprarPersonaje(ePersoanjes personaje, int precio, string share)
 	{
 		m_DiamantesAGastar = precio;
-		while (!m_RespuesConfirmada)
+		while (!m_RespuestaConfirmada)
 			yield return null;
 
 		if (m_PresionaBotonYes)

@@ -86,7 +86,7 @@ public class RulesPurchases
 	public void ComprarForch_OnYes_PaysTenAndUnlocks()
 	{
 		GameManager gm = OnPage(3);
-		gm.m_RespuesConfirmada = false;
+		gm.m_RespuestaConfirmada = false;
 		GameManager.PreviousScreen = GameManager.CurrentScreen;
 		GameManager.CurrentScreen = "CompraScreen";
 		gm.StartCoroutine("ComprarForch");
