@@ -18,8 +18,8 @@ public class CambiaMaterialColor : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		m_InitColor = new Color(renderer.material.color.r, renderer.material.color.g, renderer.material.color.b, renderer.material.color.a);
-		m_ColorActual = new Color(renderer.material.color.r, renderer.material.color.g, renderer.material.color.b, renderer.material.color.a);
+		m_InitColor = renderer.material.color;
+		m_ColorActual = renderer.material.color;
 		m_DestinoColor = new Color(renderer.material.color.r, renderer.material.color.g, renderer.material.color.b, 0.15f);
 		
 		m_a = m_InitColor;

@@ -38,7 +38,7 @@ public class FisicaJugando : MonoBehaviour {
 				// overwrite it with frozen values.
 				if(!transform.rigidbody2D.IsSleeping())
 				{
-					_currentVelocity = new Vector2(transform.rigidbody2D.velocity.x, transform.rigidbody2D.velocity.y);
+					_currentVelocity = transform.rigidbody2D.velocity;
 					_currentAngularVelocity = transform.rigidbody2D.angularVelocity;
 					_currentAngularDrag = transform.rigidbody2D.angularDrag;
 					_currentDrag = transform.rigidbody2D.drag;

@@ -20,7 +20,7 @@ public class RotaCuandoAparece : MonoBehaviour {
        	 else
        	 {
        	 	   // Hidden objects snap back to the start angle so the turn replays when shown.
-       	 	   m_curAngle = new Vector3(m_angleOrin.x, m_angleOrin.y, m_angleOrin.z);			       	 		
+       	 	   m_curAngle = m_angleOrin;			       	 		
 		 }
 						
 			
