@@ -16,7 +16,7 @@ public class MoveAtoB : MonoBehaviour
 
 	private bool	moving;
 	private bool	shown;
-	private float	_deltaTime;
+	private float	_progress;
 	private Vector3	pointOrig, pointDest;
 
 	void Awake()
@@ -29,16 +29,16 @@ public class MoveAtoB : MonoBehaviour
 
 		if(moving)
 		{
-			_deltaTime += Time.deltaTime * m_speed;
+			_progress += Time.deltaTime * m_speed;
 			// At the end the place is set exactly, so the lerp never overshoots.
-			if(_deltaTime >= 1)
+			if(_progress >= 1)
 			{
 				transform.localPosition = pointDest;
 				moving = false;
 			}
 			else
 			{
-				transform.localPosition = Vector3.Lerp(pointOrig, pointDest, _deltaTime);
+				transform.localPosition = Vector3.Lerp(pointOrig, pointDest, _progress);
 			}
 		}
 	}
@@ -68,7 +68,7 @@ public class MoveAtoB : MonoBehaviour
 	{
 		pointOrig = transform.localPosition;
 		pointDest = dest;
-		_deltaTime = 0;
+		_progress = 0;
 		moving = true;
 	}
 }
