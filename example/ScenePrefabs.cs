@@ -112,7 +112,7 @@ public static partial class Scene
 		Spr(night);
 		night.SetActive(false);
 		Obj("origenLaser", go.transform, 0.6f, 0);
-		if (idx == 5)
+		if (idx == (int)GameManager.ePersoanjes.SuperPig)
 			SprObj("cabeza rayos", go.transform);
 		GameObject chispas = Obj("chispas", go.transform);
 		ParticleSystem sparks = chispas.AddComponent<ParticleSystem>();
@@ -175,7 +175,7 @@ public static partial class Scene
 		if (name.StartsWith("MasillaOvni") || name.StartsWith("EnemigoMoco"))
 			return Masilla(name);
 		if (name.StartsWith("Mina_"))
-			return MineColumn(name, idx == 38 ? "Mina" : "Mina" + name.Substring(5));
+			return MineColumn(name, idx == (int)GameManager.LevelEvents.Mina_1 ? "Mina" : "Mina" + name.Substring(5));
 		switch (name)
 		{
 			case "Columna_Flotante_1": return Block(name, "Columna", 1f, 4f);
