@@ -29,7 +29,7 @@ public class ZMove : MonoBehaviour {
 	public string m_letraOrigen = "e";
 	
 	private bool moving;
-	private float _deltaTime;
+	private float _progress;
 	private Vector3 pointOrig, pointDest;
 	private Vector3	scaleOrig, scaleDest;	
 	
@@ -75,11 +75,11 @@ public class ZMove : MonoBehaviour {
 	
 		if(moving)
 		{			
-			// _deltaTime runs from 0 to 1 across a move. With m_speed 2 a move lasts half a
+			// _progress runs from 0 to 1 across a move. With m_speed 2 a move lasts half a
 			// second.
-			_deltaTime += Time.deltaTime * m_speed;
+			_progress += Time.deltaTime * m_speed;
 			// At the end the values are set exactly, so the lerp never overshoots.
-			if(_deltaTime >= 1)
+			if(_progress >= 1)
 			{
 				curPos = nextPos;
 				transform.localPosition = pointDest;
@@ -88,8 +88,8 @@ public class ZMove : MonoBehaviour {
 			}
 			else
 			{
-				transform.localPosition = Vector3.Lerp(pointOrig, pointDest, _deltaTime);
-				transform.localScale = Vector3.Lerp(scaleOrig, scaleDest, _deltaTime);
+				transform.localPosition = Vector3.Lerp(pointOrig, pointDest, _progress);
+				transform.localScale = Vector3.Lerp(scaleOrig, scaleDest, _progress);
 			}
 		}
 		else
@@ -199,7 +199,7 @@ public class ZMove : MonoBehaviour {
 					scaleOrig = scaleA;
 					scaleDest = scaleB;
 					moving = true;
-					_deltaTime = 0;
+					_progress = 0;
 	
 					nextPos='b';
 					break;
@@ -209,7 +209,7 @@ public class ZMove : MonoBehaviour {
 					scaleOrig = scaleB;
 					scaleDest = scaleC;
 					moving = true;
-					_deltaTime = 0;
+					_progress = 0;
 					
 					nextPos='c';
 					break;
@@ -219,7 +219,7 @@ public class ZMove : MonoBehaviour {
 					scaleOrig = scaleC;
 					scaleDest = scaleD;
 					moving = true;
-					_deltaTime = 0;
+					_progress = 0;
 					
 					nextPos='d';
 					break;
@@ -229,7 +229,7 @@ public class ZMove : MonoBehaviour {
 					scaleOrig = scaleD;
 					scaleDest = scaleE;
 					moving = true;
-					_deltaTime = 0;
+					_progress = 0;
 					
 					nextPos='e';
 					break;
@@ -251,7 +251,7 @@ public class ZMove : MonoBehaviour {
 					scaleOrig = scaleE;
 					scaleDest = scaleD;
 					moving = true;
-					_deltaTime = 0;
+					_progress = 0;
 					
 					nextPos='d';
 					break;
@@ -261,7 +261,7 @@ public class ZMove : MonoBehaviour {
 					scaleOrig = scaleB;
 					scaleDest = scaleA;
 					moving = true;
-					_deltaTime = 0;
+					_progress = 0;
 					
 					nextPos='a';
 					break;
@@ -271,7 +271,7 @@ public class ZMove : MonoBehaviour {
 					scaleOrig = scaleC;
 					scaleDest = scaleB;
 					moving = true;
-					_deltaTime = 0;
+					_progress = 0;
 					
 					nextPos='b';
 					break;
@@ -281,7 +281,7 @@ public class ZMove : MonoBehaviour {
 					scaleOrig = scaleD;
 					scaleDest = scaleC;
 					moving = true;
-					_deltaTime = 0;
+					_progress = 0;
 					
 					nextPos='c';
 					break;
