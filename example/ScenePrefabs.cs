@@ -112,7 +112,7 @@ public static partial class Scene
 		Spr(night);
 		night.SetActive(false);
 		Obj("origenLaser", go.transform, 0.6f, 0);
-		if (idx == (int)GameManager.ePersoanjes.SuperPig)
+		if (idx == (int)GameManager.ePersonajes.SuperPig)
 			SprObj("cabeza rayos", go.transform);
 		GameObject chispas = Obj("chispas", go.transform);
 		ParticleSystem sparks = chispas.AddComponent<ParticleSystem>();

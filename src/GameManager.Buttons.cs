@@ -80,31 +80,31 @@ public partial class GameManager : MonoBehaviour {
         bloqueoEnContador = m_ControlVidasBatpig.GetPersonajeBloqueado();
         // Lock state is pushed to each character's life controller only when it differs, so the
         // setter is not called every frame.
-        if(bloqueoEnContador != m_PersonajeBloqueado[(int)ePersoanjes.Batpig]) m_ControlVidasBatpig.SetPersonajeBloqueado(m_PersonajeBloqueado[(int)ePersoanjes.Batpig]);
+        if(bloqueoEnContador != m_PersonajeBloqueado[(int)ePersonajes.Batpig]) m_ControlVidasBatpig.SetPersonajeBloqueado(m_PersonajeBloqueado[(int)ePersonajes.Batpig]);
         //Saiyan
         bloqueoEnContador = m_ControlVidasSaiyanPig.GetPersonajeBloqueado();
-        if(bloqueoEnContador != m_PersonajeBloqueado[(int)ePersoanjes.SaiyanPig]) m_ControlVidasSaiyanPig.SetPersonajeBloqueado(m_PersonajeBloqueado[(int)ePersoanjes.SaiyanPig]);
+        if(bloqueoEnContador != m_PersonajeBloqueado[(int)ePersonajes.SaiyanPig]) m_ControlVidasSaiyanPig.SetPersonajeBloqueado(m_PersonajeBloqueado[(int)ePersonajes.SaiyanPig]);
         //Fhor
         bloqueoEnContador = m_ControlVidasFhor.GetPersonajeBloqueado();
-		if(bloqueoEnContador != m_PersonajeBloqueado[(int)ePersoanjes.Fhor]) m_ControlVidasFhor.SetPersonajeBloqueado(m_PersonajeBloqueado[(int)ePersoanjes.Fhor]);
+		if(bloqueoEnContador != m_PersonajeBloqueado[(int)ePersonajes.Fhor]) m_ControlVidasFhor.SetPersonajeBloqueado(m_PersonajeBloqueado[(int)ePersonajes.Fhor]);
 		//Forch
         bloqueoEnContador = m_ControlVidasForch.GetPersonajeBloqueado();
-		if(bloqueoEnContador != m_PersonajeBloqueado[(int)ePersoanjes.Forch]) m_ControlVidasForch.SetPersonajeBloqueado(m_PersonajeBloqueado[(int)ePersoanjes.Forch]);
+		if(bloqueoEnContador != m_PersonajeBloqueado[(int)ePersonajes.Forch]) m_ControlVidasForch.SetPersonajeBloqueado(m_PersonajeBloqueado[(int)ePersonajes.Forch]);
 		//Superpig
         bloqueoEnContador = m_ControlVidasSuperPig.GetPersonajeBloqueado();
-		if(bloqueoEnContador != m_PersonajeBloqueado[(int)ePersoanjes.SuperPig]) m_ControlVidasSuperPig.SetPersonajeBloqueado(m_PersonajeBloqueado[(int)ePersoanjes.SuperPig]);
+		if(bloqueoEnContador != m_PersonajeBloqueado[(int)ePersonajes.SuperPig]) m_ControlVidasSuperPig.SetPersonajeBloqueado(m_PersonajeBloqueado[(int)ePersonajes.SuperPig]);
 		
 		// m_NivelRelojPersonaje
 		//Batpig
-		if(m_ControlVidasBatpig.GetNivelReloj() != m_NivelRelojPersonaje[(int)ePersoanjes.Batpig - 1]) m_ControlVidasBatpig.SetNivelReloj(m_NivelRelojPersonaje[(int)ePersoanjes.Batpig - 1]);
+		if(m_ControlVidasBatpig.GetNivelReloj() != m_NivelRelojPersonaje[(int)ePersonajes.Batpig - 1]) m_ControlVidasBatpig.SetNivelReloj(m_NivelRelojPersonaje[(int)ePersonajes.Batpig - 1]);
 		//Saiyan
-		if(m_ControlVidasSaiyanPig.GetNivelReloj() != m_NivelRelojPersonaje[(int)ePersoanjes.SaiyanPig - 1]) m_ControlVidasSaiyanPig.SetNivelReloj(m_NivelRelojPersonaje[(int)ePersoanjes.SaiyanPig - 1]);
+		if(m_ControlVidasSaiyanPig.GetNivelReloj() != m_NivelRelojPersonaje[(int)ePersonajes.SaiyanPig - 1]) m_ControlVidasSaiyanPig.SetNivelReloj(m_NivelRelojPersonaje[(int)ePersonajes.SaiyanPig - 1]);
 		//Fhor
-		if(m_ControlVidasFhor.GetNivelReloj() != m_NivelRelojPersonaje[(int)ePersoanjes.Fhor - 1]) m_ControlVidasFhor.SetNivelReloj(m_NivelRelojPersonaje[(int)ePersoanjes.Fhor - 1]);
+		if(m_ControlVidasFhor.GetNivelReloj() != m_NivelRelojPersonaje[(int)ePersonajes.Fhor - 1]) m_ControlVidasFhor.SetNivelReloj(m_NivelRelojPersonaje[(int)ePersonajes.Fhor - 1]);
 		//Forch
-		if(m_ControlVidasForch.GetNivelReloj() != m_NivelRelojPersonaje[(int)ePersoanjes.Forch - 1]) m_ControlVidasForch.SetNivelReloj(m_NivelRelojPersonaje[(int)ePersoanjes.Forch - 1]);
+		if(m_ControlVidasForch.GetNivelReloj() != m_NivelRelojPersonaje[(int)ePersonajes.Forch - 1]) m_ControlVidasForch.SetNivelReloj(m_NivelRelojPersonaje[(int)ePersonajes.Forch - 1]);
 		//Superpig
-		if(m_ControlVidasSuperPig.GetNivelReloj() != m_NivelRelojPersonaje[(int)ePersoanjes.SuperPig - 1]) m_ControlVidasSuperPig.SetNivelReloj(m_NivelRelojPersonaje[(int)ePersoanjes.SuperPig - 1]);
+		if(m_ControlVidasSuperPig.GetNivelReloj() != m_NivelRelojPersonaje[(int)ePersonajes.SuperPig - 1]) m_ControlVidasSuperPig.SetNivelReloj(m_NivelRelojPersonaje[(int)ePersonajes.SuperPig - 1]);
 		
 		
 		//Mira por transicion de la pantalla de "playing" a la de "level"
@@ -306,7 +306,7 @@ public partial class GameManager : MonoBehaviour {
 			PreviousScreen = CurrentScreen;
 			CurrentScreen = "Select_PlayerScreen";
 			CurrentSecondScreen = "BuyFloppySreen";
-			CurrentSecondScreenIdx = (int)ePersoanjes.Floppy;
+			CurrentSecondScreenIdx = (int)ePersonajes.Floppy;
 			PlayerPrefs.SetString("LastButtonPressed",string.Empty);
 		}
 		
@@ -439,8 +439,8 @@ public partial class GameManager : MonoBehaviour {
 		}
 		
 		if(PlayerPrefs.GetString("LastButtonPressed") == "FloppyPlayer"){
-			if(m_curPlayer != (int)ePersoanjes.Floppy){
-				m_curPlayer = (int)ePersoanjes.Floppy;
+			if(m_curPlayer != (int)ePersonajes.Floppy){
+				m_curPlayer = (int)ePersonajes.Floppy;
 			
 				// The hero is swapped live only when a clone exists and the selection came from
 				// the playing screen. Otherwise only m_curPlayer changes.
@@ -455,8 +455,8 @@ public partial class GameManager : MonoBehaviour {
 		}
 		
 		if(PlayerPrefs.GetString("LastButtonPressed") == "ChangeFloppyPlayer"){
-			if(m_curPlayer != (int)ePersoanjes.Floppy){
-				m_curPlayer = (int)ePersoanjes.Floppy;
+			if(m_curPlayer != (int)ePersonajes.Floppy){
+				m_curPlayer = (int)ePersonajes.Floppy;
 				
 				if(PlayerClone && PreviousScreen == "PlayingScreen"){
 					ChangePlayer();
@@ -533,7 +533,7 @@ public partial class GameManager : MonoBehaviour {
 			// Diamond prices checked here are Batpig 1, Fhor 15, Forch 10, SaiyanPig 80 and
 			// SuperPig 100. The answer flags are cleared before the coroutine starts, so it cannot
 			// read a stale Yes or No from an earlier purchase.
-			if(m_contadorDiamonts >= 1 && m_PersonajeBloqueado[(int)ePersoanjes.Batpig] == -1){
+			if(m_contadorDiamonts >= 1 && m_PersonajeBloqueado[(int)ePersonajes.Batpig] == -1){
 				m_PresionaBotonYes = false;
 				m_PresionaBotonNo = false;
 				m_RespuestaConfirmada = false;
@@ -546,7 +546,7 @@ public partial class GameManager : MonoBehaviour {
 		}
 		
 		if(PlayerPrefs.GetString("LastButtonPressed") == "Unlock_Saiyanpig_Btn"){
-			if(m_contadorDiamonts >= 80 && m_PersonajeBloqueado[(int)ePersoanjes.SaiyanPig] == -1){
+			if(m_contadorDiamonts >= 80 && m_PersonajeBloqueado[(int)ePersonajes.SaiyanPig] == -1){
 				m_PresionaBotonYes = false;
 				m_PresionaBotonNo = false;
 				m_RespuestaConfirmada = false;
@@ -559,7 +559,7 @@ public partial class GameManager : MonoBehaviour {
 		}
 		
 		if(PlayerPrefs.GetString("LastButtonPressed") == "Unlock_Fhor_Btn"){
-			if(m_contadorDiamonts >= 15 && m_PersonajeBloqueado[(int)ePersoanjes.Fhor] == -1){
+			if(m_contadorDiamonts >= 15 && m_PersonajeBloqueado[(int)ePersonajes.Fhor] == -1){
 				m_PresionaBotonYes = false;
 				m_PresionaBotonNo = false;
 				m_RespuestaConfirmada = false;
@@ -573,7 +573,7 @@ public partial class GameManager : MonoBehaviour {
 		
 		// Forch unlock also requires m_DePago above zero.
 		if(PlayerPrefs.GetString("LastButtonPressed") == "Unlock_Forch_Btn" && m_DePago > 0){
-			if(m_contadorDiamonts >= 10 && m_PersonajeBloqueado[(int)ePersoanjes.Forch] == -1){
+			if(m_contadorDiamonts >= 10 && m_PersonajeBloqueado[(int)ePersonajes.Forch] == -1){
 				m_PresionaBotonYes = false;
 				m_PresionaBotonNo = false;
 				m_RespuestaConfirmada = false;
@@ -586,7 +586,7 @@ public partial class GameManager : MonoBehaviour {
 		}
 		
 		if(PlayerPrefs.GetString("LastButtonPressed") == "Unlock_Superpig_Btn"){
-			if(m_contadorDiamonts >= 100 && m_PersonajeBloqueado[(int)ePersoanjes.SuperPig] == -1){
+			if(m_contadorDiamonts >= 100 && m_PersonajeBloqueado[(int)ePersonajes.SuperPig] == -1){
 				m_PresionaBotonYes = false;
 				m_PresionaBotonNo = false;
 				m_RespuestaConfirmada = false;
@@ -602,9 +602,9 @@ public partial class GameManager : MonoBehaviour {
 			// A character can be picked only with lives left and a lock value of 0. Unlock
 			// purchases are offered only when the value is -1. On failure the choice falls back to
 			// Floppy and the screen does not change.
-			if(m_ControlVidasBatpig.GetNumVidas() > 0 && m_PersonajeBloqueado[(int)ePersoanjes.Batpig] == 0){
-				if(m_curPlayer != (int)ePersoanjes.Batpig){
-					m_curPlayer = (int)ePersoanjes.Batpig;
+			if(m_ControlVidasBatpig.GetNumVidas() > 0 && m_PersonajeBloqueado[(int)ePersonajes.Batpig] == 0){
+				if(m_curPlayer != (int)ePersonajes.Batpig){
+					m_curPlayer = (int)ePersonajes.Batpig;
 				
 					if(PlayerClone && PreviousScreen == "PlayingScreen"){
 						ChangePlayer();
@@ -613,14 +613,14 @@ public partial class GameManager : MonoBehaviour {
 				CurrentScreen = PreviousScreen;
 				Time.timeScale = 1f;
 			}
-			else{ m_curPlayer = (int)ePersoanjes.Floppy; }
+			else{ m_curPlayer = (int)ePersonajes.Floppy; }
 			PlayerPrefs.SetString("LastButtonPressed",string.Empty);
 		}
 		
 		if(PlayerPrefs.GetString("LastButtonPressed") == "ChangeBatpigPlayer"){
-			if(m_ControlVidasBatpig.GetNumVidas() > 0 && m_PersonajeBloqueado[(int)ePersoanjes.Batpig] == 0){
-				if(m_curPlayer != (int)ePersoanjes.Batpig){
-					m_curPlayer = (int)ePersoanjes.Batpig;
+			if(m_ControlVidasBatpig.GetNumVidas() > 0 && m_PersonajeBloqueado[(int)ePersonajes.Batpig] == 0){
+				if(m_curPlayer != (int)ePersonajes.Batpig){
+					m_curPlayer = (int)ePersonajes.Batpig;
 				
 					if(PlayerClone && PreviousScreen == "PlayingScreen"){
 						ChangePlayer();
@@ -629,14 +629,14 @@ public partial class GameManager : MonoBehaviour {
 				CurrentScreen = PreviousScreen;
 				Time.timeScale = 1f;
 			}
-			else{ m_curPlayer = (int)ePersoanjes.Floppy; }
+			else{ m_curPlayer = (int)ePersonajes.Floppy; }
 			PlayerPrefs.SetString("LastButtonPressed",string.Empty);
 		}
 		
 		if(PlayerPrefs.GetString("LastButtonPressed") == "SaiyanpigPlayer"){
-			if(m_ControlVidasSaiyanPig.GetNumVidas() > 0 && m_PersonajeBloqueado[(int)ePersoanjes.SaiyanPig] == 0){
-				if(m_curPlayer != (int)ePersoanjes.SaiyanPig){
-					m_curPlayer = (int)ePersoanjes.SaiyanPig;
+			if(m_ControlVidasSaiyanPig.GetNumVidas() > 0 && m_PersonajeBloqueado[(int)ePersonajes.SaiyanPig] == 0){
+				if(m_curPlayer != (int)ePersonajes.SaiyanPig){
+					m_curPlayer = (int)ePersonajes.SaiyanPig;
 				
 					if(PlayerClone && PreviousScreen == "PlayingScreen"){
 						ChangePlayer();
@@ -644,13 +644,13 @@ public partial class GameManager : MonoBehaviour {
 				}
 				CurrentScreen = PreviousScreen;
 			}
-			else{ m_curPlayer = (int)ePersoanjes.Floppy; }
+			else{ m_curPlayer = (int)ePersonajes.Floppy; }
 			PlayerPrefs.SetString("LastButtonPressed",string.Empty);
 		}
 		if(PlayerPrefs.GetString("LastButtonPressed") == "ChangeSaiyanpigPlayer"){
-			if(m_ControlVidasSaiyanPig.GetNumVidas() > 0 && m_PersonajeBloqueado[(int)ePersoanjes.SaiyanPig] == 0){
-				if(m_curPlayer != (int)ePersoanjes.SaiyanPig){
-					m_curPlayer = (int)ePersoanjes.SaiyanPig;
+			if(m_ControlVidasSaiyanPig.GetNumVidas() > 0 && m_PersonajeBloqueado[(int)ePersonajes.SaiyanPig] == 0){
+				if(m_curPlayer != (int)ePersonajes.SaiyanPig){
+					m_curPlayer = (int)ePersonajes.SaiyanPig;
 				
 					if(PlayerClone && PreviousScreen == "PlayingScreen"){
 						ChangePlayer();
@@ -659,15 +659,15 @@ public partial class GameManager : MonoBehaviour {
 				CurrentScreen = PreviousScreen;
 			}
 			else{ 
-				m_curPlayer = (int)ePersoanjes.Floppy;
+				m_curPlayer = (int)ePersonajes.Floppy;
 			}
 			PlayerPrefs.SetString("LastButtonPressed",string.Empty);
 		}
 		
 		if(PlayerPrefs.GetString("LastButtonPressed") == "FhorPlayer"){
-			if(m_ControlVidasFhor.GetNumVidas() > 0 && m_PersonajeBloqueado[(int)ePersoanjes.Fhor] == 0){
-				if(m_curPlayer != (int)ePersoanjes.Fhor){
-					m_curPlayer = (int)ePersoanjes.Fhor;
+			if(m_ControlVidasFhor.GetNumVidas() > 0 && m_PersonajeBloqueado[(int)ePersonajes.Fhor] == 0){
+				if(m_curPlayer != (int)ePersonajes.Fhor){
+					m_curPlayer = (int)ePersonajes.Fhor;
 				
 					if(PlayerClone && PreviousScreen == "PlayingScreen"){
 						ChangePlayer();
@@ -675,7 +675,7 @@ public partial class GameManager : MonoBehaviour {
 				}
 				CurrentScreen = PreviousScreen;
 			}
-			else{ m_curPlayer = (int)ePersoanjes.Floppy; }
+			else{ m_curPlayer = (int)ePersonajes.Floppy; }
 			PlayerPrefs.SetString("LastButtonPressed",string.Empty);
 		}
 		
@@ -687,9 +687,9 @@ public partial class GameManager : MonoBehaviour {
 		}
 		
 		if(PlayerPrefs.GetString("LastButtonPressed") == "ChangeFhorPlayer"){
-			if(m_ControlVidasFhor.GetNumVidas() > 0 && m_PersonajeBloqueado[(int)ePersoanjes.Fhor] == 0){
-				if(m_curPlayer != (int)ePersoanjes.Fhor){
-					m_curPlayer = (int)ePersoanjes.Fhor;
+			if(m_ControlVidasFhor.GetNumVidas() > 0 && m_PersonajeBloqueado[(int)ePersonajes.Fhor] == 0){
+				if(m_curPlayer != (int)ePersonajes.Fhor){
+					m_curPlayer = (int)ePersonajes.Fhor;
 				
 					if(PlayerClone && PreviousScreen == "PlayingScreen"){
 						ChangePlayer();
@@ -697,14 +697,14 @@ public partial class GameManager : MonoBehaviour {
 				}
 				CurrentScreen = PreviousScreen;
 			}
-			else{ m_curPlayer = (int)ePersoanjes.Floppy; }
+			else{ m_curPlayer = (int)ePersonajes.Floppy; }
 			PlayerPrefs.SetString("LastButtonPressed",string.Empty);
 		}
 		
 		if(PlayerPrefs.GetString("LastButtonPressed") == "ForchPlayer"){
-			if(m_ControlVidasForch.GetNumVidas() > 0 && m_PersonajeBloqueado[(int)ePersoanjes.Forch] == 0){
-				if(m_curPlayer != (int)ePersoanjes.Forch){
-					m_curPlayer = (int)ePersoanjes.Forch;
+			if(m_ControlVidasForch.GetNumVidas() > 0 && m_PersonajeBloqueado[(int)ePersonajes.Forch] == 0){
+				if(m_curPlayer != (int)ePersonajes.Forch){
+					m_curPlayer = (int)ePersonajes.Forch;
 				
 					if(PlayerClone && PreviousScreen == "PlayingScreen"){
 						ChangePlayer();
@@ -713,14 +713,14 @@ public partial class GameManager : MonoBehaviour {
 				CurrentScreen = PreviousScreen;
 				Time.timeScale = 1f;
 			}
-			else{ m_curPlayer = (int)ePersoanjes.Floppy; }
+			else{ m_curPlayer = (int)ePersonajes.Floppy; }
 			PlayerPrefs.SetString("LastButtonPressed",string.Empty);
 		}
 		
 		if(PlayerPrefs.GetString("LastButtonPressed") == "ChangeForchPlayer"){
-			if(m_ControlVidasForch.GetNumVidas() > 0 && m_PersonajeBloqueado[(int)ePersoanjes.Forch] == 0){
-				if(m_curPlayer != (int)ePersoanjes.Forch){
-					m_curPlayer = (int)ePersoanjes.Forch;
+			if(m_ControlVidasForch.GetNumVidas() > 0 && m_PersonajeBloqueado[(int)ePersonajes.Forch] == 0){
+				if(m_curPlayer != (int)ePersonajes.Forch){
+					m_curPlayer = (int)ePersonajes.Forch;
 				
 					if(PlayerClone && PreviousScreen == "PlayingScreen"){
 						ChangePlayer();
@@ -729,14 +729,14 @@ public partial class GameManager : MonoBehaviour {
 				CurrentScreen = PreviousScreen;
 				Time.timeScale = 1f;
 			}
-			else{ m_curPlayer = (int)ePersoanjes.Floppy; }
+			else{ m_curPlayer = (int)ePersonajes.Floppy; }
 			PlayerPrefs.SetString("LastButtonPressed",string.Empty);
 		}
 		
 		if(PlayerPrefs.GetString("LastButtonPressed") == "SuperpigPlayer"){
-			if(m_ControlVidasSuperPig.GetNumVidas() > 0 && m_PersonajeBloqueado[(int)ePersoanjes.SuperPig] == 0){
-				if(m_curPlayer != (int)ePersoanjes.SuperPig){
-					m_curPlayer = (int)ePersoanjes.SuperPig;
+			if(m_ControlVidasSuperPig.GetNumVidas() > 0 && m_PersonajeBloqueado[(int)ePersonajes.SuperPig] == 0){
+				if(m_curPlayer != (int)ePersonajes.SuperPig){
+					m_curPlayer = (int)ePersonajes.SuperPig;
 				
 					if(PlayerClone && PreviousScreen == "PlayingScreen"){
 						ChangePlayer();
@@ -746,14 +746,14 @@ public partial class GameManager : MonoBehaviour {
 				CurrentScreen = PreviousScreen;
 				Time.timeScale = 1f;
 			}
-			else{ m_curPlayer = (int)ePersoanjes.Floppy; }
+			else{ m_curPlayer = (int)ePersonajes.Floppy; }
 			PlayerPrefs.SetString("LastButtonPressed",string.Empty);
 		}
 		
 		if(PlayerPrefs.GetString("LastButtonPressed") == "ChangeSuperpigPlayer"){
-			if(m_ControlVidasSuperPig.GetNumVidas() > 0 && m_PersonajeBloqueado[(int)ePersoanjes.SuperPig] == 0){
-				if(m_curPlayer != (int)ePersoanjes.SuperPig){
-					m_curPlayer = (int)ePersoanjes.SuperPig;
+			if(m_ControlVidasSuperPig.GetNumVidas() > 0 && m_PersonajeBloqueado[(int)ePersonajes.SuperPig] == 0){
+				if(m_curPlayer != (int)ePersonajes.SuperPig){
+					m_curPlayer = (int)ePersonajes.SuperPig;
 				
 					if(PlayerClone && PreviousScreen == "PlayingScreen"){
 						ChangePlayer();
@@ -764,7 +764,7 @@ public partial class GameManager : MonoBehaviour {
 				Time.timeScale = 1f;
 				
 			}
-			else{ m_curPlayer = (int)ePersoanjes.Floppy; }
+			else{ m_curPlayer = (int)ePersonajes.Floppy; }
 			PlayerPrefs.SetString("LastButtonPressed",string.Empty);
 		}
 		
@@ -829,23 +829,23 @@ public partial class GameManager : MonoBehaviour {
 			switch(CurrentSecondScreen){
 				case "BuyFloppySreen" :
 					CurrentSecondScreen = "BuyBatpigSreen";
-					CurrentSecondScreenIdx = (int)ePersoanjes.Batpig; //1;
+					CurrentSecondScreenIdx = (int)ePersonajes.Batpig; //1;
 				break;
 				case "BuyBatpigSreen" :
 					CurrentSecondScreen = "BuyFhlorSreen";
-					CurrentSecondScreenIdx = (int)ePersoanjes.Fhor; //3;
+					CurrentSecondScreenIdx = (int)ePersonajes.Fhor; //3;
 				break;
 				case "BuyFhlorSreen" :
 					CurrentSecondScreen = "BuyForchSreen";
-					CurrentSecondScreenIdx = (int)ePersoanjes.Forch; //4;
+					CurrentSecondScreenIdx = (int)ePersonajes.Forch; //4;
 				break;
 				case "BuyForchSreen" :
 					CurrentSecondScreen = "BuySayianSreen";
-					CurrentSecondScreenIdx = (int)ePersoanjes.SaiyanPig; //2;
+					CurrentSecondScreenIdx = (int)ePersonajes.SaiyanPig; //2;
 				break;
 				case "BuySayianSreen" :
 					CurrentSecondScreen = "BuySuperpigSreen";
-					CurrentSecondScreenIdx = (int)ePersoanjes.SuperPig; //5;
+					CurrentSecondScreenIdx = (int)ePersonajes.SuperPig; //5;
 				break;
 			}
 			PlayerPrefs.SetString("LastButtonPressed",string.Empty);
@@ -855,23 +855,23 @@ public partial class GameManager : MonoBehaviour {
 			switch(CurrentSecondScreen){
 				case "BuySuperpigSreen" :
 					CurrentSecondScreen = "BuySayianSreen";
-					CurrentSecondScreenIdx = (int)ePersoanjes.SaiyanPig; // 2;
+					CurrentSecondScreenIdx = (int)ePersonajes.SaiyanPig; // 2;
 				break;
 				case "BuySayianSreen" :
 					CurrentSecondScreen = "BuyForchSreen";
-					CurrentSecondScreenIdx = (int)ePersoanjes.Forch; //4;
+					CurrentSecondScreenIdx = (int)ePersonajes.Forch; //4;
 				break;
 				case "BuyForchSreen" :
 					CurrentSecondScreen = "BuyFhlorSreen";
-					CurrentSecondScreenIdx = (int)ePersoanjes.Fhor; //3;
+					CurrentSecondScreenIdx = (int)ePersonajes.Fhor; //3;
 				break;
 				case "BuyFhlorSreen" :
 					CurrentSecondScreen = "BuyBatpigSreen";
-					CurrentSecondScreenIdx = (int)ePersoanjes.Batpig; //1;
+					CurrentSecondScreenIdx = (int)ePersonajes.Batpig; //1;
 				break;
 				case "BuyBatpigSreen" :
 					CurrentSecondScreen = "BuyFloppySreen";
-					CurrentSecondScreenIdx = (int)ePersoanjes.Floppy; //0;
+					CurrentSecondScreenIdx = (int)ePersonajes.Floppy; //0;
 				break;
 				
 			}

@@ -12,19 +12,19 @@ public partial class GameManager : MonoBehaviour
 		// unset.
 		switch (m_curPlayer) 
 		{
-		case (int)ePersoanjes.Batpig:
+		case (int)ePersonajes.Batpig:
 			_player.SetContadorVidas(m_ControlVidasBatpig);
 			break;
-		case (int)ePersoanjes.SaiyanPig:
+		case (int)ePersonajes.SaiyanPig:
 			_player.SetContadorVidas(m_ControlVidasSaiyanPig);
 			break;
-		case (int)ePersoanjes.Fhor:
+		case (int)ePersonajes.Fhor:
 			_player.SetContadorVidas(m_ControlVidasFhor);
 			break;
-		case (int)ePersoanjes.Forch:
+		case (int)ePersonajes.Forch:
 			_player.SetContadorVidas(m_ControlVidasForch);
 			break;
-		case (int)ePersoanjes.SuperPig:
+		case (int)ePersonajes.SuperPig:
 			_player.SetContadorVidas(m_ControlVidasSuperPig);
 			// The prefab for index 5 must have a child named "cabeza rayos"; its laser head starts
 			// hidden.
@@ -61,19 +61,19 @@ public partial class GameManager : MonoBehaviour
 		_player.SetNoche(m_bNivelDeNoche,true);
 		switch (m_curPlayer) 
 		{
-		case (int)ePersoanjes.Batpig:
+		case (int)ePersonajes.Batpig:
 			_player.SetContadorVidas(m_ControlVidasBatpig);
 			break;
-		case (int)ePersoanjes.SaiyanPig:
+		case (int)ePersonajes.SaiyanPig:
 			_player.SetContadorVidas(m_ControlVidasSaiyanPig);
 			break;
-		case (int)ePersoanjes.Fhor:
+		case (int)ePersonajes.Fhor:
 			_player.SetContadorVidas(m_ControlVidasFhor);
 			break;
-		case (int)ePersoanjes.Forch:
+		case (int)ePersonajes.Forch:
 			_player.SetContadorVidas(m_ControlVidasForch);
 			break;
-		case (int)ePersoanjes.SuperPig:
+		case (int)ePersonajes.SuperPig:
 			_player.SetContadorVidas(m_ControlVidasSuperPig);
 			CabezaLaser=_player.transform.FindChild("cabeza rayos").GetComponent<SpriteRenderer>();
 			CabezaLaser.enabled=false;

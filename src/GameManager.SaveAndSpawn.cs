@@ -508,7 +508,7 @@ public partial class GameManager : MonoBehaviour {
     {
         // Magic exists only for character 2 and only one at a time. It also needs a boss present
         // and the player not being hit.
-        if (CurrentScreen == "PlayingScreen" && m_curPlayer == (int)ePersoanjes.SaiyanPig && MagiaClone == null && m_HayEnemigo && !_player.HayGolpe())
+        if (CurrentScreen == "PlayingScreen" && m_curPlayer == (int)ePersonajes.SaiyanPig && MagiaClone == null && m_HayEnemigo && !_player.HayGolpe())
         {
             // Spawned 0.4 below the player at z -7.
             MagiaClone = (GameObject) Instantiate(MagiaPlayer, new Vector3(PlayerClone.transform.position.x, PlayerClone.transform.position.y - 0.4f, -7),
@@ -520,7 +520,7 @@ public partial class GameManager : MonoBehaviour {
     private void CrearLaserPlayer()
     {
         // Only for character 5 and one laser at a time. CabezaLaser is enabled only if assigned.
-        if (CurrentScreen == "PlayingScreen" && m_curPlayer == (int)ePersoanjes.SuperPig && LaserClone == null)
+        if (CurrentScreen == "PlayingScreen" && m_curPlayer == (int)ePersonajes.SuperPig && LaserClone == null)
         {
             Vector3 laserPos = _player.GetOriginLaser();
             LaserClone = (GameObject)Instantiate(LaserPlayer, laserPos,

@@ -12,7 +12,7 @@ public partial class GameManager : MonoBehaviour
 {
 	#region ENUMS
 	// Hero slots: the index into player[], m_PersonajeBloqueado and (minus 1) m_NivelRelojPersonaje.
-	public enum ePersoanjes
+	public enum ePersonajes
 	{
 		Floppy = 0,
 		Batpig = 1,
@@ -272,7 +272,7 @@ public partial class GameManager : MonoBehaviour
 
 	#region INSPECTOR (filled by the scene)
 	//Personajes
-	public GameObject[] player;				// hero prefabs by ePersoanjes
+	public GameObject[] player;				// hero prefabs by ePersonajes
 	public Contador_vidas m_ControlVidasBatpig;
 	public Contador_vidas m_ControlVidasSaiyanPig;
 	public Contador_vidas m_ControlVidasFhor;
@@ -473,7 +473,7 @@ public partial class GameManager : MonoBehaviour
 		_player = null;
 		CabezaLaser = null;
 		if (m_curPlayer < 0 || m_curPlayer > 0 && m_Vidas[m_curPlayer - 1].GetNumVidas() == 0)
-			m_curPlayer = (int)ePersoanjes.Floppy;
+			m_curPlayer = (int)ePersonajes.Floppy;
 		CreatePlayer();
 
 		// Stopped, not hit and out of the menu: the first press starts play (PlayerControlador).
@@ -538,34 +538,34 @@ public partial class GameManager : MonoBehaviour
 
 	IEnumerator ComprarBatPig()
 	{
-		return ComprarPersonaje(ePersoanjes.Batpig, 1, "Share_Unlock_batpig_btn");
+		return ComprarPersonaje(ePersonajes.Batpig, 1, "Share_Unlock_batpig_btn");
 	}
 
 	IEnumerator ComprarSaiyanpig()
 	{
-		return ComprarPersonaje(ePersoanjes.SaiyanPig, 80, "Share_Unlock_sayan_btn");
+		return ComprarPersonaje(ePersonajes.SaiyanPig, 80, "Share_Unlock_sayan_btn");
 	}
 
 	IEnumerator ComprarFhor()
 	{
-		return ComprarPersonaje(ePersoanjes.Fhor, 15, "Share_Unlock_fhor_btn");
+		return ComprarPersonaje(ePersonajes.Fhor, 15, "Share_Unlock_fhor_btn");
 	}
 
 	IEnumerator ComprarForch()
 	{
-		return ComprarPersonaje(ePersoanjes.Forch, 10, "Share_Unlock_forch_btn");
+		return ComprarPersonaje(ePersonajes.Forch, 10, "Share_Unlock_forch_btn");
 	}
 
 	IEnumerator ComprarSuperPig()
 	{
-		return ComprarPersonaje(ePersoanjes.SuperPig, 100, "Share_Unlock_superpig_btn");
+		return ComprarPersonaje(ePersonajes.SuperPig, 100, "Share_Unlock_superpig_btn");
 	}
 
 	/// <summary>
 	/// Shows the price on the confirm screen and waits for Si/No. Yes pays the diamonds (here and
 	/// in the store), unlocks the hero, saves, and asks for its share when signed in.
 	/// </summary>
-	IEnumerator ComprarPersonaje(ePersoanjes personaje, int precio, string share)
+	IEnumerator ComprarPersonaje(ePersonajes personaje, int precio, string share)
 	{
 		m_DiamantesAGastar = precio;
 		while (!m_RespuestaConfirmada)

@@ -37,11 +37,11 @@ public class MainMenu : MonoBehaviour {
 		m_ListaLogros.Add(NuevoLogro(10, 3, "Break 25 blocks", "Bloques", 25));
 
 		LogroStruct logro = NuevoLogro(11, 3, "Pass 30 columns with Batpig", "Columnas", 30);
-		logro.RequerimientoPersonaje.Add("Batpig", (int)GameManager.ePersoanjes.Batpig);
+		logro.RequerimientoPersonaje.Add("Batpig", (int)GameManager.ePersonajes.Batpig);
 		m_ListaLogros.Add(logro);
 
 		logro = NuevoLogro(12, 5, "Pass 30 columns with Fhor", "Columnas", 30);
-		logro.RequerimientoPersonaje.Add("Fhor", (int)GameManager.ePersoanjes.Fhor);
+		logro.RequerimientoPersonaje.Add("Fhor", (int)GameManager.ePersonajes.Fhor);
 		m_ListaLogros.Add(logro);
 
 		// Progress saved by SaveProfile.
@@ -98,7 +98,7 @@ public class MainMenu : MonoBehaviour {
 		logro.descripcion = descripcion;
 		logro.Requisitos = new Dictionary<string,int>();
 		logro.Requisitos.Add(requisito, cantidad);
-		// Empty: any hero; otherwise the hero's name and index (ePersoanjes).
+		// Empty: any hero; otherwise the hero's name and index (ePersonajes).
 		logro.RequerimientoPersonaje = new Dictionary<string,int>();
 		logro.UltimoPersonaje = -1;
 		logro.Habilitado = true;

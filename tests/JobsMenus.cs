@@ -169,7 +169,7 @@ public class JobsMenus
 		Assert.True(GameManager.m_CurrentRecord >= 3, Game.Status);
 
 		// A faster life clock bought for Batpig goes too, also after a later save.
-		GameManager.m_NivelRelojPersonaje[(int)GameManager.ePersoanjes.Batpig - 1] = 3;
+		GameManager.m_NivelRelojPersonaje[(int)GameManager.ePersonajes.Batpig - 1] = 3;
 
 		Player.Type("tap info_Btn", "tap Dev_Btn", "tap Reset_Btn", "wait 2");
 		Assert.Contains("record 0 ", Game.Status);

@@ -13,9 +13,9 @@ public class RulesSave
 		GameManager.m_CurrentRecord = 42;
 		GameManager.m_contadorDiamonts = 35;
 		GameManager.m_contadorDiamontsTotales = 60;
-		GameManager.m_PersonajeBloqueado[(int)GameManager.ePersoanjes.Fhor] = 0;
-		GameManager.m_NivelRelojPersonaje[(int)GameManager.ePersoanjes.Fhor - 1] = 3;
-		GameManager.m_curPlayer = (int)GameManager.ePersoanjes.Fhor;
+		GameManager.m_PersonajeBloqueado[(int)GameManager.ePersonajes.Fhor] = 0;
+		GameManager.m_NivelRelojPersonaje[(int)GameManager.ePersonajes.Fhor - 1] = 3;
+		GameManager.m_curPlayer = (int)GameManager.ePersonajes.Fhor;
 		// Settings go through the settings screen's switches, which write them back each frame.
 		CfgScreen cfg = Scene.Find("CfgScreen").GetComponent<CfgScreen>();
 		cfg.m_LanguageBtn.SetOption(1);

@@ -44,7 +44,7 @@ public class examplewindow : MonoBehaviour {
         Debug.Log("Personaje Florch desbloqueado con dinero!!!");
 		// Index 4 of m_PersonajeBloqueado is the Forch character; 0 means unlocked. This runs on
 		// any good's balance change, not only that purchase.
-		GameManager.m_PersonajeBloqueado[(int)GameManager.ePersoanjes.Forch] = 0;					
+		GameManager.m_PersonajeBloqueado[(int)GameManager.ePersonajes.Forch] = 0;					
 					
 		if(FB.IsLoggedIn)
 		{
@@ -194,7 +194,7 @@ public class examplewindow : MonoBehaviour {
 		    PlayerPrefs.SetString("LastButtonPressed",string.Empty);
                
 		    // Forzar a resetear si es necesario
-		    if( GameManager.m_PersonajeBloqueado[(int)GameManager.ePersoanjes.Forch] != 0 )
+		    if( GameManager.m_PersonajeBloqueado[(int)GameManager.ePersonajes.Forch] != 0 )
             {
         	   StoreInfo.Goods[0].ResetBalance(0);
         	}
