@@ -103,7 +103,7 @@ public class examplewindow : MonoBehaviour {
 		}
 			
         // Populate lists
-        NonConsumableItems = StoreInfo.CurrencyPacks;
+        CurrencyPacks = StoreInfo.CurrencyPacks;
 		Goods = StoreInfo.Goods;
 			
 
@@ -116,7 +116,7 @@ public class examplewindow : MonoBehaviour {
 
        // Iniciar Soomla
        SoomlaStore.StartIabServiceInBg();
-       // Update indexes NonConsumableItems, so it depends on this event having run first.
+       // Update indexes CurrencyPacks, so it depends on this event having run first.
        m_SoomlaReady = true;
             
        if( m_prize_Forch )
@@ -125,10 +125,10 @@ public class examplewindow : MonoBehaviour {
 	   		if( GameManager.m_DePago == 0)
 			{
 				// Precio personaje de compra principal
-		        PurchasableVirtualItem purchasableItemType = StoreInfo.GetPurchasableItemWithProductId( Goods[0].Name );
+		        PurchasableVirtualItem purchasableItem = StoreInfo.GetPurchasableItemWithProductId( Goods[0].Name );
 		        // Cast assumes the first good is sold through the market; another purchase type
 		        // throws here.
-		        MarketItem market_item = ((PurchaseWithMarket)purchasableItemType.PurchaseType).MarketItem;
+		        MarketItem market_item = ((PurchaseWithMarket)purchasableItem.PurchaseType).MarketItem;
 		            
 		        // Before market details arrive the price string is empty, so a fixed fallback
 		        // price is shown.
@@ -156,8 +156,8 @@ public class examplewindow : MonoBehaviour {
             PlayerPrefs.SetString("LastButtonPressed",string.Empty);
             m_CurItemToBuy ++;
             // Clamps to the last pack; with an empty list this leaves -1.
-            if ( NonConsumableItems.Count <= m_CurItemToBuy )
-               m_CurItemToBuy = NonConsumableItems.Count - 1;	               	  
+            if ( CurrencyPacks.Count <= m_CurItemToBuy )
+               m_CurItemToBuy = CurrencyPacks.Count - 1;	               	  
         }
             
    		// Pulsar la flecha de compra de diamantes izquierda
@@ -180,7 +180,7 @@ public class examplewindow : MonoBehaviour {
             {
                  // Uses m_LastItemToBuy, the pack whose price is on screen, not the arrow
                  // selection; while it is still -1 the index throws and is only logged.
-                 StoreInventory.BuyItem (NonConsumableItems[m_LastItemToBuy].ItemId);
+                 StoreInventory.BuyItem (CurrencyPacks[m_LastItemToBuy].ItemId);
              }
              catch (System.Exception ex ) 
              {
@@ -217,12 +217,12 @@ public class examplewindow : MonoBehaviour {
 		        m_LastItemToBuy = m_CurItemToBuy;		                    			
 
 		        // Precios de la info del producto
-                PurchasableVirtualItem purchasableItemType = StoreInfo.GetPurchasableItemWithProductId( NonConsumableItems[m_LastItemToBuy].Name );
-                MarketItem market_item = ((PurchaseWithMarket)purchasableItemType.PurchaseType).MarketItem;
+                PurchasableVirtualItem purchasableItem = StoreInfo.GetPurchasableItemWithProductId( CurrencyPacks[m_LastItemToBuy].Name );
+                MarketItem market_item = ((PurchaseWithMarket)purchasableItem.PurchaseType).MarketItem;
 			
 			    // Muestro nuevo precio y titulo
-	            m_Descripcion.text = "Buy " + NonConsumableItems[m_LastItemToBuy].Description + "  - Price: " + market_item.MarketPriceAndCurrency;
-	            m_Titulo.text = NonConsumableItems[m_LastItemToBuy].Description;
+	            m_Descripcion.text = "Buy " + CurrencyPacks[m_LastItemToBuy].Description + "  - Price: " + market_item.MarketPriceAndCurrency;
+	            m_Titulo.text = CurrencyPacks[m_LastItemToBuy].Description;
 			}
 
 			if( Time.timeSinceLevelLoad > totTime) 
@@ -242,7 +242,7 @@ public class examplewindow : MonoBehaviour {
 		
 	private void CheckIAP_PurchaseStatus()
 	{
-		foreach (VirtualCurrencyPack pvi in NonConsumableItems)
+		foreach (VirtualCurrencyPack pvi in CurrencyPacks)
 		{
 			// Marks each pack owned in PlayerPrefs under its item id once its balance is at least
 			// 1.
@@ -283,6 +283,6 @@ public class examplewindow : MonoBehaviour {
          return result.Substring(1, result.Length - 1);         // Elimina 1 character
     }
 
-    static new public List<VirtualCurrencyPack> NonConsumableItems = null;
+    static new public List<VirtualCurrencyPack> CurrencyPacks = null;
 }
 }
