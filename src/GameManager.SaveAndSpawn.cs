@@ -345,7 +345,7 @@ public partial class GameManager : MonoBehaviour {
                     
                     m_CurrentRecord = data.Score;                    
                     m_soundEnable = data.Sound;
-                    data.Music = m_musicEnable = data.Music;
+                    m_musicEnable = data.Music;
                     m_LastFbUser = data.LastFbUser;
                     m_contadorDiamonts = data.Diamonts;
                     m_contadorDiamontsTotales = data.DiamontsTotales;
